@@ -1,0 +1,23 @@
+using Svelto.ES;
+using Svelto.ES.Legacy;
+
+/// <summary>
+/// Shows the first-move tutorial once per process. The flag is static, so it survives new
+/// instances, and Reset leaves it unchanged.
+/// </summary>
+internal sealed class FirstMoveHintComponent : IInputHandler, IInputComponent, Svelto.ES.IComponent
+  {
+    private static bool firstMoveShown;
+
+    public void HandleCharacterInput(InputCharacterData a)
+    {
+      if (FirstMoveHintComponent.firstMoveShown || (double) a[CharacterInputAxis.VERTICAL] == 0.0 && (double) a[CharacterInputAxis.HORIZONTAL] == 0.0)
+        return;
+      TutorialUi.fzk();
+      FirstMoveHintComponent.firstMoveShown = true;
+    }
+
+    public void Reset()
+    {
+    }
+  }

@@ -1,0 +1,4 @@
+internal interface IEditorInput : IInputComponent, Svelto.ES.IComponent
+{
+    void HandleEditorInput();
+}

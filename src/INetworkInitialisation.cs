@@ -1,0 +1,7 @@
+public interface INetworkInitialisation
+{
+    /// <summary>
+    /// A single entry point that starts network initialisation.
+    /// </summary>
+    void Start();
+}

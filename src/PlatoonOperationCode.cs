@@ -1,0 +1,27 @@
+internal enum PlatoonOperationCode
+{
+    GET_FRIEND_LIST_FAILED = 0,
+    REMOVE_FRIEND_FAILED = 1,
+    INVITE_FRIEND_FAILED = 2,
+    ACCEPT_FRIEND_FAILED = 3,
+    CANCEL_FRIEND_FAILED = 4,
+    DECLINE_FRIEND_FAILED = 5,
+    GET_SOCIAL_SETTINGS_FAILED = 6,
+    SET_SOCIAL_SETTINGS_FAILED = 7,
+    INVITE_TO_PLATOON_FAILED = 8,
+    ACCEPT_PLATOON_INVITE_FAILED = 9,
+    DECLINE_PLATOON_INVITE_FAILED = 10,
+    LEAVE_PLATOON_FAILED = 11,
+    KICK_FROM_PLATOON_FAILED = 12,
+    SET_PLATOON_TIER_FAILED = 13,
+    SET_PLATOON_IDEAL_LOBBY_FAILED = 14,
+    SET_PLATOON_MEMBER_STATUS_FAILED = 15,
+    GET_PLATOON_DATA_FAILED = 16,
+    GET_PLATOON_INVITES_FAILED = 17,
+    START_FRIEND_CHAT_FAILED = 18,
+    /// <summary>
+    /// This is a count sentinel, not a real operation. It equals the 19 codes 0..18, so add new
+    /// codes before it and keep it last.
+    /// </summary>
+    LENGTH_IS_THE_LAST_ONE = 19,
+}

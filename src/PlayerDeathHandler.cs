@@ -1,0 +1,258 @@
+using System.Collections;
+
+using System.Collections.Generic;
+
+
+
+internal sealed class PlayerDeathHandler : CollectorBase, Svelto.Context.IWaitForFrameworkDestruction
+
+{
+
+    private DamageEventSource eventBus;
+
+
+
+    private CoreRegistry targetRegistry;
+
+
+
+    private ScoreCalculator scoreService;
+
+
+
+    private TargetEvents teamService;
+
+
+
+    private DeathService deathService;
+
+
+
+    private TargetQuery targetQuery;
+
+
+
+    private LootService lootService;
+
+
+
+    private CommandFactory taskFactory;
+
+
+
+    [Svelto.IoC.Inject]
+
+    internal DamageEventSource EventBus
+
+    {
+
+        private get { return eventBus; }
+
+        set { eventBus = value; }
+
+    }
+
+
+
+    [Svelto.IoC.Inject]
+
+    internal CoreRegistry TargetRegistry
+
+    {
+
+        private get { return targetRegistry; }
+
+        set { targetRegistry = value; }
+
+    }
+
+
+
+    [Svelto.IoC.Inject]
+
+    internal ScoreCalculator ScoreService
+
+    {
+
+        private get { return scoreService; }
+
+        set { scoreService = value; }
+
+    }
+
+
+
+    [Svelto.IoC.Inject]
+
+    internal TargetEvents TeamService
+
+    {
+
+        private get { return teamService; }
+
+        set { teamService = value; }
+
+    }
+
+
+
+    [Svelto.IoC.Inject]
+
+    internal DeathService DeathService
+
+    {
+
+        get { return deathService; }
+
+        private set { deathService = value; }
+
+    }
+
+
+
+    [Svelto.IoC.Inject]
+
+    internal TargetQuery TargetQuery
+
+    {
+
+        private get { return targetQuery; }
+
+        set { targetQuery = value; }
+
+    }
+
+
+
+    [Svelto.IoC.Inject]
+
+    internal LootService LootService
+
+    {
+
+        private get { return lootService; }
+
+        set { lootService = value; }
+
+    }
+
+
+
+    [Svelto.IoC.Inject]
+
+    internal CommandFactory TaskFactory
+
+    {
+
+        private get { return taskFactory; }
+
+        set { taskFactory = value; }
+
+    }
+
+
+
+    /// <summary>
+    /// These collections are static and cleared at the start of every reward routine, so all
+    /// instances and runs share and overwrite them.
+    /// </summary>
+    private static Dictionary<Cube, int> cubeCounts = new Dictionary<Cube, int>();
+
+
+
+    private static List<DamageMessage> messages = new List<DamageMessage>();
+
+
+
+    public void OnDependenciesInjected()
+
+    {
+
+        // The same method group is removed on framework destruction, so both calls must name the
+        // same handler.
+        this.EventBus.eau(HandleTargetEvent);
+
+    }
+
+
+
+    public void OnFrameworkDestroyed()
+
+    {
+
+        this.EventBus.eav(HandleTargetEvent);
+
+    }
+
+
+
+    private void HandleTargetEvent(int sourceId, int targetId)
+
+    {
+
+        // Only player targets for which qqn is false go on to death handling and rewards.
+        if ((this.TargetQuery.hft(TargetType.Player, targetId) && !this.TeamService.qqn(targetId)))
+
+        {
+
+            this.DeathService.abrs(targetId);
+
+
+
+            if (this.TargetRegistry.vlb(targetId))
+
+            {
+
+                int playerId = this.ScoreService.xiv(TargetType.Player, targetId);
+
+                TaskRunner.Instance.Run(this.RunRewardRoutine(playerId, TargetType.Player));
+
+            }
+
+        }
+
+    }
+
+
+
+    /// <summary>
+    /// Repeats loot and reward rounds until the loot has no entries left in ehi; each round clears
+    /// the shared collections first.
+    /// </summary>
+    internal IEnumerator RunRewardRoutine(int targetId, TargetType targetKind)
+
+    {
+
+        cubeCounts.Clear();
+
+        messages.Clear();
+
+        int teamId = this.ScoreService.xit(TargetType.Player, targetId);
+
+        this.LootService.jle(TargetType.Player, targetId, (int)this.TeamService.qqo(teamId), ref cubeCounts);
+
+        DamageResult loot = this.LootService.jld(targetId, cubeCounts);
+
+        if ((loot.ehi.Count > 0))
+
+        {
+
+            this.LootService.jlg(targetId, loot, messages);
+
+            HealSelfResponseData pendingReward = new HealSelfResponseData(targetId, messages, targetKind);
+
+            RewardJob activeTask = this.TaskFactory.__ncfd599de8791d8d8d0279ea7<RewardJob>();
+
+            activeTask.__n19ad15df4b8e2a7c47d0dc15<HealSelfResponseData>(pendingReward);
+
+            activeTask.Execute();
+
+            // Runs the next round as a nested coroutine after this round's reward job has
+            // executed, so rounds stay in order.
+            yield return this.RunRewardRoutine(targetId, targetKind);
+
+        }
+
+    }
+
+}

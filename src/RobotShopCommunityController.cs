@@ -1,0 +1,290 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Svelto.ServiceLayer;
+using Wintellect.PowerCollections;
+
+/// <summary>
+/// Loads community robots page by page for the shop list. Repeated robot ids across pages are
+/// dropped, and preview and rent requests are handled by list index.
+/// </summary>
+internal sealed class RobotShopCommunityController : CollectorBase
+  {
+    private BigList<RentalSlotData> robots;
+    /// <summary>
+    /// Ids already added to robots. Used to skip duplicates when pages shift between requests.
+    /// </summary>
+    private Set<uint> loadedRobotIds;
+    private bool reachedLastPage;
+    /// <summary>
+    /// Index into robots of the last previewed entry. It is not cleared when the list reloads.
+    /// </summary>
+    private uint selectedIndex;
+    private uint currentPlayerLevel;
+    private Mothership.RobotShopCommunityListView communityListView;
+    private Mothership.RobotShopModelView modelView;
+    private RentalSlotData pendingPreviewRobot;
+    private Svelto.ServiceLayer.IServiceRequestFactory requestFactory;
+    private RobotShopDataService robotData;
+    private IPlayerLevel playerLevel;
+    private RobotShopTransactionService transactions;
+    private RobotRentService rentService;
+    private Mothership.RobotShopLoadingPresenter loading;
+    private IThumbnailLoader events;
+    private PagingState paging = new PagingState(1);
+
+    [Svelto.IoC.Inject]
+    internal Svelto.ServiceLayer.IServiceRequestFactory RequestFactory
+    {
+      private get
+      {
+        return this.requestFactory;
+      }
+      set
+      {
+        this.requestFactory = value;
+      }
+    }
+
+    [Svelto.IoC.Inject]
+    internal RobotShopDataService RobotData
+    {
+      private get
+      {
+        return this.robotData;
+      }
+      set
+      {
+        this.robotData = value;
+      }
+    }
+
+    [Svelto.IoC.Inject]
+    internal IPlayerLevel PlayerLevel
+    {
+      get
+      {
+        return this.playerLevel;
+      }
+      set
+      {
+        this.playerLevel = value;
+      }
+    }
+
+    [Svelto.IoC.Inject]
+    internal RobotShopTransactionService Transactions
+    {
+      private get
+      {
+        return this.transactions;
+      }
+      set
+      {
+        this.transactions = value;
+      }
+    }
+
+    [Svelto.IoC.Inject]
+    internal RobotRentService RentService
+    {
+      private get
+      {
+        return this.rentService;
+      }
+      set
+      {
+        this.rentService = value;
+      }
+    }
+
+    [Svelto.IoC.Inject]
+    internal Mothership.RobotShopLoadingPresenter Loading
+    {
+      private get
+      {
+        return this.loading;
+      }
+      set
+      {
+        this.loading = value;
+      }
+    }
+
+    [Svelto.IoC.Inject]
+    internal IThumbnailLoader Events
+    {
+      private get
+      {
+        return this.events;
+      }
+      set
+      {
+        this.events = value;
+      }
+    }
+
+    public void OnDependenciesInjected()
+    {
+      this.PlayerLevel.OnPlayerLevelChanged(new Action<uint>(this.OnPlayerLevelChanged));
+      this.RentService.xhx((Action) (() => this.StartLoading()));
+      // A robot asked for before the list loads is kept and previewed after the next page arrives.
+      this.RentService.xhz((Action<RentalSlotData>) (robot => this.pendingPreviewRobot = robot));
+      // After a robot is bought or rented, the list reloads once the transaction service calls
+      // back.
+      this.RobotData.xxz((Action<RobotShopRobotData, RobotLevelInfo>) ((robot, level) => this.Transactions.__n66bb1d0a63a886436e523413(new Action(this.Reload))));
+    }
+
+    public void BindCommunityView(Mothership.RobotShopCommunityListView view)
+    {
+      this.communityListView = view;
+      this.communityListView.OnRobotPreviewEvent += (Action<uint>) (index =>
+      {
+        this.selectedIndex = index;
+        // The view's index must match the order of robots, which is append order across pages.
+        this.PreviewRobot(this.robots[(int) this.selectedIndex]);
+      });
+      this.communityListView.OnRobotRentEvent += new Action<uint>(this.RentRobot);
+      this.communityListView.OnTierValueUpdatedEvent += new Action<int>(this.OnTierChanged);
+      this.communityListView.OnUpdatePressedEvent += new Action(this.Reload);
+      this.communityListView.ShowMoreEvent += new Action(this.LoadNextPage);
+    }
+
+    public void BindModelView(Mothership.RobotShopModelView view)
+    {
+      this.modelView = view;
+      this.modelView.OnRentRobotRequestedEvent += new Action(this.OnRentRequested);
+    }
+
+    private void StartLoading()
+    {
+      this.Loading.NotifyLoading();
+      // The list is first reset and loaded when the transaction service calls back, not right
+      // away.
+      this.Transactions.__n67be955c15b3594aad3d0937(new Action(this.ResetAndLoad));
+      this.Transactions.__n1c03060ebb7af3ef938dacd5();
+    }
+
+    private void OnServiceError(ServiceBehaviour behaviour)
+    {
+      this.Loading.NotifyLoadingDone();
+      ErrorWindow.ShowStandardErrorWindow(behaviour);
+    }
+
+    private void ResetAndLoad()
+    {
+      // New collections rather than cleared ones, so a view that still holds the old list is not
+      // changed. Paging restarts at page 1 with 100 per page.
+      this.robots = new BigList<RentalSlotData>();
+      this.loadedRobotIds = new Set<uint>();
+      this.reachedLastPage = false;
+      this.paging.feh(1);
+      this.paging.fej(100);
+      this.RequestPage();
+    }
+
+    public void LoadNextPage()
+    {
+      // This does not check reachedLastPage. The view hides its show-more control using the flag
+      // passed to it.
+      this.paging.feh(this.paging.feg() + 1);
+      this.Loading.NotifyLoading();
+      this.RequestPage();
+    }
+
+    private void RequestPage()
+    {
+      RobotShopListRequest request = this.RequestFactory.Create<RobotShopListRequest, PagingState>(this.paging);
+      request.SetAnswer(new ServiceAnswer<RobotShopListResponse>(new Action<RobotShopListResponse>(this.OnPageLoaded), new Action<ServiceBehaviour>(this.OnServiceError)));
+      request.Execute();
+    }
+
+    private void OnPageLoaded(RobotShopListResponse response)
+    {
+      List<RentalSlotData> page = response.kqy;
+      // A page shorter than the page size of 100 marks the end. A full final page causes one more,
+      // empty request.
+      if (page.Count < 100)
+        this.reachedLastPage = true;
+      for (int index = 0; index < page.Count; ++index)
+      {
+        RentalSlotData robot = page[index];
+        if (!this.loadedRobotIds.Contains(robot.gwd()))
+        {
+          robot.uaf(this.Transactions.__n54d96d200128c24db0f95487(robot.gwd(), out robot.tzf));
+          // Rentable only when the robot's required level is at most the last level reported. That
+          // is 0 until a level change arrives.
+          robot.uad(robot.gwx() <= this.currentPlayerLevel);
+          this.loadedRobotIds.Add(robot.gwd());
+          this.robots.Add(robot);
+        }
+      }
+      this.communityListView.agsa(this.robots, !this.reachedLastPage);
+      this.Loading.NotifyLoadingDone();
+      if (this.pendingPreviewRobot != null)
+      {
+        this.PreviewRobot(this.pendingPreviewRobot);
+        this.pendingPreviewRobot = (RentalSlotData) null;
+      }
+      // Refreshes the open model view with the selected robot. This throws if selectedIndex is
+      // beyond a list that has shrunk after a reload.
+      if (!((Component) this.modelView).gameObject.activeSelf)
+        return;
+      this.modelView.ShowCommunityRobot(this.robots[(int) this.selectedIndex]);
+    }
+
+    private void OnThumbnailLoaded(RentalSlotData robot, Texture2D texture)
+    {
+      if (robot == null)
+        return;
+      robot.uag().DisplayTexture(texture);
+    }
+
+    private void PreviewRobot(RentalSlotData robot)
+    {
+      this.Loading.NotifyLoading();
+      RobotPreviewRequest request = this.RequestFactory.Create<RobotPreviewRequest, uint>(robot.gwd());
+      request.SetAnswer(new ServiceAnswer<RawDataHolder>((Action<RawDataHolder>) (data => this.ShowRobotPreview(robot, data)), new Action<ServiceBehaviour>(this.OnServiceError)));
+      request.Execute();
+    }
+
+    private void RentRobot(uint index)
+    {
+      RentalSlotData robot = this.robots[(int) index];
+      // Robots marked unavailable still go through, but as a Locked transaction.
+      RobotRentTransaction transaction = new RobotRentTransaction(robot.uae() ? Mothership.RobotShopTransactionType.Rent : Mothership.RobotShopTransactionType.Locked, (RobotShopRobotData) robot);
+      this.RobotData.xyo(transaction);
+    }
+
+    private void ShowRobotPreview(RentalSlotData robot, RawDataHolder data)
+    {
+      this.RentService.xib(data.data, robot.gwf(), RobotDataRules.kno(robot.gwl()));
+      this.modelView.ShowCommunityRobot(robot);
+      this.Loading.NotifyLoadingDone();
+    }
+
+    private void OnTierChanged(int tier)
+    {
+      // Reloads only when the tier actually changes, and then restarts from page 1.
+      if (tier == this.paging.fek())
+        return;
+      this.paging.fel(tier);
+      this.Reload();
+    }
+
+    private void Reload()
+    {
+      this.Loading.NotifyLoading();
+      this.ResetAndLoad();
+    }
+
+    private void OnPlayerLevelChanged(uint level)
+    {
+      this.currentPlayerLevel = level;
+    }
+
+    private void OnRentRequested()
+    {
+      this.RentRobot(this.selectedIndex);
+    }
+  }

@@ -1,0 +1,22 @@
+using Svelto.Command;
+using Svelto.IoC;
+
+/// <summary>
+/// Forwards the bound ping data as a network event.
+/// </summary>
+internal sealed class SetClientPingCommand2 : CommandBase, ICommand {
+  [Inject]
+  public EventDispatcher NetworkDispatcher { private get; set; }
+
+  ClientPingsData PingsData;
+
+  public ICommand BindPayload<T>(T aPayload) {
+    // A payload of any other type becomes null and is dispatched as null.
+    PingsData = (object)aPayload as ClientPingsData;
+    return this;
+  }
+
+  public void Execute() {
+    NetworkDispatcher.Dispatch(NetworkEvents.NetworkEvent.SetClientPing, (AttackEvent)PingsData);
+  }
+}

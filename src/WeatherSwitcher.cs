@@ -1,0 +1,52 @@
+using Svelto.IoC;
+using UnityEngine;
+
+public class WeatherSwitcher : MonoBehaviour
+{
+	public ParticleSystem particleSystem;
+
+	private WeatherManager weatherService;
+
+	[Inject]
+	internal WeatherManager WeatherService
+	{
+		private get
+		{
+			return weatherService;
+		}
+		set
+		{
+			weatherService = value;
+		}
+	}
+
+	private void Start()
+	{
+		WeatherService.gkg(OnWeatherChanged);
+	}
+
+	/// <summary>
+	/// Passes the same handler that Start passed to gkg.
+	/// </summary>
+	private void OnDestroy()
+	{
+		WeatherService.gkh(OnWeatherChanged);
+	}
+
+	private void OnWeatherChanged(WeatherType wt)
+	{
+		// Without a particle system, weather changes do nothing.
+		if (particleSystem != null)
+		{
+			// Emission is on only for snow, and every other weather turns it off.
+			if (wt == WeatherType.snow)
+			{
+				particleSystem.enableEmission = true;
+			}
+			else
+			{
+				particleSystem.enableEmission = false;
+			}
+		}
+	}
+}
