@@ -52,7 +52,7 @@ internal sealed class ArrayElementAccessor : ValueRef
 
 
 
-    public override object ReadValue()
+    public override object GetBoxedValue()
 
     {
 
@@ -63,7 +63,7 @@ internal sealed class ArrayElementAccessor : ValueRef
 
 
 
-    public override void WriteValue(object value)
+    public override void SetBoxedValue(object value)
 
     {
 
@@ -73,7 +73,7 @@ internal sealed class ArrayElementAccessor : ValueRef
 
 
 
-    public override ValueKind GetValueKind()
+    public override ValueKind GetKind()
 
     {
 
@@ -91,11 +91,11 @@ internal sealed class ArrayElementAccessor : ValueRef
 
     {
 
-        this.rit(source.ris());
+        this.SetKey(source.GetKey());
 
 
 
-        ValueKind kind = source.GetValueKind();
+        ValueKind kind = source.GetKind();
 
         if ((kind == ValueKind.ArrayElement))
 
@@ -141,7 +141,7 @@ internal sealed class ArrayElementAccessor : ValueRef
 
         copy.pws(this.pwr());
 
-        copy.rit(this.ris());
+        copy.SetKey(this.GetKey());
 
         return copy;
 

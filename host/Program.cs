@@ -1,0 +1,35 @@
+// The engine's part: puts the named scene's context into the world, runs the player loop and reads commands from standard input.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace Host
+{
+	public static class Program
+	{
+		public static int Main(string[] args)
+		{
+			if (args.Length == 0)
+			{
+				Console.WriteLine("usage: dotnet run --project host -- SCENE [settings]");
+				Console.WriteLine("scenes: " + string.Join(", ", Scenes.Names));
+				return 2;
+			}
+			if (!Scenes.Load(args[0]))
+			{
+				Console.WriteLine("scene '" + args[0] + "' does not exist yet; scenes: " + string.Join(", ", Scenes.Names));
+				return 0;
+			}
+			Console.WriteLine("scene " + args[0] + " started");
+			string line;
+			while ((line = Console.ReadLine()) != null)
+			{
+				if (!Commands.Run(line))
+					break;
+			}
+			PlayerLoop.Quit();
+			Console.WriteLine("scene " + args[0] + " ended");
+			return 0;
+		}
+	}
+}

@@ -1,0 +1,9 @@
+// Own types that callers only name, with no members of their own.
+
+internal class Owner
+{
+}
+
+internal class ResourceRef
+{
+}

@@ -1,0 +1,22 @@
+/// <summary>
+/// A value slot that refers to a value stored elsewhere.
+/// </summary>
+internal abstract class ValueRef : ValueRefData
+{
+	private object tag;
+
+	public object pwr()
+	{
+		return tag;
+	}
+
+	public void pws(object value)
+	{
+		tag = value;
+	}
+
+	public virtual bool IsSameAs(ValueRef value)
+	{
+		return ReferenceEquals(this, value);
+	}
+}
