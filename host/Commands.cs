@@ -1,4 +1,4 @@
-// The host's standard-input commands: frames, key, click, signal, server, screen and quit.
+// The host's standard-input commands: frames, key, click, screen and quit.
 using System;
 using UnityEngine;
 
@@ -30,6 +30,8 @@ namespace Host
 					GameObject clicked = words.Length > 1 ? GameObject.Find(words[1]) : null;
 					if (clicked == null)
 						Console.WriteLine("no active object named " + (words.Length > 1 ? words[1] : ""));
+					else if (clicked.GetComponent<UIButton>() != null && !clicked.GetComponent<UIButton>().isEnabled)
+						Console.WriteLine(words[1] + " is disabled");
 					else
 						clicked.SendMessage("OnClick");
 					break;
@@ -47,8 +49,13 @@ namespace Host
 		{
 			foreach (GameObject go in PlayerLoop.objects)
 			{
-				if (go.activeInHierarchy)
-					Console.WriteLine(go.name);
+				if (!go.activeInHierarchy)
+					continue;
+				foreach (UILabel label in go.GetComponents<UILabel>())
+				{
+					if (label.enabled && !string.IsNullOrEmpty(label.text))
+						Console.WriteLine(go.name + ": " + label.text);
+				}
 			}
 		}
 	}

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Svelto.ServiceLayer;
-using globals;
 using UnityEngine;
 
 internal interface ILabelRoutineProvider
@@ -20,7 +19,7 @@ internal interface ComponentBase : IInputComponent, Svelto.ES.IComponent
   void HandleEditingInput(InputEditingData p0);
 }
 
-internal interface CommandBase : Svelto.Command.ICommand
+internal interface CommandBase : Svelto.Command.IInjectableCommand
 {
   Svelto.Command.ICommand Chain<T>(T p0);
 }
@@ -45,7 +44,7 @@ internal interface IIndexedToggleEvents
   void RemoveToggleListener(System.Action<int, bool> p0);
 }
 
-internal interface CollectorBase
+internal interface CollectorBase : Svelto.IoC.IInitialize
 {
   void OnDependenciesInjected();
 }

@@ -7,3 +7,63 @@ internal class Owner
 internal class ResourceRef
 {
 }
+
+public interface IInputComponent
+{
+}
+
+internal interface ICallbackBase
+{
+}
+
+internal class FriendEntry
+{
+}
+
+internal class FriendInvite
+{
+}
+
+internal class PlatoonInvite
+{
+}
+
+internal class ItemIdentifier
+{
+}
+
+internal class SceneNode
+{
+}
+
+internal class RefundRequest
+{
+}
+
+internal class RealMoneyCurrency
+{
+}
+
+internal class SpawningPoint
+{
+}
+
+public class LevelUpData
+{
+}
+
+internal class GalaxyCashEntryPointTable
+{
+}
+
+internal interface IRobotData
+{
+}
+
+internal class OverclockerLevelData
+{
+}
+
+internal class InputMouseData
+{
+}

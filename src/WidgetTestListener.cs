@@ -27,7 +27,7 @@ public class WidgetTestListener : IPeer, IPeerListener
 	{
 		private int? value;
 
-		public ICommand __n19ad15df4b8e2a7c47d0dc15<T>(T value)
+		public ICommand Chain<T>(T value)
 		{
 			// A value that isn't an int leaves this null, and Execute then logs no number.
 			this.value = (value as int?);
@@ -55,7 +55,8 @@ public class WidgetTestListener : IPeer, IPeerListener
 		public void Execute()
 		{
 			// The notification is logged even when the listener is gone.
-			if (!this.listener.IsAlive)
+			WidgetTestListener target;
+			if (!this.listener.TryGetTarget(out target))
 			{
 				Debug.Log("NO LISTENER");
 			}

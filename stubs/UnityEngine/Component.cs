@@ -23,6 +23,11 @@ namespace UnityEngine
 			get { return _gameObject.transform; }
 		}
 
+		public Rigidbody rigidbody
+		{
+			get { return _gameObject.GetComponent<Rigidbody>(); }
+		}
+
 		public string tag
 		{
 			get { return _gameObject.tag; }

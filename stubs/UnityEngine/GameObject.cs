@@ -153,13 +153,15 @@ namespace UnityEngine
 
 		internal void DestroyNow()
 		{
-			foreach (Transform child in transform.children.ToArray())
+			Transform own = transform;
+			foreach (Transform child in own.children.ToArray())
 				child.gameObject.DestroyNow();
-			foreach (Component component in components.ToArray())
-				component.DestroyComponent();
+			Component[] all = components.ToArray();
+			for (int i = all.Length - 1; i >= 0; i--)
+				all[i].DestroyComponent();
 			destroyed = true;
-			if (transform.parent != null)
-				transform.parent.children.Remove(transform);
+			if (own.parent != null)
+				own.parent.children.Remove(own);
 			PlayerLoop.gameObjects.Remove(this);
 		}
 

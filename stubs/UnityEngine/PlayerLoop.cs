@@ -32,6 +32,7 @@ namespace UnityEngine
 			}
 			Time.BeginFixedStep();
 			Send(Active(), "FixedUpdate");
+			Physics.Step();
 			Time.EndFixedStep();
 			Send(Active(), "Update");
 			foreach (MonoBehaviour behaviour in Active())
@@ -59,7 +60,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in gameObjects.ToArray())
 			{
-				if (go.transform.parent == null)
+				if (!go.destroyed && go.transform.parent == null)
 					Object.Destroy(go);
 			}
 			gameObjects.Clear();
@@ -218,9 +219,24 @@ namespace UnityEngine
 			return go;
 		}
 
+		/// <summary>A component type comes on a blank GameObject; any other asset type is a blank instance of it.</summary>
+		public static Object Load(string path, System.Type type)
+		{
+			if (type == null || type == typeof(Object) || type == typeof(GameObject))
+				return Load(path);
+			if (typeof(Component).IsAssignableFrom(type))
+			{
+				GameObject go = (GameObject)Load(path);
+				return type == typeof(Transform) ? go.transform : go.GetComponent(type) ?? go.AddComponent(type);
+			}
+			Object asset = (Object)System.Activator.CreateInstance(type, true);
+			asset.name = path;
+			return asset;
+		}
+
 		public static T Load<T>(string path) where T : Object
 		{
-			return Load(path) as T;
+			return Load(path, typeof(T)) as T;
 		}
 
 		public static void UnloadUnusedAssets()

@@ -59,6 +59,11 @@ namespace UnityEngine
 			set { localRotation = Quaternion.Euler(value); }
 		}
 
+		public Vector3 lossyScale
+		{
+			get { return _parent == null ? localScale : Vector3.Scale(_parent.lossyScale, localScale); }
+		}
+
 		public Vector3 forward
 		{
 			get { return rotation * Vector3.forward; }
@@ -130,6 +135,14 @@ namespace UnityEngine
 			Rotate(new Vector3(x, y, z));
 		}
 
+		public void Rotate(Vector3 axis, float angle, Space relativeTo = Space.Self)
+		{
+			if (relativeTo == Space.Self)
+				localRotation = localRotation * Quaternion.AngleAxis(angle, axis);
+			else
+				rotation = Quaternion.AngleAxis(angle, axis) * rotation;
+		}
+
 		public void LookAt(Vector3 worldPosition)
 		{
 			rotation = Quaternion.LookRotation(worldPosition - position);
@@ -144,5 +157,11 @@ namespace UnityEngine
 		{
 			return children.ToArray().GetEnumerator();
 		}
+	}
+
+	public enum Space
+	{
+		World,
+		Self
 	}
 }

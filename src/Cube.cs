@@ -1,0 +1,6 @@
+/// <summary>
+/// A cube placed on a machine.
+/// </summary>
+internal class Cube
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The loaded player entries.
+/// </summary>
+internal class LoadedItemList
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A rented robot in a garage bay.
+/// </summary>
+internal class RentalGarageData
+{
+}

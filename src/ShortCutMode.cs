@@ -1,0 +1,9 @@
+internal enum ShortCutMode
+{
+	AllShortCuts,
+	AnyKeyClear,
+	NoKeyboardInputAllowed,
+	OnlyEsc,
+	OnlyGUINoSwitching,
+	SelectedGUINoSwitching
+}
