@@ -1,5 +1,6 @@
-// The host's standard-input commands: frames, key, click, screen and quit.
+// The host's standard-input commands: frames, key, click, signal, screen and quit.
 using System;
+using Svelto.SignalChain;
 using UnityEngine;
 
 namespace Host
@@ -35,6 +36,13 @@ namespace Host
 					else
 						clicked.SendMessage("OnClick");
 					break;
+				case "signal":
+					GameObject sender = words.Length > 2 ? GameObject.Find(words[1]) : null;
+					if (sender == null)
+						Console.WriteLine("usage: signal OBJECT VALUE, with OBJECT an active object");
+					else
+						Signal(sender, words[2]);
+					break;
 				case "screen":
 					Screen();
 					break;
@@ -43,6 +51,20 @@ namespace Host
 					break;
 			}
 			return true;
+		}
+
+		/// <summary>Sends a ButtonType by name, or else a number, up the signal chain from the object.</summary>
+		static void Signal(GameObject sender, string value)
+		{
+			SignalChain chain = new SignalChain(sender.transform);
+			int number;
+			ButtonType button;
+			if (int.TryParse(value, out number))
+				chain.Send(number);
+			else if (Enum.TryParse(value, out button))
+				chain.Send(button);
+			else
+				Console.WriteLine("unknown signal value: " + value);
 		}
 
 		static void Screen()

@@ -22,13 +22,13 @@ internal sealed class ConnectionClient : IConnectionStatusHandlerClient, INetwor
     /// </summary>
     public void Connect(string inIpAddress, int inPort)
     {
-        this.packetsDispatcher.__n7fb6b58cd5f8d13d053ce8d0<NetworkEvents.NetworkEvent>(NetworkEvents.NetworkEvent.OnConnectingToServer);
-        this.packetsDispatcher.__n7fb6b58cd5f8d13d053ce8d0<NetworkEvents.NetworkEvent>(NetworkEvents.NetworkEvent.OnConnectingToRoom);
+        this.packetsDispatcher.Notify<NetworkEvents.NetworkEvent>(NetworkEvents.NetworkEvent.OnConnectingToServer);
+        this.packetsDispatcher.Notify<NetworkEvents.NetworkEvent>(NetworkEvents.NetworkEvent.OnConnectingToRoom);
         Utility.Console.Log(StringPool.GetString(-685576812));
         this.RaiseConnected();
         // The room-connected payload and the dispatch both use the value 255.
         RoomConnectedPayload roomPayload = new RoomConnectedPayload(255);
-        this.roomDispatcher.__nd2f274acc8819b4f32413e8d(NetworkEvents.NetworkEvent.OnConnectedToRoom, 255, roomPayload);
+        this.roomDispatcher.SendToPlayer(NetworkEvents.NetworkEvent.OnConnectedToRoom, 255, roomPayload);
     }
 
     /// <summary>
@@ -42,7 +42,7 @@ internal sealed class ConnectionClient : IConnectionStatusHandlerClient, INetwor
 
     public void RaiseConnected()
     {
-        this.packetsDispatcher.__n7fb6b58cd5f8d13d053ce8d0<NetworkEvents.NetworkEvent>(NetworkEvents.NetworkEvent.OnConnectedToServer);
+        this.packetsDispatcher.Notify<NetworkEvents.NetworkEvent>(NetworkEvents.NetworkEvent.OnConnectedToServer);
         Utility.Console.Log(StringPool.GetString(-685576712));
     }
 
@@ -50,19 +50,19 @@ internal sealed class ConnectionClient : IConnectionStatusHandlerClient, INetwor
     {
         // The failure message travels with the event, so handlers of OnFailedToConnectToServer
         // receive the text.
-        this.packetsDispatcher.__n7fb6b58cd5f8d13d053ce8d0<NetworkEvents.NetworkEvent, string>(NetworkEvents.NetworkEvent.OnFailedToConnectToServer, failureMessage);
+        this.packetsDispatcher.Notify<NetworkEvents.NetworkEvent, string>(NetworkEvents.NetworkEvent.OnFailedToConnectToServer, failureMessage);
         Utility.Console.Log(StringPool.GetString(-685576734));
     }
 
     public void OnConnectionLost()
     {
-        this.packetsDispatcher.__n7fb6b58cd5f8d13d053ce8d0<NetworkEvents.NetworkEvent>(NetworkEvents.NetworkEvent.OnConnectionLost);
+        this.packetsDispatcher.Notify<NetworkEvents.NetworkEvent>(NetworkEvents.NetworkEvent.OnConnectionLost);
         Utility.Console.Log(StringPool.GetString(-685576758));
     }
 
     public void OnDisconnected()
     {
-        this.packetsDispatcher.__n7fb6b58cd5f8d13d053ce8d0<NetworkEvents.NetworkEvent>(NetworkEvents.NetworkEvent.OnDisconnectedFromServer);
+        this.packetsDispatcher.Notify<NetworkEvents.NetworkEvent>(NetworkEvents.NetworkEvent.OnDisconnectedFromServer);
         Utility.Console.Log(StringPool.GetString(-685576912));
     }
 }

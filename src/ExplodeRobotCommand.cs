@@ -142,14 +142,14 @@ internal sealed class ExplodeRobotCommand : Svelto.Command.ICommand
       // The machine id is mapped to a player id for the lookups below. The effect call further
       // down still uses the machine id.
       int playerID = this.Targets.xiv(TargetType.Player, machineId);
-      Rigidbody rigidbody = this.MachinePhysics.pqu(TargetType.Player, playerID);
+      Rigidbody rigidbody = this.MachinePhysics.GetRigidBody(TargetType.Player, playerID);
       // The sound plays at the position returned by the explosion effect for the centre of mass.
       this.TeleportAudio.PlayExplodeRobotSound(this.ExplosionEffects.fna(rigidbody.worldCenterOfMass));
       Transform transform = this.Locator.ouu(TargetType.Player, playerID).transform;
       // The root found from the machine's transform is the object that gets deactivated at the
       // end.
-      GameObject gameObject = MachineRootFinder.pst(transform).transform.gameObject;
-      HashSet<Cube> cubes = this.ExplosionData.uao(TargetType.Player, playerID).__nd979ba10967bd6bb8450be1a();
+      GameObject gameObject = MachineRootFinder.FindRoot(transform).transform.gameObject;
+      HashSet<Cube> cubes = this.ExplosionData.GetBallisticNumbers(TargetType.Player, playerID).GetSelectedCubes();
       // With no cubes, no debris effect runs, but the machine is still hidden.
       if (cubes.Count > 0)
       {

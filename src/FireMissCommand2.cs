@@ -44,6 +44,6 @@ internal sealed class FireMissCommand2 : Svelto.Command.ICommand {
         // Movement ids are read at Execute time, not at construction, so the event carries the ids
         // current when the command runs.
         FireMissData data = new FireMissData(weaponId, shooter.kts(), missPoint, firstFlag, secondFlag, MovementIds.gsv(), targetType);
-        EventBus.__n8ec024189a49489ccfaf21f2(NetworkEvents.NetworkEvent.FireMiss, (AttackEvent)data);
+        EventBus.SendEvent(NetworkEvents.NetworkEvent.FireMiss, (AttackEvent)data);
     }
 }

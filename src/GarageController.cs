@@ -40,7 +40,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
     private IServiceRequestFactory serviceRequestFactory;
     private DamageArea cubeRegistry;
     private IGarageDataStore slotStateEvents;
-    private ate cubeTypeService;
+    private ICubeCountService cubeTypeService;
     private IGameObjectFactory gameObjectFactory;
     private BuildModePresenter guiNavigator;
     private IContainer dependencyContainer;
@@ -53,7 +53,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
     private RobotRentService robotShopService;
     private RobotShopDataService robotShopTransactions;
     private bsh cubeSinkEvents;
-    private ky rentalRepository;
+    private IRecordStore rentalRepository;
     private CommandFactory commandRunner;
     private ITierData tierData;
     [Inject]
@@ -93,7 +93,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
         }
     }
     [Inject]
-    public ate CubeTypeService
+    public ICubeCountService CubeTypeService
     {
         private get
         {
@@ -249,7 +249,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
         }
     }
     [Inject]
-    public ky RentalRepository
+    public IRecordStore RentalRepository
     {
         private get
         {
@@ -435,7 +435,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
             // out here, once the last loader has closed.
             if (reopenGarageOnClose)
             {
-                GuiNavigator.hhx(GuiScreens.Garage, GuiInputType.Show);
+                GuiNavigator.HandleGuiInput(GuiScreens.Garage, GuiInputType.Show);
                 reopenGarageOnClose = false;
             }
         }
@@ -445,11 +445,11 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
         ShortCutMode mode = ShortCutMode.NoKeyboardInputAllowed;
         if (!IsGarageBlocked())
         {
-            mode = ((GuiNavigator.hib() != GuiScreens.None) ? ShortCutMode.OnlyGUINoSwitching : ShortCutMode.SelectedGUINoSwitching);
+            mode = ((GuiNavigator.GetCurrentScreen() != GuiScreens.None) ? ShortCutMode.OnlyGUINoSwitching : ShortCutMode.SelectedGUINoSwitching);
         }
         // While loading, keyboard shortcuts are always off whatever the blocked state, and the
         // shortcut controller stays disabled until the count returns to zero.
-        GuiNavigator.hhu(IsOpen() ? ShortCutMode.NoKeyboardInputAllowed : mode);
+        GuiNavigator.SetShortCutMode(IsOpen() ? ShortCutMode.NoKeyboardInputAllowed : mode);
         ShortCutController.Enabled = !IsOpen();
     }
     public bool IsReadyToShow()
@@ -555,8 +555,8 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
             // committed.
             if (flag && !RentalAvailability.__n7505d26316deccbf25cbacaf())
             {
-                slotChanged(CurrentSlotIndex, IsRentalMode);
-                GarageDataSaver.__n9a57470cb78b4366d1df1b96();
+                slotChanged(CurrentSlotIndex, !IsRentalMode);
+                GarageDataSaver.SaveMachine();
                 // LeaveGarageSlot calls Open(), so the loading screen stays up until
                 // OnGarageSlotLeft calls Close.
                 LeaveGarageSlot();
@@ -574,7 +574,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
     {
         if (IsRentalMode)
         {
-            RentalGarageData rental = RentalRepository.__n261610886aebe65f45c91a6c(RentalSlotIndex);
+            RentalGarageData rental = RentalRepository.GetRecord(RentalSlotIndex);
             // The expiry time is compared against UTC now. Purchased mode never counts as expired.
             if (rental.oal() < System.DateTime.UtcNow)
             {
@@ -626,9 +626,9 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
     {
         // This unsubscribes the handlers registered in OnFrameworkInitialized. Cube-type and
         // cube-sink listeners are not removed here.
-        SlotStateEvents.__n934f95070de1130511dfd30a(new Action<uint>(OnTierChanged));
+        SlotStateEvents.RemoveCubeListener(new Action<uint>(OnTierChanged));
         RobotRankingService.__n9745298c188751d76bb5087e(new Action<float, uint>(OnRobotRankingChanged));
-        GuiNavigator.hhl(new Action<GuiScreens>(OnScreenChanged));
+        GuiNavigator.RemoveScreenChangedListener(new Action<GuiScreens>(OnScreenChanged));
         if (loadingScreen != null)
         {
             UnityEngine.Object.Destroy(loadingScreen);
@@ -637,11 +637,11 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
     }
     public void OnFrameworkInitialized()
     {
-        SlotStateEvents.__na931d6fb47ed368b6429fba7(new Action<uint>(OnTierChanged));
+        SlotStateEvents.AddCubeListener(new Action<uint>(OnTierChanged));
         RobotRankingService.__n66014b98bb43d8d8dec002de(new Action<float, uint>(OnRobotRankingChanged));
-        CubeTypeService.__n4f6992a945afa10baa478015(new Action(OnCubeTypesLoaded));
+        CubeTypeService.OnLoaded(new Action(OnCubeTypesLoaded));
         CubeSinkEvents.abov(new Action<uint>(OnCubesSunk));
-        GuiNavigator.hhk(new Action<GuiScreens>(OnScreenChanged));
+        GuiNavigator.AddScreenChangedListener(new Action<GuiScreens>(OnScreenChanged));
     }
     /// <summary>
     /// This runs when cube types load, together with LoadSlotPrice. Both must answer before
@@ -694,7 +694,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
     }
     public void RefreshGarageView()
     {
-        GetGarageView().BuildSlots(slots, RentalRepository.__n3adb64230faaeca68b6c9330(), PurchasedSlotIndex, RentalSlotIndex, IsRentalMode, newSlotPrice);
+        GetGarageView().BuildSlots(slots, RentalRepository.GetRecordsById(), PurchasedSlotIndex, RentalSlotIndex, IsRentalMode, newSlotPrice);
         GetGarageView().ShowSlots();
         UpdateCurrentSlot();
         if (GetGarageView().gameObject.activeSelf && GetGarageView().enabled)
@@ -805,14 +805,14 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
     public void AddGarageSlot(GarageSlotDependency slot)
     {
         slots.Add(slot);
-        GetGarageView().BuildSlots(slots, RentalRepository.__n3adb64230faaeca68b6c9330(), PurchasedSlotIndex, RentalSlotIndex, IsRentalMode, newSlotPrice);
+        GetGarageView().BuildSlots(slots, RentalRepository.GetRecordsById(), PurchasedSlotIndex, RentalSlotIndex, IsRentalMode, newSlotPrice);
         GetGarageView().ShowSlots();
     }
     public void ReloadCubeCounts()
     {
         // This runs before slot cubes are applied, so the counts are rebuilt from the start each
         // time.
-        CubeTypeService.__n078997d2e5399526c6e711dd();
+        CubeTypeService.ClearAll();
         foreach (var slot in slots)
         {
             ApplySlotCubes(slot);
@@ -824,9 +824,9 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
         // Others are skipped silently.
         foreach (KeyValuePair<uint, uint> cube in slot.sunkCubes)
         {
-            if (CubeCatalog.zzt((CubeTypeID)cube.Key) && CubeTypeService.__ne9b3b573d943648630c0ba2e((CubeTypeID)cube.Key))
+            if (CubeCatalog.zzt((CubeTypeID)cube.Key) && CubeTypeService.HasCube((CubeTypeID)cube.Key))
             {
-                CubeTypeService.__n5275d2e04ae31d07dc72ce3a((CubeTypeID)cube.Key, cube.Value);
+                CubeTypeService.AddCubes((CubeTypeID)cube.Key, cube.Value);
             }
         }
     }
@@ -839,7 +839,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
         if (hasFocus)
         {
             GetGarageView().robotNameInput.value = GetCurrentSlotName();
-            GuiNavigator.hhu(ShortCutMode.NoKeyboardInputAllowed);
+            GuiNavigator.SetShortCutMode(ShortCutMode.NoKeyboardInputAllowed);
             UIInput input = nameInput.GetComponent<UIInput>();
             if (input != null)
             {
@@ -848,7 +848,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
         }
         else
         {
-            GuiNavigator.hhu(ShortCutMode.OnlyGUINoSwitching);
+            GuiNavigator.SetShortCutMode(ShortCutMode.OnlyGUINoSwitching);
         }
     }
     private void UpdateCurrentSlot()
@@ -860,15 +860,15 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
             slots[index].robotTier = currentTier;
             // The cube count is taken from the live registry, not from stored data, so it shows
             // the robot currently being edited.
-            slots[index].numberCubes = (uint)CubeRegistry.__nffa8d1fe9bf7b8abc167de3d().Count;
+            slots[index].numberCubes = (uint)CubeRegistry.GetCubeCount();
             GetGarageView().SetCurrentGarageData(PurchasedSlotIndex, slots[index]);
         }
         else
         {
-            GetGarageView().ShowRentalGarage(RentalSlotIndex, RentalRepository.__n261610886aebe65f45c91a6c(RentalSlotIndex));
+            GetGarageView().ShowRentalGarage(RentalSlotIndex, RentalRepository.GetRecord(RentalSlotIndex));
             // Rental bays are numbered after all owned slots. For example, with 3 owned slots and
             // a rental bay number of 1, the view index is 4.
-            slotToShow = slots.Count + (int)RentalRepository.__n261610886aebe65f45c91a6c(RentalSlotIndex).oap();
+            slotToShow = slots.Count + (int)RentalRepository.GetRecord(RentalSlotIndex).oap();
         }
         GetGarageView().ForceUpdateCurrentSlot(slotToShow);
         SaveSlotName();
@@ -883,8 +883,8 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
         // PurchasedSlotIndex.
         if (IsRentalMode)
         {
-            RentalRepository.__n261610886aebe65f45c91a6c(RentalSlotIndex).gwe(name);
-            GetGarageView().ShowRentalGarage(RentalSlotIndex, RentalRepository.__n261610886aebe65f45c91a6c(RentalSlotIndex));
+            RentalRepository.GetRecord(RentalSlotIndex).gwe(name);
+            GetGarageView().ShowRentalGarage(RentalSlotIndex, RentalRepository.GetRecord(RentalSlotIndex));
         }
         else
         {
@@ -962,28 +962,28 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
     }
     public void RenewRental()
     {
-        RentalGarageData rental = RentalRepository.__n261610886aebe65f45c91a6c(RentalSlotIndex);
+        RentalGarageData rental = RentalRepository.GetRecord(RentalSlotIndex);
         RobotRentTransaction transaction = new RobotRentTransaction(Mothership.RobotShopTransactionType.Renew, (RobotShopRobotData)rental);
-        RobotShopTransactions.xyo(transaction);
+        RobotShopTransactions.BeginTransaction(transaction);
     }
     public void PurchaseCommunitySlot()
     {
-        RentalGarageData rental = RentalRepository.__n261610886aebe65f45c91a6c(RentalSlotIndex);
+        RentalGarageData rental = RentalRepository.GetRecord(RentalSlotIndex);
         RobotRentTransaction transaction = new RobotRentTransaction(Mothership.RobotShopTransactionType.PurchaseCommunity, (RobotShopRobotData)rental);
-        RobotShopTransactions.xyo(transaction);
+        RobotShopTransactions.BeginTransaction(transaction);
     }
     public void DeleteRental()
     {
-        RentalGarageData rental = RentalRepository.__n261610886aebe65f45c91a6c(RentalSlotIndex);
+        RentalGarageData rental = RentalRepository.GetRecord(RentalSlotIndex);
         RobotRentTransaction transaction = new RobotRentTransaction(Mothership.RobotShopTransactionType.DeleteRental, (RobotShopRobotData)rental);
-        RobotShopTransactions.xyo(transaction);
+        RobotShopTransactions.BeginTransaction(transaction);
     }
     public void HandleRentalExpired()
     {
         rentalExpired = true;
-        RentalGarageData rental = RentalRepository.__n261610886aebe65f45c91a6c(RentalSlotIndex);
+        RentalGarageData rental = RentalRepository.GetRecord(RentalSlotIndex);
         RobotRentTransaction transaction = new RobotRentTransaction(Mothership.RobotShopTransactionType.RentalExpired, (RobotShopRobotData)rental);
-        RobotShopTransactions.xyo(transaction);
+        RobotShopTransactions.BeginTransaction(transaction);
     }
     private void ShowServiceError(ServiceBehaviour behaviour)
     {
@@ -1053,7 +1053,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
     {
         if (IsRentalMode)
         {
-            return RentalRepository.__n261610886aebe65f45c91a6c(RentalSlotIndex).gwf();
+            return RentalRepository.GetRecord(RentalSlotIndex).gwf();
         }
         return slots[(int)PurchasedSlotIndex].name;
     }
@@ -1061,7 +1061,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
     {
         if (IsRentalMode)
         {
-            return RentalRepository.__n261610886aebe65f45c91a6c(RentalSlotIndex).oap();
+            return RentalRepository.GetRecord(RentalSlotIndex).oap();
         }
         return PurchasedSlotIndex;
     }
@@ -1084,7 +1084,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
         Close();
         if (IsRentalMode)
         {
-            GetGarageView().ShowRentalGarage(RentalSlotIndex, RentalRepository.__n261610886aebe65f45c91a6c(RentalSlotIndex));
+            GetGarageView().ShowRentalGarage(RentalSlotIndex, RentalRepository.GetRecord(RentalSlotIndex));
         }
         else
         {
@@ -1102,7 +1102,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
         // This Close balances loading shown during startup. It is a no-op if the counter is
         // already zero.
         Close();
-        GetGarageView().BuildSlots(slots, RentalRepository.__n3adb64230faaeca68b6c9330(), PurchasedSlotIndex, RentalSlotIndex, IsRentalMode, newSlotPrice);
+        GetGarageView().BuildSlots(slots, RentalRepository.GetRecordsById(), PurchasedSlotIndex, RentalSlotIndex, IsRentalMode, newSlotPrice);
         nameChanged(GetCurrentSlotName());
         GetPropActivator().SetGarageNameAndBay(GetCurrentSlotName(), GetCurrentBayNumber(), IsRentalMode);
         // The purchase and slot-command helpers exist only after this runs. RentSlotAgain uses
@@ -1110,7 +1110,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
         purchaseFlow = new IPurchaseFlow(GetGarageView(), DependencyContainer);
         slotCommands = new IGarageSlotCommands(GetGarageView(), DependencyContainer);
         GetGarageView().SetNewGarageSlotPrice(newSlotPrice);
-        purchaseFlow.yde(newSlotPrice);
+        purchaseFlow.SetPrice(newSlotPrice);
         RefreshGarageExtras();
     }
     private void OnSlotPurchased()
@@ -1126,6 +1126,6 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
         slotPurchaseFinished();
         Close();
         ReloadCubeCounts();
-        CommandRunner.__ncfd599de8791d8d8d0279ea7<ajm>().Execute();
+        CommandRunner.CreateCommand<ajm>().Execute();
     }
 }

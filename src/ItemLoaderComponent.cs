@@ -30,12 +30,12 @@ internal sealed partial class ItemLoaderComponent : CollectorBase
     {
         // Item loading starts as soon as dependencies are injected, so ItemSource must already be
         // set at that point.
-        loadedItems = ItemSource.__nda581e7325f540e3546c5661();
+        loadedItems = ItemSource.GetPlayer();
         RequestItems();
     }
     private void RequestItems()
     {
-        ((ItemQueryHost)loadedItems).__n8d9ea1e7f155319c40ffab66<ItemQuery, PlayerEntry[]>(OnItemsLoaded);
+        ((ItemQueryHost)loadedItems).RegisterListener<ItemQuery, PlayerEntry[]>(OnItemsLoaded);
     }
     /// <summary>
     /// The loaded array is ignored here; processing relies on the state held by the component.

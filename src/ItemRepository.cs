@@ -6,5 +6,5 @@ internal interface ItemRepository
     /// The new() constraint lets the repository create the handler itself, which IHandlerRegistry
     /// does not require.
     /// </summary>
-    Handler RegisterHandler<Handler, CallBackArg>(Action<CallBackArg> callback) where Handler : IArgHandler<CallBackArg>, new();
+    Handler RegisterHandler<Handler, CallBackArg>(Action<CallBackArg> callback) where Handler : IValueHandler<CallBackArg>, new();
 }

@@ -441,7 +441,7 @@ internal interface CommandFactory
     /// </summary>
     TCommand CreateCommand<TCommand>(global::System.Func<global::Svelto.Command.ICommand> action) where TCommand : global::Svelto.Command.ICommand;
 
-    TCommand CreateCommand<TCommand>(global::System.Object[] parameters) where TCommand : global::Svelto.Command.ICommand;
+    TCommand CreateCommand<TCommand>(params global::System.Object[] parameters) where TCommand : global::Svelto.Command.ICommand;
 
     /// <summary>
     /// Both ExecuteCommand overloads need new(), so they only accept commands that can be built

@@ -29,14 +29,14 @@ internal sealed class KeyInputPlugin : IInputPlugin, IComponent
     {
         if (component is KeyInputComponent)
         {
-            onKeysPressed += (component as KeyInputComponent).__n3bea3cabca43f1e88c680822;
+            onKeysPressed += (component as KeyInputComponent).HandleKeyInput;
         }
     }
     public void UnregisterComponent(IInputComponent component)
     {
         if (component is KeyInputComponent)
         {
-            onKeysPressed -= (component as KeyInputComponent).__n3bea3cabca43f1e88c680822;
+            onKeysPressed -= (component as KeyInputComponent).HandleKeyInput;
         }
     }
     public void Execute()

@@ -143,7 +143,7 @@ public abstract class MainSimulation : IEntitySystemContext, ICompositionRoot, I
 		container.Bind<IInputModeComponent>().AsSingle<InputModeComponent>();
 		container.Bind<ICameraModeComponent>().AsSingle<CameraModeComponent>();
 		
-		container.Bind<MapModeModel>().AsSingle<MapModeComponent>();
+		container.Bind<IModeSwitchInput>().AsSingle<MapModeComponent>();
 		container.Bind<IPhotoModeComponent>().AsSingle<PhotoModeComponent>();
 		
 		container.Bind<IBattleStatsModeComponent>().AsSingle<BattleStatsModeComponent>();
@@ -502,7 +502,7 @@ public abstract class MainSimulation : IEntitySystemContext, ICompositionRoot, I
 		ICursorMode cursorMode = container.Build<ICursorMode>();
 		IServiceRequestFactory serviceRequestFactory = container.Build<IServiceRequestFactory>();
 		var buildModePresenter = container.Build<BuildModePresenter>();
-		var inputEngine = new InputEngine(container.Build<ToggleState>(), new IInputPlugin[] { new CursorInputPlugin(cursorMode), new KeyboardInputPlugin(), new MouseInputPlugin(), new GamepadInputPlugin() });
+		var inputEngine = new InputEngine(container.Build<ToggleState>(), new IInputPlugin[] { new CursorInputPlugin(cursorMode), new KeyInputPlugin(), new MouseInputPlugin(), new GamepadInputPlugin() });
 
 		// Offline this stays null and is never used. Online, it is also added as a component after
 		// the mode switch.
@@ -638,7 +638,7 @@ public abstract class MainSimulation : IEntitySystemContext, ICompositionRoot, I
 			enginesRoot.AddComponent(hardPointSystem);
 			enginesRoot.AddComponent(container.Build<IBattleStatsModeComponent>());
 			enginesRoot.AddComponent(container.Build<ISpectatorManager>());
-			enginesRoot.AddComponent(container.Build<MapModeModel>());
+			enginesRoot.AddComponent(container.Build<IModeSwitchInput>());
 			enginesRoot.AddComponent(container.Build<FirstMoveHintComponent>());
 			enginesRoot.AddComponent(container.Build<MachineFactoryBehaviour>());
 			// Online, FirstMoveHintComponent and MachineFactoryBehaviour are added here and again
@@ -689,7 +689,7 @@ public abstract class MainSimulation : IEntitySystemContext, ICompositionRoot, I
 
 			enginesRoot.AddEngine(container.Inject(new AIControlEngine()));
 
-			enginesRoot.AddComponent(container.Build<MapModeModel>());
+			enginesRoot.AddComponent(container.Build<IModeSwitchInput>());
 			enginesRoot.AddComponent(container.Build<PlayerLifeEvents>());
 			enginesRoot.AddComponent(container.Build<OWRunCollectedPackageHUD>());
 			enginesRoot.AddComponent(container.Build<IPhotoModeComponent>());

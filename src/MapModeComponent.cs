@@ -1,7 +1,7 @@
 using System;
 using Svelto.ES;
 
-public class MapModeComponent : MapModeModel, IInputComponent, IComponent
+public class MapModeComponent : IModeSwitchInput, IInputComponent, IComponent
 {
 	public event Action<MMode> OnSwitch {
 		add {

@@ -123,45 +123,45 @@ internal sealed class NetworkBootstrapper : INetworkInitialisation
     {
         // A mode outside the listed cases gets no mode-specific handlers. It still gets the shared
         // registrations after the switch.
-        switch (BattleFlags.vsg())
+        switch (BattleFlags.GetGameModeType())
         {
             case GameModeType.Normal:
             case GameModeType.Ranked:
             {
                 // OnConnectedToRoom has several commands in this mode. Room initialisation is
                 // registered first, followed by the team base and fusion tower requests.
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<RoomConnectedPayload>(NetworkEvents.NetworkEvent.OnConnectedToRoom, this.commandFactory.__ncfd599de8791d8d8d0279ea7<InitialiseRoomCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<RoomConnectedPayload>(NetworkEvents.NetworkEvent.OnConnectedToRoom, this.commandFactory.__ncfd599de8791d8d8d0279ea7<RequestTeamBaseCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<RoomConnectedPayload>(NetworkEvents.NetworkEvent.OnConnectedToRoom, this.commandFactory.__ncfd599de8791d8d8d0279ea7<RequestFusionTowerModelCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<TeamBaseData>(NetworkEvents.NetworkEvent.TeamBase, this.commandFactory.__ncfd599de8791d8d8d0279ea7<TeamBaseCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<FusionTowerData>(NetworkEvents.NetworkEvent.FusionTower, this.commandFactory.__ncfd599de8791d8d8d0279ea7<FusionTowerCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<CubeDestroyData>(NetworkEvents.NetworkEvent.DestroyBaseCube, this.commandFactory.__ncfd599de8791d8d8d0279ea7<DestroyBaseCubeCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<RoomConnectedPayload>(NetworkEvents.NetworkEvent.TeamBaseLowHealth, this.commandFactory.__ncfd599de8791d8d8d0279ea7<TeamBaseLowHealthCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<CubeDestroyData>(NetworkEvents.NetworkEvent.DestroyTowerCube, this.commandFactory.__ncfd599de8791d8d8d0279ea7<DestroyTowerCubeCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<FusionTowerRespawnData>(NetworkEvents.NetworkEvent.FusionTowerRespawn, this.commandFactory.__ncfd599de8791d8d8d0279ea7<FusionTowerRespawnCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<RoomConnectedPayload>(NetworkEvents.NetworkEvent.RespawnCooldownExpired, this.commandFactory.__ncfd599de8791d8d8d0279ea7<RespawnCooldownCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<AttackEvent>(NetworkEvents.NetworkEvent.PreSpawnCoreNotification, this.commandFactory.__ncfd599de8791d8d8d0279ea7<PreSpawnCoreCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<SpawnCoreData>(NetworkEvents.NetworkEvent.SpawnCore, this.commandFactory.__ncfd599de8791d8d8d0279ea7<SpawnCoreCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<AttackEvent>(NetworkEvents.NetworkEvent.CoreExpired, this.commandFactory.__ncfd599de8791d8d8d0279ea7<ReloadCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<MegabotData>(NetworkEvents.NetworkEvent.MegabotExpired, this.commandFactory.__ncfd599de8791d8d8d0279ea7<MegabotExpiredCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<PickupCoreData>(NetworkEvents.NetworkEvent.PickupCore, this.commandFactory.__ncfd599de8791d8d8d0279ea7<PickupCoreCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<DropCoreData>(NetworkEvents.NetworkEvent.DropCore, this.commandFactory.__ncfd599de8791d8d8d0279ea7<DropCoreCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<ShieldStatesData>(NetworkEvents.NetworkEvent.SetShieldStates, this.commandFactory.__ncfd599de8791d8d8d0279ea7<SetShieldStatesCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<MegabotData>(NetworkEvents.NetworkEvent.MegabotExpired, this.commandFactory.__ncfd599de8791d8d8d0279ea7<MegabotExpiredCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<MegabotData>(NetworkEvents.NetworkEvent.SpawnMegabot, this.commandFactory.__ncfd599de8791d8d8d0279ea7<MegabotExpiredCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<RespawnPointData>(NetworkEvents.NetworkEvent.FreeRespawnPoint, this.commandFactory.__ncfd599de8791d8d8d0279ea7<FreeRespawnPointCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<RespawnTimeData>(NetworkEvents.NetworkEvent.SetRespawnWaitingTime, this.commandFactory.__ncfd599de8791d8d8d0279ea7<SetRespawnWaitingTimeCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<RoomConnectedPayload>(NetworkEvents.NetworkEvent.GameWonBaseDestroyed, this.commandFactory.__ncfd599de8791d8d8d0279ea7<GameWonBaseDestroyedCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<RoomConnectedPayload>(NetworkEvents.NetworkEvent.GameLostBaseDestroyed, this.commandFactory.__ncfd599de8791d8d8d0279ea7<GameLostBaseDestroyedCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<RoomConnectedPayload>(NetworkEvents.NetworkEvent.GameWon, this.commandFactory.__ncfd599de8791d8d8d0279ea7<GameWonCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<RoomConnectedPayload>(NetworkEvents.NetworkEvent.GameLost, this.commandFactory.__ncfd599de8791d8d8d0279ea7<GameLostCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<SurrenderVoteData>(NetworkEvents.NetworkEvent.SurrenderVoteStarted, this.commandFactory.__ncfd599de8791d8d8d0279ea7<SurrenderVoteStartedCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<SurrenderVoteData>(NetworkEvents.NetworkEvent.CurrentSurrenderVotes, this.commandFactory.__ncfd599de8791d8d8d0279ea7<CurrentSurrenderVotesCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<SurrenderDeclinedData>(NetworkEvents.NetworkEvent.SurrenderDeclined, this.commandFactory.__ncfd599de8791d8d8d0279ea7<SurrenderDeclinedCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<SurrenderTimesData>(NetworkEvents.NetworkEvent.SetSurrenderTimes, this.commandFactory.__ncfd599de8791d8d8d0279ea7<SetSurrenderTimesCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<PlayerThreateningBaseData>(NetworkEvents.NetworkEvent.PlayerThreateningBase, this.commandFactory.__ncfd599de8791d8d8d0279ea7<PlayerThreateningBaseCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<RoomConnectedPayload>(NetworkEvents.NetworkEvent.RemoteEnemySpotted, this.commandFactory.__ncfd599de8791d8d8d0279ea7<RemoteEnemySpottedCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<GameTimeData>(NetworkEvents.NetworkEvent.CurrentGameTime, this.commandFactory.__ncfd599de8791d8d8d0279ea7<CurrentGameTimeCommand>());
+                this.eventDispatcher.DispatchEvent<RoomConnectedPayload>(NetworkEvents.NetworkEvent.OnConnectedToRoom, this.commandFactory.CreateCommand<InitialiseRoomCommand>());
+                this.eventDispatcher.DispatchEvent<RoomConnectedPayload>(NetworkEvents.NetworkEvent.OnConnectedToRoom, this.commandFactory.CreateCommand<RequestTeamBaseCommand>());
+                this.eventDispatcher.DispatchEvent<RoomConnectedPayload>(NetworkEvents.NetworkEvent.OnConnectedToRoom, this.commandFactory.CreateCommand<RequestFusionTowerModelCommand>());
+                this.eventDispatcher.DispatchEvent<TeamBaseData>(NetworkEvents.NetworkEvent.TeamBase, this.commandFactory.CreateCommand<TeamBaseCommand>());
+                this.eventDispatcher.DispatchEvent<FusionTowerData>(NetworkEvents.NetworkEvent.FusionTower, this.commandFactory.CreateCommand<FusionTowerCommand>());
+                this.eventDispatcher.DispatchEvent<CubeDestroyData>(NetworkEvents.NetworkEvent.DestroyBaseCube, this.commandFactory.CreateCommand<DestroyBaseCubeCommand>());
+                this.eventDispatcher.DispatchEvent<RoomConnectedPayload>(NetworkEvents.NetworkEvent.TeamBaseLowHealth, this.commandFactory.CreateCommand<TeamBaseLowHealthCommand>());
+                this.eventDispatcher.DispatchEvent<CubeDestroyData>(NetworkEvents.NetworkEvent.DestroyTowerCube, this.commandFactory.CreateCommand<DestroyTowerCubeCommand>());
+                this.eventDispatcher.DispatchEvent<FusionTowerRespawnData>(NetworkEvents.NetworkEvent.FusionTowerRespawn, this.commandFactory.CreateCommand<FusionTowerRespawnCommand>());
+                this.eventDispatcher.DispatchEvent<RoomConnectedPayload>(NetworkEvents.NetworkEvent.RespawnCooldownExpired, this.commandFactory.CreateCommand<RespawnCooldownCommand>());
+                this.eventDispatcher.DispatchEvent<AttackEvent>(NetworkEvents.NetworkEvent.PreSpawnCoreNotification, this.commandFactory.CreateCommand<PreSpawnCoreCommand>());
+                this.eventDispatcher.DispatchEvent<SpawnCoreData>(NetworkEvents.NetworkEvent.SpawnCore, this.commandFactory.CreateCommand<SpawnCoreCommand>());
+                this.eventDispatcher.DispatchEvent<AttackEvent>(NetworkEvents.NetworkEvent.CoreExpired, this.commandFactory.CreateCommand<ReloadCommand>());
+                this.eventDispatcher.DispatchEvent<MegabotData>(NetworkEvents.NetworkEvent.MegabotExpired, this.commandFactory.CreateCommand<MegabotExpiredCommand>());
+                this.eventDispatcher.DispatchEvent<PickupCoreData>(NetworkEvents.NetworkEvent.PickupCore, this.commandFactory.CreateCommand<PickupCoreCommand>());
+                this.eventDispatcher.DispatchEvent<DropCoreData>(NetworkEvents.NetworkEvent.DropCore, this.commandFactory.CreateCommand<DropCoreCommand>());
+                this.eventDispatcher.DispatchEvent<ShieldStatesData>(NetworkEvents.NetworkEvent.SetShieldStates, this.commandFactory.CreateCommand<SetShieldStatesCommand>());
+                this.eventDispatcher.DispatchEvent<MegabotData>(NetworkEvents.NetworkEvent.MegabotExpired, this.commandFactory.CreateCommand<MegabotExpiredCommand>());
+                this.eventDispatcher.DispatchEvent<MegabotData>(NetworkEvents.NetworkEvent.SpawnMegabot, this.commandFactory.CreateCommand<MegabotExpiredCommand>());
+                this.eventDispatcher.DispatchEvent<RespawnPointData>(NetworkEvents.NetworkEvent.FreeRespawnPoint, this.commandFactory.CreateCommand<FreeRespawnPointCommand>());
+                this.eventDispatcher.DispatchEvent<RespawnTimeData>(NetworkEvents.NetworkEvent.SetRespawnWaitingTime, this.commandFactory.CreateCommand<SetRespawnWaitingTimeCommand>());
+                this.eventDispatcher.DispatchEvent<RoomConnectedPayload>(NetworkEvents.NetworkEvent.GameWonBaseDestroyed, this.commandFactory.CreateCommand<GameWonBaseDestroyedCommand>());
+                this.eventDispatcher.DispatchEvent<RoomConnectedPayload>(NetworkEvents.NetworkEvent.GameLostBaseDestroyed, this.commandFactory.CreateCommand<GameLostBaseDestroyedCommand>());
+                this.eventDispatcher.DispatchEvent<RoomConnectedPayload>(NetworkEvents.NetworkEvent.GameWon, this.commandFactory.CreateCommand<GameWonCommand>());
+                this.eventDispatcher.DispatchEvent<RoomConnectedPayload>(NetworkEvents.NetworkEvent.GameLost, this.commandFactory.CreateCommand<GameLostCommand>());
+                this.eventDispatcher.DispatchEvent<SurrenderVoteData>(NetworkEvents.NetworkEvent.SurrenderVoteStarted, this.commandFactory.CreateCommand<SurrenderVoteStartedCommand>());
+                this.eventDispatcher.DispatchEvent<SurrenderVoteData>(NetworkEvents.NetworkEvent.CurrentSurrenderVotes, this.commandFactory.CreateCommand<CurrentSurrenderVotesCommand>());
+                this.eventDispatcher.DispatchEvent<SurrenderDeclinedData>(NetworkEvents.NetworkEvent.SurrenderDeclined, this.commandFactory.CreateCommand<SurrenderDeclinedCommand>());
+                this.eventDispatcher.DispatchEvent<SurrenderTimesData>(NetworkEvents.NetworkEvent.SetSurrenderTimes, this.commandFactory.CreateCommand<SetSurrenderTimesCommand>());
+                this.eventDispatcher.DispatchEvent<PlayerThreateningBaseData>(NetworkEvents.NetworkEvent.PlayerThreateningBase, this.commandFactory.CreateCommand<PlayerThreateningBaseCommand>());
+                this.eventDispatcher.DispatchEvent<RoomConnectedPayload>(NetworkEvents.NetworkEvent.RemoteEnemySpotted, this.commandFactory.CreateCommand<RemoteEnemySpottedCommand>());
+                this.eventDispatcher.DispatchEvent<GameTimeData>(NetworkEvents.NetworkEvent.CurrentGameTime, this.commandFactory.CreateCommand<CurrentGameTimeCommand>());
                 break;
             }
 
@@ -170,12 +170,12 @@ internal sealed class NetworkBootstrapper : INetworkInitialisation
             case GameModeType.Challenge:
             case GameModeType.ClassicMode:
             {
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<RoomConnectedPayload>(NetworkEvents.NetworkEvent.OnConnectedToRoom, this.commandFactory.__ncfd599de8791d8d8d0279ea7<InitialiseRoomCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<PlayerThreateningBaseData>(NetworkEvents.NetworkEvent.PlayerThreateningBase, this.commandFactory.__ncfd599de8791d8d8d0279ea7<PlayerThreateningBaseCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<RoomConnectedPayload>(NetworkEvents.NetworkEvent.RemoteEnemySpotted, this.commandFactory.__ncfd599de8791d8d8d0279ea7<RemoteEnemySpottedCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<RoomConnectedPayload>(NetworkEvents.NetworkEvent.GameWon, this.commandFactory.__ncfd599de8791d8d8d0279ea7<ChallengeGameWonCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<RoomConnectedPayload>(NetworkEvents.NetworkEvent.GameLost, this.commandFactory.__ncfd599de8791d8d8d0279ea7<GameLostCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<GameTimeData>(NetworkEvents.NetworkEvent.CurrentGameTime, this.commandFactory.__ncfd599de8791d8d8d0279ea7<CurrentGameTimeCommand>());
+                this.eventDispatcher.DispatchEvent<RoomConnectedPayload>(NetworkEvents.NetworkEvent.OnConnectedToRoom, this.commandFactory.CreateCommand<InitialiseRoomCommand>());
+                this.eventDispatcher.DispatchEvent<PlayerThreateningBaseData>(NetworkEvents.NetworkEvent.PlayerThreateningBase, this.commandFactory.CreateCommand<PlayerThreateningBaseCommand>());
+                this.eventDispatcher.DispatchEvent<RoomConnectedPayload>(NetworkEvents.NetworkEvent.RemoteEnemySpotted, this.commandFactory.CreateCommand<RemoteEnemySpottedCommand>());
+                this.eventDispatcher.DispatchEvent<RoomConnectedPayload>(NetworkEvents.NetworkEvent.GameWon, this.commandFactory.CreateCommand<ChallengeGameWonCommand>());
+                this.eventDispatcher.DispatchEvent<RoomConnectedPayload>(NetworkEvents.NetworkEvent.GameLost, this.commandFactory.CreateCommand<GameLostCommand>());
+                this.eventDispatcher.DispatchEvent<GameTimeData>(NetworkEvents.NetworkEvent.CurrentGameTime, this.commandFactory.CreateCommand<CurrentGameTimeCommand>());
                 break;
             }
 
@@ -183,62 +183,62 @@ internal sealed class NetworkBootstrapper : INetworkInitialisation
             // free respawn point and respawn wait time commands used in normal mode.
             case GameModeType.Pit:
             {
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<RoomConnectedPayload>(NetworkEvents.NetworkEvent.OnConnectedToRoom, this.commandFactory.__ncfd599de8791d8d8d0279ea7<PitConnectedCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<GameTimeData>(NetworkEvents.NetworkEvent.CurrentGameTime, this.commandFactory.__ncfd599de8791d8d8d0279ea7<PitGameTimeCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<RespawnPointData>(NetworkEvents.NetworkEvent.FreeRespawnPoint, this.commandFactory.__ncfd599de8791d8d8d0279ea7<FreeRespawnPointCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<PitLeaderBoardData>(NetworkEvents.NetworkEvent.PitLeaderBoardUpdate, this.commandFactory.__ncfd599de8791d8d8d0279ea7<PitLeaderBoardUpdateCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<RoomConnectedPayload>(NetworkEvents.NetworkEvent.GameWon, this.commandFactory.__ncfd599de8791d8d8d0279ea7<PitGameWonCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<RoomConnectedPayload>(NetworkEvents.NetworkEvent.GameLost, this.commandFactory.__ncfd599de8791d8d8d0279ea7<PitGameLostCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<RespawnTimeData>(NetworkEvents.NetworkEvent.SetRespawnWaitingTime, this.commandFactory.__ncfd599de8791d8d8d0279ea7<SetRespawnWaitingTimeCommand>());
-                this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<PitModeStateData>(NetworkEvents.NetworkEvent.PitModeState, this.commandFactory.__ncfd599de8791d8d8d0279ea7<PitModeStateCommand>());
+                this.eventDispatcher.DispatchEvent<RoomConnectedPayload>(NetworkEvents.NetworkEvent.OnConnectedToRoom, this.commandFactory.CreateCommand<PitConnectedCommand>());
+                this.eventDispatcher.DispatchEvent<GameTimeData>(NetworkEvents.NetworkEvent.CurrentGameTime, this.commandFactory.CreateCommand<PitGameTimeCommand>());
+                this.eventDispatcher.DispatchEvent<RespawnPointData>(NetworkEvents.NetworkEvent.FreeRespawnPoint, this.commandFactory.CreateCommand<FreeRespawnPointCommand>());
+                this.eventDispatcher.DispatchEvent<PitLeaderBoardData>(NetworkEvents.NetworkEvent.PitLeaderBoardUpdate, this.commandFactory.CreateCommand<PitLeaderBoardUpdateCommand>());
+                this.eventDispatcher.DispatchEvent<RoomConnectedPayload>(NetworkEvents.NetworkEvent.GameWon, this.commandFactory.CreateCommand<PitGameWonCommand>());
+                this.eventDispatcher.DispatchEvent<RoomConnectedPayload>(NetworkEvents.NetworkEvent.GameLost, this.commandFactory.CreateCommand<PitGameLostCommand>());
+                this.eventDispatcher.DispatchEvent<RespawnTimeData>(NetworkEvents.NetworkEvent.SetRespawnWaitingTime, this.commandFactory.CreateCommand<SetRespawnWaitingTimeCommand>());
+                this.eventDispatcher.DispatchEvent<PitModeStateData>(NetworkEvents.NetworkEvent.PitModeState, this.commandFactory.CreateCommand<PitModeStateCommand>());
                 break;
             }
         }
 
         // These registrations apply in every game mode and are added after the mode-specific ones.
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<AttackEvent>(NetworkEvents.NetworkEvent.BonusesFlushDone, this.commandFactory.__ncfd599de8791d8d8d0279ea7<BonusesFlushDoneCommand>());
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<GameScoreData>(NetworkEvents.NetworkEvent.UpdateGameScore, this.commandFactory.__ncfd599de8791d8d8d0279ea7<UpdateGameScoreCommand>());
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<GameStatsData>(NetworkEvents.NetworkEvent.UpdateGameStats, this.commandFactory.__ncfd599de8791d8d8d0279ea7<UpdateGameStatsCommand>());
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<GameStatsInitData>(NetworkEvents.NetworkEvent.InitialiseGameStats, this.commandFactory.__ncfd599de8791d8d8d0279ea7<InitialiseGameStatsCommand>());
+        this.eventDispatcher.DispatchEvent<AttackEvent>(NetworkEvents.NetworkEvent.BonusesFlushDone, this.commandFactory.CreateCommand<BonusesFlushDoneCommand>());
+        this.eventDispatcher.DispatchEvent<GameScoreData>(NetworkEvents.NetworkEvent.UpdateGameScore, this.commandFactory.CreateCommand<UpdateGameScoreCommand>());
+        this.eventDispatcher.DispatchEvent<GameStatsData>(NetworkEvents.NetworkEvent.UpdateGameStats, this.commandFactory.CreateCommand<UpdateGameStatsCommand>());
+        this.eventDispatcher.DispatchEvent<GameStatsInitData>(NetworkEvents.NetworkEvent.InitialiseGameStats, this.commandFactory.CreateCommand<InitialiseGameStatsCommand>());
         // FreeSpawnPointCommand receives the event bus as a constructor argument, so it can raise
         // further network events itself.
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<RespawnPointData>(NetworkEvents.NetworkEvent.FreeSpawnPoint, this.commandFactory.__ncfd599de8791d8d8d0279ea7<FreeSpawnPointCommand>(new object[] { this.networkEventBus }));
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<MachineRegistrationData>(NetworkEvents.NetworkEvent.RegisterNewMachine, this.commandFactory.__ncfd599de8791d8d8d0279ea7<RegisterNewMachineCommand>());
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<ExistingMachineData>(NetworkEvents.NetworkEvent.RegisterExistingMachine, this.commandFactory.__ncfd599de8791d8d8d0279ea7<RegisterExistingMachineCommand>());
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<ClientUnregisteredData>(NetworkEvents.NetworkEvent.ClientUnregistered, this.commandFactory.__ncfd599de8791d8d8d0279ea7<ClientUnregisteredCommand>());
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<ClockCyclesListData>(NetworkEvents.NetworkEvent.AwardedClockCyclesPerPlayerList, this.commandFactory.__ncfd599de8791d8d8d0279ea7<AwardedClockCyclesListCommand>());
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<InputChangeData>(NetworkEvents.NetworkEvent.OnServerReceivedInputChange, this.commandFactory.__ncfd599de8791d8d8d0279ea7<ServerInputChangeCommand>());
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<CubeDestroyData>(NetworkEvents.NetworkEvent.DestroyCube, this.commandFactory.__ncfd599de8791d8d8d0279ea7<DestroyCubeCommand>());
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<FireEffectData>(NetworkEvents.NetworkEvent.FireWeaponEffect, this.commandFactory.__ncfd599de8791d8d8d0279ea7<FireWeaponEffectCommand>());
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<FireMissData>(NetworkEvents.NetworkEvent.FireMiss, this.commandFactory.__ncfd599de8791d8d8d0279ea7<FireMissCommand>());
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<RailGunStateData>(NetworkEvents.NetworkEvent.RailGunState, this.commandFactory.__ncfd599de8791d8d8d0279ea7<RailGunStateCommand>());
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<NanoBeamFireStateData>(NetworkEvents.NetworkEvent.NanoBeamFireState, this.commandFactory.__ncfd599de8791d8d8d0279ea7<NanoBeamFireStateCommand>());
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<NanoBeamHitsData>(NetworkEvents.NetworkEvent.NanoBeamHits, this.commandFactory.__ncfd599de8791d8d8d0279ea7<NanoBeamHitsCommand>());
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<NanoBeamHitsData>(NetworkEvents.NetworkEvent.NanoBeamBaseHits, this.commandFactory.__ncfd599de8791d8d8d0279ea7<NanoBeamBaseHitsCommand>());
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<NanoBeamHitsData>(NetworkEvents.NetworkEvent.NanoBeamTowerHits, this.commandFactory.__ncfd599de8791d8d8d0279ea7<NanoBeamTowerHitsCommand>());
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<GameTimeData>(NetworkEvents.NetworkEvent.TimeToGameStart, this.commandFactory.__ncfd599de8791d8d8d0279ea7<TimeToGameStartCommand>());
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<RoomConnectedPayload>(NetworkEvents.NetworkEvent.EndGame, this.commandFactory.__ncfd599de8791d8d8d0279ea7<EndGameCommand>());
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<TeamBaseStateData>(NetworkEvents.NetworkEvent.TeamBaseState, this.commandFactory.__ncfd599de8791d8d8d0279ea7<TeamBaseStateCommand>());
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<TeamBaseStateData>(NetworkEvents.NetworkEvent.TeamBaseCaptureStart, this.commandFactory.__ncfd599de8791d8d8d0279ea7<TeamBaseCaptureStartCommand>());
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<TeamBaseStateData>(NetworkEvents.NetworkEvent.TeamBaseCaptureReset, this.commandFactory.__ncfd599de8791d8d8d0279ea7<TeamBaseCaptureResetCommand>());
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<TeamBaseStateData>(NetworkEvents.NetworkEvent.TeamBaseCaptureStop, this.commandFactory.__ncfd599de8791d8d8d0279ea7<TeamBaseCaptureStopCommand>());
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<TeamBaseStateData>(NetworkEvents.NetworkEvent.TeamBaseSectionComplete, this.commandFactory.__ncfd599de8791d8d8d0279ea7<TeamBaseSectionCompleteCommand>());
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<TeamBaseStateData>(NetworkEvents.NetworkEvent.TeamBaseFinalSectionComplete, this.commandFactory.__ncfd599de8791d8d8d0279ea7<TeamBaseFinalSectionCompleteCommand>());
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<TeamBaseStateData>(NetworkEvents.NetworkEvent.TeamBaseInitialise, this.commandFactory.__ncfd599de8791d8d8d0279ea7<TeamBaseInitialiseCommand>());
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<ClientPingsData>(NetworkEvents.NetworkEvent.GetClientPings, this.commandFactory.__ncfd599de8791d8d8d0279ea7<SetClientPingCommand2>());
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<ClientPingsData>(NetworkEvents.NetworkEvent.SetClientPing, this.commandFactory.__ncfd599de8791d8d8d0279ea7<SetClientPingCommand>());
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<RoomConnectedPayload>(NetworkEvents.NetworkEvent.OnClientExitWorld, this.commandFactory.__ncfd599de8791d8d8d0279ea7<ClientExitWorldCommand>());
+        this.eventDispatcher.DispatchEvent<RespawnPointData>(NetworkEvents.NetworkEvent.FreeSpawnPoint, this.commandFactory.CreateCommand<FreeSpawnPointCommand>(new object[] { this.networkEventBus }));
+        this.eventDispatcher.DispatchEvent<MachineRegistrationData>(NetworkEvents.NetworkEvent.RegisterNewMachine, this.commandFactory.CreateCommand<RegisterNewMachineCommand>());
+        this.eventDispatcher.DispatchEvent<ExistingMachineData>(NetworkEvents.NetworkEvent.RegisterExistingMachine, this.commandFactory.CreateCommand<RegisterExistingMachineCommand>());
+        this.eventDispatcher.DispatchEvent<ClientUnregisteredData>(NetworkEvents.NetworkEvent.ClientUnregistered, this.commandFactory.CreateCommand<ClientUnregisteredCommand>());
+        this.eventDispatcher.DispatchEvent<ClockCyclesListData>(NetworkEvents.NetworkEvent.AwardedClockCyclesPerPlayerList, this.commandFactory.CreateCommand<AwardedClockCyclesListCommand>());
+        this.eventDispatcher.DispatchEvent<InputChangeData>(NetworkEvents.NetworkEvent.OnServerReceivedInputChange, this.commandFactory.CreateCommand<ServerInputChangeCommand>());
+        this.eventDispatcher.DispatchEvent<CubeDestroyData>(NetworkEvents.NetworkEvent.DestroyCube, this.commandFactory.CreateCommand<DestroyCubeCommand>());
+        this.eventDispatcher.DispatchEvent<FireEffectData>(NetworkEvents.NetworkEvent.FireWeaponEffect, this.commandFactory.CreateCommand<FireWeaponEffectCommand>());
+        this.eventDispatcher.DispatchEvent<FireMissData>(NetworkEvents.NetworkEvent.FireMiss, this.commandFactory.CreateCommand<FireMissCommand>());
+        this.eventDispatcher.DispatchEvent<RailGunStateData>(NetworkEvents.NetworkEvent.RailGunState, this.commandFactory.CreateCommand<RailGunStateCommand>());
+        this.eventDispatcher.DispatchEvent<NanoBeamFireStateData>(NetworkEvents.NetworkEvent.NanoBeamFireState, this.commandFactory.CreateCommand<NanoBeamFireStateCommand>());
+        this.eventDispatcher.DispatchEvent<NanoBeamHitsData>(NetworkEvents.NetworkEvent.NanoBeamHits, this.commandFactory.CreateCommand<NanoBeamHitsCommand>());
+        this.eventDispatcher.DispatchEvent<NanoBeamHitsData>(NetworkEvents.NetworkEvent.NanoBeamBaseHits, this.commandFactory.CreateCommand<NanoBeamBaseHitsCommand>());
+        this.eventDispatcher.DispatchEvent<NanoBeamHitsData>(NetworkEvents.NetworkEvent.NanoBeamTowerHits, this.commandFactory.CreateCommand<NanoBeamTowerHitsCommand>());
+        this.eventDispatcher.DispatchEvent<GameTimeData>(NetworkEvents.NetworkEvent.TimeToGameStart, this.commandFactory.CreateCommand<TimeToGameStartCommand>());
+        this.eventDispatcher.DispatchEvent<RoomConnectedPayload>(NetworkEvents.NetworkEvent.EndGame, this.commandFactory.CreateCommand<EndGameCommand>());
+        this.eventDispatcher.DispatchEvent<TeamBaseStateData>(NetworkEvents.NetworkEvent.TeamBaseState, this.commandFactory.CreateCommand<TeamBaseStateCommand>());
+        this.eventDispatcher.DispatchEvent<TeamBaseStateData>(NetworkEvents.NetworkEvent.TeamBaseCaptureStart, this.commandFactory.CreateCommand<TeamBaseCaptureStartCommand>());
+        this.eventDispatcher.DispatchEvent<TeamBaseStateData>(NetworkEvents.NetworkEvent.TeamBaseCaptureReset, this.commandFactory.CreateCommand<TeamBaseCaptureResetCommand>());
+        this.eventDispatcher.DispatchEvent<TeamBaseStateData>(NetworkEvents.NetworkEvent.TeamBaseCaptureStop, this.commandFactory.CreateCommand<TeamBaseCaptureStopCommand>());
+        this.eventDispatcher.DispatchEvent<TeamBaseStateData>(NetworkEvents.NetworkEvent.TeamBaseSectionComplete, this.commandFactory.CreateCommand<TeamBaseSectionCompleteCommand>());
+        this.eventDispatcher.DispatchEvent<TeamBaseStateData>(NetworkEvents.NetworkEvent.TeamBaseFinalSectionComplete, this.commandFactory.CreateCommand<TeamBaseFinalSectionCompleteCommand>());
+        this.eventDispatcher.DispatchEvent<TeamBaseStateData>(NetworkEvents.NetworkEvent.TeamBaseInitialise, this.commandFactory.CreateCommand<TeamBaseInitialiseCommand>());
+        this.eventDispatcher.DispatchEvent<ClientPingsData>(NetworkEvents.NetworkEvent.GetClientPings, this.commandFactory.CreateCommand<SetClientPingCommand2>());
+        this.eventDispatcher.DispatchEvent<ClientPingsData>(NetworkEvents.NetworkEvent.SetClientPing, this.commandFactory.CreateCommand<SetClientPingCommand>());
+        this.eventDispatcher.DispatchEvent<RoomConnectedPayload>(NetworkEvents.NetworkEvent.OnClientExitWorld, this.commandFactory.CreateCommand<ClientExitWorldCommand>());
         // WarnPlayerCommand is given a game object factory built from the container at
         // registration time.
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<WarnPlayerData>(NetworkEvents.NetworkEvent.WarnPlayer, this.commandFactory.__ncfd599de8791d8d8d0279ea7<WarnPlayerCommand>(new object[] { this.container.Build<IGameObjectFactory>() }));
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<RoomConnectedPayload>(NetworkEvents.NetworkEvent.AlignmentRectifierStarted, this.commandFactory.__ncfd599de8791d8d8d0279ea7<AlignmentRectifierStartedCommand>());
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<ClockCyclesConfirmedData>(NetworkEvents.NetworkEvent.AwardedClockCyclesConfirmed, this.commandFactory.__ncfd599de8791d8d8d0279ea7<AwardedClockCyclesConfirmedCommand>());
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<RadarConfirmData>(NetworkEvents.NetworkEvent.ConfirmFirstRadarDetection, this.commandFactory.__ncfd599de8791d8d8d0279ea7<ConfirmFirstRadarDetectionCommand>());
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<RadarConfirmData>(NetworkEvents.NetworkEvent.ConfirmFirstSpotting, this.commandFactory.__ncfd599de8791d8d8d0279ea7<ConfirmFirstSpottingCommand>());
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<MapPingData>(NetworkEvents.NetworkEvent.MapPingEvent, this.commandFactory.__ncfd599de8791d8d8d0279ea7<MapPingEventCommand>());
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<HealSelfResponseData>(NetworkEvents.NetworkEvent.HealSelfResponse, this.commandFactory.__ncfd599de8791d8d8d0279ea7<HealSelfResponseCommand>());
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<DestroyHealCubesData>(NetworkEvents.NetworkEvent.DestroyHealCubesPointsAwarded, this.commandFactory.__ncfd599de8791d8d8d0279ea7<FetchResultsCommand>());
-        this.eventDispatcher.__n4d1b6e9c9034a4914bf6f27e<ConfirmedKillData>(NetworkEvents.NetworkEvent.ConfirmedKill, this.commandFactory.__ncfd599de8791d8d8d0279ea7<ConfirmedKillCommand>());
+        this.eventDispatcher.DispatchEvent<WarnPlayerData>(NetworkEvents.NetworkEvent.WarnPlayer, this.commandFactory.CreateCommand<WarnPlayerCommand>(new object[] { this.container.Build<IGameObjectFactory>() }));
+        this.eventDispatcher.DispatchEvent<RoomConnectedPayload>(NetworkEvents.NetworkEvent.AlignmentRectifierStarted, this.commandFactory.CreateCommand<AlignmentRectifierStartedCommand>());
+        this.eventDispatcher.DispatchEvent<ClockCyclesConfirmedData>(NetworkEvents.NetworkEvent.AwardedClockCyclesConfirmed, this.commandFactory.CreateCommand<AwardedClockCyclesConfirmedCommand>());
+        this.eventDispatcher.DispatchEvent<RadarConfirmData>(NetworkEvents.NetworkEvent.ConfirmFirstRadarDetection, this.commandFactory.CreateCommand<ConfirmFirstRadarDetectionCommand>());
+        this.eventDispatcher.DispatchEvent<RadarConfirmData>(NetworkEvents.NetworkEvent.ConfirmFirstSpotting, this.commandFactory.CreateCommand<ConfirmFirstSpottingCommand>());
+        this.eventDispatcher.DispatchEvent<MapPingData>(NetworkEvents.NetworkEvent.MapPingEvent, this.commandFactory.CreateCommand<MapPingEventCommand>());
+        this.eventDispatcher.DispatchEvent<HealSelfResponseData>(NetworkEvents.NetworkEvent.HealSelfResponse, this.commandFactory.CreateCommand<HealSelfResponseCommand>());
+        this.eventDispatcher.DispatchEvent<DestroyHealCubesData>(NetworkEvents.NetworkEvent.DestroyHealCubesPointsAwarded, this.commandFactory.CreateCommand<FetchResultsCommand>());
+        this.eventDispatcher.DispatchEvent<ConfirmedKillData>(NetworkEvents.NetworkEvent.ConfirmedKill, this.commandFactory.CreateCommand<ConfirmedKillCommand>());
     }
 
     /// <summary>
@@ -249,18 +249,18 @@ internal sealed class NetworkBootstrapper : INetworkInitialisation
     {
         // OnMachineSpawned has three commands, added in this order: registration, local setup,
         // then view setup with the data sender.
-        this.networkEventBus.__n41ba01214968f2cdb3a2f30c<NetworkEvents.NetworkLocalEvent>(NetworkEvents.NetworkLocalEvent.OnMachineSpawned, this.commandFactory.__ncfd599de8791d8d8d0279ea7<RegisterMachineCommand>());
-        this.networkEventBus.__n41ba01214968f2cdb3a2f30c<NetworkEvents.NetworkLocalEvent>(NetworkEvents.NetworkLocalEvent.OnMachineSpawned, this.commandFactory.__ncfd599de8791d8d8d0279ea7<MachineSpawnedLocalCommand>());
-        this.networkEventBus.__n41ba01214968f2cdb3a2f30c<NetworkEvents.NetworkLocalEvent>(NetworkEvents.NetworkLocalEvent.OnMachineSpawned, this.commandFactory.__ncfd599de8791d8d8d0279ea7<MachineSpawnedViewCommand>(new object[] { this.dataSender }));
+        this.networkEventBus.DispatchCommand<NetworkEvents.NetworkLocalEvent>(NetworkEvents.NetworkLocalEvent.OnMachineSpawned, this.commandFactory.CreateCommand<RegisterMachineCommand>());
+        this.networkEventBus.DispatchCommand<NetworkEvents.NetworkLocalEvent>(NetworkEvents.NetworkLocalEvent.OnMachineSpawned, this.commandFactory.CreateCommand<MachineSpawnedLocalCommand>());
+        this.networkEventBus.DispatchCommand<NetworkEvents.NetworkLocalEvent>(NetworkEvents.NetworkLocalEvent.OnMachineSpawned, this.commandFactory.CreateCommand<MachineSpawnedViewCommand>(new object[] { this.dataSender }));
         // Lost connection, failed connection and disconnection each get a user-facing command and
         // a network state reset. A connection failure uses FailedToConnectCommand; the other two
         // use ConnectionLostCommand.
-        this.networkEventBus.__n41ba01214968f2cdb3a2f30c<NetworkEvents.NetworkEvent>(NetworkEvents.NetworkEvent.OnConnectionLost, this.commandFactory.__ncfd599de8791d8d8d0279ea7<ConnectionLostCommand>(new object[] { this.container.Build<IGameObjectFactory>() }));
-        this.networkEventBus.__n41ba01214968f2cdb3a2f30c<NetworkEvents.NetworkEvent>(NetworkEvents.NetworkEvent.OnFailedToConnectToServer, this.commandFactory.__ncfd599de8791d8d8d0279ea7<FailedToConnectCommand>(new object[] { this.container.Build<IGameObjectFactory>() }));
-        this.networkEventBus.__n41ba01214968f2cdb3a2f30c<NetworkEvents.NetworkEvent>(NetworkEvents.NetworkEvent.OnDisconnectedFromServer, this.commandFactory.__ncfd599de8791d8d8d0279ea7<ConnectionLostCommand>(new object[] { this.container.Build<IGameObjectFactory>() }));
+        this.networkEventBus.DispatchCommand<NetworkEvents.NetworkEvent>(NetworkEvents.NetworkEvent.OnConnectionLost, this.commandFactory.CreateCommand<ConnectionLostCommand>(new object[] { this.container.Build<IGameObjectFactory>() }));
+        this.networkEventBus.DispatchCommand<NetworkEvents.NetworkEvent>(NetworkEvents.NetworkEvent.OnFailedToConnectToServer, this.commandFactory.CreateCommand<FailedToConnectCommand>(new object[] { this.container.Build<IGameObjectFactory>() }));
+        this.networkEventBus.DispatchCommand<NetworkEvents.NetworkEvent>(NetworkEvents.NetworkEvent.OnDisconnectedFromServer, this.commandFactory.CreateCommand<ConnectionLostCommand>(new object[] { this.container.Build<IGameObjectFactory>() }));
         // The reset commands are registered after the user-facing commands for the same events.
-        this.networkEventBus.__n41ba01214968f2cdb3a2f30c<NetworkEvents.NetworkEvent>(NetworkEvents.NetworkEvent.OnConnectionLost, this.commandFactory.__ncfd599de8791d8d8d0279ea7<NetworkStateResetCommand>());
-        this.networkEventBus.__n41ba01214968f2cdb3a2f30c<NetworkEvents.NetworkEvent>(NetworkEvents.NetworkEvent.OnFailedToConnectToServer, this.commandFactory.__ncfd599de8791d8d8d0279ea7<NetworkStateResetCommand>());
-        this.networkEventBus.__n41ba01214968f2cdb3a2f30c<NetworkEvents.NetworkEvent>(NetworkEvents.NetworkEvent.OnDisconnectedFromServer, this.commandFactory.__ncfd599de8791d8d8d0279ea7<NetworkStateResetCommand>());
+        this.networkEventBus.DispatchCommand<NetworkEvents.NetworkEvent>(NetworkEvents.NetworkEvent.OnConnectionLost, this.commandFactory.CreateCommand<NetworkStateResetCommand>());
+        this.networkEventBus.DispatchCommand<NetworkEvents.NetworkEvent>(NetworkEvents.NetworkEvent.OnFailedToConnectToServer, this.commandFactory.CreateCommand<NetworkStateResetCommand>());
+        this.networkEventBus.DispatchCommand<NetworkEvents.NetworkEvent>(NetworkEvents.NetworkEvent.OnDisconnectedFromServer, this.commandFactory.CreateCommand<NetworkStateResetCommand>());
     }
 }

@@ -15,7 +15,7 @@ internal sealed class NoOpCommand : CommandBase, ICommand {
   [Inject]
   public CommandFactory TimeService { private get; set; }
 
-  public ICommand SetParameter<T>(T aParameter) {
+  public ICommand Chain<T>(T aParameter) {
     return this;
   }
 

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Runtime.CompilerServices;
 using Svelto.ES;
 using Svelto.IoC;
+using Svelto.Tasks;
 
 /// <summary>
 /// Pause menu screen offering return to menu, quit and teleport; opening it pauses the game and
@@ -51,19 +52,19 @@ internal sealed class PauseMenuController : ScoreBaseView, IPauseMenuController,
   [Inject]
   public ITeleportCooldownController TeleportCooldown { private get; set; }
 
-  public GuiScreens ScreenId() {
+  public GuiScreens GetScreen() {
     return GuiScreens.PauseMenu;
   }
 
-  public TopBarStyle TopBarMode() {
+  public TopBarStyle GetTopBarStyle() {
     return TopBarStyle.OffScreen;
   }
 
-  public ShortCutMode ShortcutPolicy() {
+  public ShortCutMode GetShortCutMode() {
     return ShortCutMode.OnlyEsc;
   }
 
-  public bool IsPausable() {
+  public bool IsVisible() {
     return true;
   }
 
@@ -76,7 +77,7 @@ internal sealed class PauseMenuController : ScoreBaseView, IPauseMenuController,
     SetWidgetSimulation(aWidget as PauseMenuWidgetSimulation);
   }
 
-  public AnimationHandle OpenMenu() {
+  public AnimationHandle GetSession() {
     _view.Show(PauseMenuWidgetSimulation.MenuType.TestMode);
     // Listeners run before the pause flag is set.
     _onShow();
@@ -84,13 +85,13 @@ internal sealed class PauseMenuController : ScoreBaseView, IPauseMenuController,
     return default(AnimationHandle);
   }
 
-  public bool CloseMenu() {
+  public bool IsEnabled() {
     _view.Hide();
     PauseState.SetPaused(false);
     return true;
   }
 
-  public bool IsPauseMenuOpen() {
+  public bool IsActive() {
     // The check guards against being asked before a widget has been set.
     if(_view == null) {
       return false;
@@ -101,15 +102,15 @@ internal sealed class PauseMenuController : ScoreBaseView, IPauseMenuController,
 
   void _toMenu() {
     Fabric.EventManager.Instance.PostEvent(AudioFabricEvent.Name(AudioFabricGameEvents.UIButtonSelect));
-    OpenScreen action = CommandFactory.Create<OpenScreen>(true);
+    OpenScreen action = CommandFactory.CreateCommand<OpenScreen>(true);
     action.Execute();
-    ScreenController.setGuiScreen(GuiScreens.None, GuiInputType.Toggle);
+    ScreenController.HandleGuiInput(GuiScreens.None, GuiInputType.Toggle);
     ScreenController.SetShortCutMode(ShortCutMode.NoKeyboardInputAllowed);
   }
 
   void _quit() {
     Fabric.EventManager.Instance.PostEvent(AudioFabricEvent.Name(AudioFabricGameEvents.UIButtonSelect));
-    ScreenController.setGuiScreen(GuiScreens.None, GuiInputType.Toggle);
+    ScreenController.HandleGuiInput(GuiScreens.None, GuiInputType.Toggle);
   }
 
   void _teleport() {
@@ -120,11 +121,11 @@ internal sealed class PauseMenuController : ScoreBaseView, IPauseMenuController,
     TeleportCooldown.TeleportAttemptStarted();
 
     if(TeleportCooldown.TeleportIsAllowed()) {
-      TeleportToHangarAction action = CommandFactory.Create<TeleportToHangarAction>();
+      TeleportToHangarAction action = CommandFactory.CreateCommand<TeleportToHangarAction>();
       action.Execute();
     }
 
-    ScreenController.setGuiScreen(GuiScreens.None, GuiInputType.Toggle);
+    ScreenController.HandleGuiInput(GuiScreens.None, GuiInputType.Toggle);
 
     TaskRunner.Instance.Run(TeleportCooldownWaitToEnd());
   }

@@ -218,7 +218,7 @@ internal sealed class PlayerInfoReporter : CollectorBase
             }
             index++;
         }
-        GameModeType gameMode = BattleFlags.vsg();
+        GameModeType gameMode = BattleFlags.GetGameModeType();
         // All keys set between begin and commit are sent as one info transaction.
         OwGameEventsDllWrapper.owgame_events_begin_info_transaction(InfoKeys.gnz);
         SetInfoKey(InfoKeys.goh, InfoKeys.gob, IdentityProvider.qdh().qdf());

@@ -21,7 +21,7 @@ internal sealed class RegisterMachineCommand : CommandBase, Svelto.Command.IComm
       }
     }
 
-    public Svelto.Command.ICommand __n19ad15df4b8e2a7c47d0dc15<T>(T data)
+    public Svelto.Command.ICommand Chain<T>(T data)
     {
       // Data of any other type becomes null here, and that null is then dispatched.
       this.registrationData = data as MachineRegistrationData;
@@ -30,7 +30,7 @@ internal sealed class RegisterMachineCommand : CommandBase, Svelto.Command.IComm
 
     public void Execute()
     {
-      this.NetworkEvents.__n8ec024189a49489ccfaf21f2(global::NetworkEvents.NetworkEvent.RegisterNewMachine, (AttackEvent) this.registrationData);
+      this.NetworkEvents.SendEvent(global::NetworkEvents.NetworkEvent.RegisterNewMachine, (AttackEvent) this.registrationData);
       Utility.Console.Log(StringPool.GetString(-685556729));
     }
   }

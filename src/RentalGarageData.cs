@@ -1,6 +1,70 @@
+using System;
+
 /// <summary>
 /// A rented robot in a garage bay.
 /// </summary>
-internal class RentalGarageData
+internal class RentalGarageData : RobotShopRobotData
 {
+	readonly uint tier;
+	readonly uint bayNumber;
+	readonly DateTime expiry;
+	readonly DateTime changeDeadline;
+	readonly bool canRenew;
+	readonly bool canBuy;
+
+	public RentalGarageData(string name, uint tier, string thumbnailKey, uint bayNumber, DateTime expiry, DateTime changeDeadline, bool canRenew, bool canBuy)
+	{
+		this.name = name;
+		this.tier = tier;
+		this.thumbnailKey = thumbnailKey;
+		this.bayNumber = bayNumber;
+		this.expiry = expiry;
+		this.changeDeadline = changeDeadline;
+		this.canRenew = canRenew;
+		this.canBuy = canBuy;
+	}
+
+	public void gwe(string name)
+	{
+		this.name = name;
+	}
+
+	public uint gwl()
+	{
+		return tier;
+	}
+
+	/// <summary>
+	/// The bay's number among the rentals, from 1.
+	/// </summary>
+	public uint oap()
+	{
+		return bayNumber;
+	}
+
+	/// <summary>
+	/// When the rental ends, in UTC.
+	/// </summary>
+	public DateTime oal()
+	{
+		return expiry;
+	}
+
+	/// <summary>
+	/// Renewing or buying is offered until this time, in UTC.
+	/// </summary>
+	public DateTime gxb()
+	{
+		return changeDeadline;
+	}
+
+	public bool gxd()
+	{
+		return canRenew;
+	}
+
+	public bool gxf()
+	{
+		return canBuy;
+	}
 }

@@ -9,7 +9,7 @@ internal sealed class RequestTeamBaseCommand : Svelto.Command.ICommand
     {
 
         // Sends a team base model request along with an empty AttackEvent as its payload.
-        this.NetworkClient.__n8ec024189a49489ccfaf21f2(NetworkEvents.NetworkEvent.RequestTeamBaseModel, new AttackEvent());
+        this.NetworkClient.SendEvent(NetworkEvents.NetworkEvent.RequestTeamBaseModel, new AttackEvent());
 
     }
 

@@ -10,13 +10,13 @@ internal sealed class SetClientPingCommand2 : CommandBase, ICommand {
 
   ClientPingsData PingsData;
 
-  public ICommand BindPayload<T>(T aPayload) {
+  public ICommand Chain<T>(T aPayload) {
     // A payload of any other type becomes null and is dispatched as null.
     PingsData = (object)aPayload as ClientPingsData;
     return this;
   }
 
   public void Execute() {
-    NetworkDispatcher.Dispatch(NetworkEvents.NetworkEvent.SetClientPing, (AttackEvent)PingsData);
+    NetworkDispatcher.SendEvent(NetworkEvents.NetworkEvent.SetClientPing, (AttackEvent)PingsData);
   }
 }

@@ -695,7 +695,7 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
     /// </summary>
     public void OnBuildModeEntered()
     {
-      if (this.BuildMode.hib() != GuiScreens.None)
+      if (this.BuildMode.GetCurrentScreen() != GuiScreens.None)
         return;
       this.Hints.wkv(HintType.EnterBuildMode, -1);
       if (!this.Hints.wkw(HintType.EnterBuildMode))

@@ -133,10 +133,10 @@ public sealed class WheelGraphics : MonoBehaviour, IDisableOffScreen, IRemoteMul
 		{
 			if (this.parentRigidbody != null)
 			{
-				if (this.IsRemotePlayer())
+				if (this.IsRemotePlayer() || this.parentRigidbody.isKinematic)
 				{
-					// This is squared distance per second, not distance.
-					this.movement = (this.parentRigidbody.position - this.lastPosition).sqrMagnitude / Time.fixedDeltaTime;
+					// The distance moved this step; UpdateWheel turns it into rpm.
+					this.movement = (this.parentRigidbody.position - this.lastPosition).magnitude;
 					this.lastPosition = this.parentRigidbody.position;
 				}
 				this.UpdateWheel();

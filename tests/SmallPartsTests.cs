@@ -130,6 +130,22 @@ public class SmallPartsTests
 	}
 
 	[Fact]
+	public void IntEventSourceReportsToTheListenersAttachedAtThatMoment()
+	{
+		IntEventSource source = new IntEventSource();
+		List<string> seen = new List<string>();
+		Action<int, uint> onFailure = (id, code) => seen.Add("failure " + id + " " + code);
+		source.SubscribeToSuccess(id => seen.Add("success " + id));
+		source.SubscribeToFailure(onFailure);
+		source.ReportSuccess(1);
+		source.ReportFailure(2, 500u);
+		source.UnsubscribeFromFailure(onFailure);
+		source.ReportFailure(3, 500u);
+		source.ReportTimeout(4);
+		Assert.Equal(new[] { "success 1", "failure 2 500" }, seen);
+	}
+
+	[Fact]
 	public void WrappedExceptionPrintsItsMessageAndHeaderedTraceOnly()
 	{
 		WrappedException wrapped = new WrappedException("broken", new InvalidOperationException("inner"));

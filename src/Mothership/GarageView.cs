@@ -190,17 +190,17 @@ namespace Mothership
                 switch (type)
                 {
                     case ButtonType.Purchase:
-                        this.GetPurchaseFlow().ydf();
+                        this.GetPurchaseFlow().CheckFunds();
                         return;
 
                     case ButtonType.Confirm:
-                        this.GetPurchaseFlow().ydh();
+                        this.GetPurchaseFlow().ConfirmPurchase();
                         return;
 
                     case ButtonType.Cancel:
-                        this.GetPurchaseFlow().ydi();
+                        this.GetPurchaseFlow().CloseConfirmation();
                         // Cancel runs both purchase-flow steps, in this order.
-                        this.GetPurchaseFlow().ydj();
+                        this.GetPurchaseFlow().CloseNotEnoughMoney();
                         return;
 
                     case ButtonType.SelectRobot:
@@ -278,7 +278,7 @@ namespace Mothership
                 // happen when the rebuild arrives after the screen is torn down.
                 if ((this == null) || (base.gameObject == null))
                 {
-                    ErrorLogger.wan(StringPool.GetString(-685581231), StringPool.GetString(-685581231), null, null);
+                    ErrorLogger.LogWarning(StringPool.GetString(-685581231), StringPool.GetString(-685581231), null, null);
                 }
                 else
                 {

@@ -23,7 +23,8 @@ public void Show(bool allowed, bool flag, DateTime deadline) {
             UIButton[] buyComponents = BuyBtn.GetComponents<UIButton>();
             for (int i = 0; i < buyComponents.Length; i++) {
                 UIButton buyButton = buyComponents[i];
-                buyButton.isEnabled = (allowed && (deadline > DateTime.UtcNow));
+                // Buy follows its own flag, the re-hire option, under the same deadline.
+                buyButton.isEnabled = (flag && (deadline > DateTime.UtcNow));
             }
         }
         // Button states are set before activation, so the dialog opens already updated.

@@ -64,8 +64,8 @@ namespace Svelto.Context
 	}
 
 	/// <summary>
-	/// The scene's context: it creates the composition root when it wakes, initializes the context
-	/// on Start and destroys it with the object.
+	/// The scene's context: it creates the composition root when it wakes and reports the scene's
+	/// behaviours under it to the root, initializes the context on Start and destroys it with the object.
 	/// </summary>
 	public class UnityContext<T> : MonoBehaviour where T : class, ICompositionRoot, new()
 	{
@@ -74,6 +74,14 @@ namespace Svelto.Context
 		void Awake()
 		{
 			_applicationRoot = new T();
+			IUnityContextHierarchyChangedListener listener = _applicationRoot as IUnityContextHierarchyChangedListener;
+			if (listener == null)
+				return;
+			foreach (MonoBehaviour behaviour in GetComponentsInChildren<MonoBehaviour>(true))
+			{
+				if (behaviour != this)
+					listener.OnMonobehaviourAdded(behaviour);
+			}
 		}
 
 		void Start()

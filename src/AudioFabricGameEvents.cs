@@ -1,0 +1,8 @@
+internal enum AudioFabricGameEvents
+{
+	UIButtonSelect,
+	MachineTeleportIn,
+	MachineTeleportOut,
+	DamagedCube,
+	ExplodeRobot
+}

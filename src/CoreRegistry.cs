@@ -1,0 +1,6 @@
+/// <summary>
+/// The team of each target.
+/// </summary>
+internal sealed class CoreRegistry : TargetTable<int>
+{
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// The colour of a rental's countdown.
+/// </summary>
+internal enum CountdownState
+{
+	WHITE,
+	AMBER,
+	RED
+}

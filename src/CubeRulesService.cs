@@ -1,0 +1,20 @@
+/// <summary>
+/// Rules on cube types: which are in the catalog and which make a robot a mega bot.
+/// </summary>
+internal sealed class CubeRulesService
+{
+	public bool zzt(CubeTypeID cubeId)
+	{
+		return true;
+	}
+
+	public bool aaab(CubeTypeID cubeId)
+	{
+		return false;
+	}
+
+	public bool aaaa(CubeTypeID cubeId)
+	{
+		return false;
+	}
+}

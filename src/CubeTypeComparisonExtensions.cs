@@ -1,0 +1,6 @@
+internal static class CubeTypeComparisonExtensions
+{
+	public static void InitCubeTypesCategories()
+	{
+	}
+}

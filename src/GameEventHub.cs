@@ -1,0 +1,12 @@
+/// <summary>
+/// Match-wide requests, such as connecting to the game server again.
+/// </summary>
+internal sealed class GameEventHub
+{
+	public void ReconnectToServer()
+	{
+		INetworkConnectionClient connection = ServiceLocator.jrf().jrd<NetworkDisconnectionOnDestroyClient>().networkConnection;
+		connection.Disconnect();
+		connection.Connect(MovementIds.grr, MovementIds.grs);
+	}
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// The local player's shared state.
+/// </summary>
+internal static class GameStateHolder
+{
+	public static PlatoonData nna = new PlatoonData();
+}

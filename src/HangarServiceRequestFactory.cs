@@ -1,0 +1,22 @@
+using System.Collections.Generic;
+using Svelto.ServiceLayer;
+
+/// <summary>
+/// The service requests of the hangar.
+/// </summary>
+internal sealed class HangarServiceRequestFactory : ServiceRequestFactory
+{
+	public HangarServiceRequestFactory()
+	{
+		AddRelation<ajc, LoadGarageDataRequest, blc>();
+		AddRelation<ws, LoadGarageSlotCostRequest, uint>();
+		AddRelation<hl, SetCurrentRobotRequest, blb>();
+		AddRelation<pd, SaveRobotThumbnailRequest>();
+		AddRelation<ayt, LoadSlotRobotRequest, bey>();
+		AddRelation<PurchaseGarageSlotRequest, PurchaseGarageSlotRequest, GarageSlotPurchaseResult>();
+		AddRelation<SaveSunkCubesRequest, SaveSunkCubesRequest, bool>();
+		AddRelation<LoadWalletRequest, LoadWalletRequest, Balance>();
+		AddRelation<LoadPlayerRentalsRequest, LoadPlayerRentalsRequest, Dictionary<uint, RentalGarageData>>();
+		AddRelation<LoadTierDataRequest, LoadTierDataRequest, LoadTierDataRequest>();
+	}
+}

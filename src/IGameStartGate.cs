@@ -1,0 +1,6 @@
+using System;
+
+internal interface IGameStartGate
+{
+	void WhenReady(Action onReady);
+}

@@ -1,0 +1,60 @@
+using PlayerIOClient;
+using Services.Web.PlayerIO;
+using Svelto.ServiceLayer;
+
+/// <summary>
+/// Loads the player's bays. The reply carries the selected owned bay, the selected rental, the
+/// rental flag and the bay count, then for each bay its name, tier, cube count, ranking, reward
+/// flag and its cubes as a count of pairs of cube id and amount.
+/// </summary>
+internal sealed class LoadGarageDataRequest : BaseService, ajc
+{
+	public LoadGarageDataRequest() : base(ServiceOperationCode.LOAD_GARAGE_DATA)
+	{
+	}
+
+	public IServiceRequest SetAnswer(IServiceAnswer<blc> answer)
+	{
+		_answer = answer;
+		return this;
+	}
+
+	protected override Message SetupMessage()
+	{
+		return Message.Create(ServiceOperationCode.LOAD_GARAGE_DATA.ToString());
+	}
+
+	protected override void ParseData(Message message)
+	{
+		blc data = new blc();
+		data.ziv = message.GetUInt(0u);
+		data.ziw = message.GetUInt(1u);
+		data.zix = message.GetBoolean(2u);
+		uint count = message.GetUInt(3u);
+		uint index = 4u;
+		for (uint slotId = 0; slotId < count; slotId++)
+		{
+			GarageSlotDependency slot = new GarageSlotDependency(slotId);
+			slot.name = message.GetString(index++);
+			slot.robotTier = message.GetUInt(index++);
+			slot.numberCubes = message.GetUInt(index++);
+			slot.robotRanking = message.GetFloat(index++);
+			slot.canBeRewarded = message.GetBoolean(index++);
+			uint cubeTypes = message.GetUInt(index++);
+			for (uint i = 0; i < cubeTypes; i++)
+			{
+				uint cubeId = message.GetUInt(index++);
+				slot.sunkCubes[cubeId] = message.GetUInt(index++);
+			}
+			data.ziu.Add(slot);
+		}
+		_onSuccessCallback = delegate
+		{
+			IServiceAnswer<blc> answer = _answer as IServiceAnswer<blc>;
+			if (answer != null && answer.succeed != null)
+			{
+				answer.succeed(data);
+			}
+		};
+	}
+}

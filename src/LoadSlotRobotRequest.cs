@@ -1,0 +1,51 @@
+using PlayerIOClient;
+using Services.Web.PlayerIO;
+using Svelto.ServiceLayer;
+
+/// <summary>
+/// Loads the robot in a bay. The reply carries the bay, then each of its cubes' ids.
+/// </summary>
+internal sealed class LoadSlotRobotRequest : BaseService, ayt
+{
+	apw slot;
+
+	public LoadSlotRobotRequest() : base(ServiceOperationCode.LOAD_MACHINE)
+	{
+	}
+
+	public void Inject(apw slot)
+	{
+		this.slot = slot;
+	}
+
+	public IServiceRequest SetAnswer(IServiceAnswer<bey> answer)
+	{
+		_answer = answer;
+		return this;
+	}
+
+	protected override Message SetupMessage()
+	{
+		return Message.Create(ServiceOperationCode.LOAD_MACHINE.ToString(), slot.slot, slot.withCubes);
+	}
+
+	protected override void ParseData(Message message)
+	{
+		bey robot = new bey();
+		robot.wxq = message.GetUInt(0u);
+		GarageSlotCubeList cubes = new GarageSlotCubeList();
+		for (uint i = 1u; i < message.Count; i++)
+		{
+			cubes.Add(new zw(message.GetUInt(i)));
+		}
+		robot.wxr = new GarageSlotRobot(cubes);
+		_onSuccessCallback = delegate
+		{
+			IServiceAnswer<bey> answer = _answer as IServiceAnswer<bey>;
+			if (answer != null && answer.succeed != null)
+			{
+				answer.succeed(robot);
+			}
+		};
+	}
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The object-event relay of an offline match.
+/// </summary>
+internal sealed class LocalEventRelay : GameEventRelay
+{
+}

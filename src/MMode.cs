@@ -1,0 +1,6 @@
+/// <summary>
+/// Map modes.
+/// </summary>
+public enum MMode
+{
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Cursor modes.
+/// </summary>
+public enum Mode
+{
+	Locked,
+	Free,
+	NoKeyInput
+}

@@ -1,0 +1,16 @@
+using Svelto.ServiceLayer;
+
+/// <summary>
+/// The service requests of an online match.
+/// </summary>
+internal sealed class OnlineServiceRequestFactory : ServiceRequestFactory
+{
+	public OnlineServiceRequestFactory()
+	{
+		Backend.PlayerBackend.Start();
+		AddRelation<IPromoCodeRequest, ApplyPromoCodeRequest, PromoCodeResult>();
+		AddRelation<IEnterGameRequest, RecordEnterGameRequest, bool>();
+		AddRelation<IPremiumFactorRequest, PremiumFactorRequest, PremiumFactorData>();
+		AddRelation<ILeavePlatoonRequest, LeavePlatoonRequest, PlatoonData>();
+	}
+}

@@ -1,0 +1,7 @@
+internal sealed class PauseMenuController_MP : PauseMenuController_SP
+{
+	protected override PauseMenuWidgetSimulation.MenuType menuType
+	{
+		get { return PauseMenuWidgetSimulation.MenuType.Multiplayer; }
+	}
+}

@@ -1,0 +1,82 @@
+using Svelto.IoC;
+
+/// <summary>
+/// The single-player pause menu: Confirm leaves the match for the menu, Cancel closes the menu.
+/// Opening it pauses the game and closing it resumes.
+/// </summary>
+internal class PauseMenuController_SP : ScoreBaseView, IPauseMenuController
+{
+	PauseMenuWidgetSimulation _view;
+
+	[Inject]
+	public PauseStateService PauseState { private get; set; }
+
+	[Inject]
+	public CommandFactory CommandFactory { private get; set; }
+
+	[Inject]
+	public BuildModePresenter ScreenController { private get; set; }
+
+	protected virtual PauseMenuWidgetSimulation.MenuType menuType
+	{
+		get { return PauseMenuWidgetSimulation.MenuType.SinglePlayer; }
+	}
+
+	public GuiScreens GetScreen()
+	{
+		return GuiScreens.PauseMenu;
+	}
+
+	public TopBarStyle GetTopBarStyle()
+	{
+		return TopBarStyle.OffScreen;
+	}
+
+	public ShortCutMode GetShortCutMode()
+	{
+		return ShortCutMode.OnlyEsc;
+	}
+
+	public bool IsVisible()
+	{
+		return true;
+	}
+
+	public void SetWidget(IPauseMenuWidget widget)
+	{
+		_view = widget as PauseMenuWidgetSimulation;
+	}
+
+	public AnimationHandle GetSession()
+	{
+		_view.Show(menuType);
+		PauseState.SetPaused(true);
+		return default(AnimationHandle);
+	}
+
+	public bool IsEnabled()
+	{
+		_view.Hide();
+		PauseState.SetPaused(false);
+		return true;
+	}
+
+	public bool IsActive()
+	{
+		return _view != null && _view.IsActive();
+	}
+
+	public void Clicked(ButtonType button)
+	{
+		if (button == ButtonType.Confirm)
+		{
+			CommandFactory.CreateCommand<OpenScreen>(true).Execute();
+			ScreenController.HandleGuiInput(GuiScreens.None, GuiInputType.Toggle);
+			ScreenController.SetShortCutMode(ShortCutMode.NoKeyboardInputAllowed);
+		}
+		else if (button == ButtonType.Cancel)
+		{
+			ScreenController.HandleGuiInput(GuiScreens.None, GuiInputType.Toggle);
+		}
+	}
+}

@@ -1,0 +1,3 @@
+internal sealed class PauseMenuController_SP_AIOnly : PauseMenuController_SP
+{
+}

@@ -1,0 +1,7 @@
+internal sealed class PauseMenuPit : PauseMenuController_SP
+{
+	protected override PauseMenuWidgetSimulation.MenuType menuType
+	{
+		get { return PauseMenuWidgetSimulation.MenuType.Pit; }
+	}
+}

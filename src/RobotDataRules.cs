@@ -1,0 +1,13 @@
+/// <summary>
+/// How a robot's data is shown.
+/// </summary>
+internal static class RobotDataRules
+{
+	/// <summary>
+	/// The tier as shown to the player.
+	/// </summary>
+	public static string kno(uint tier)
+	{
+		return tier.ToString();
+	}
+}

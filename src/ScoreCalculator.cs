@@ -1,0 +1,43 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Which player owns each machine.
+/// </summary>
+internal sealed class ScoreCalculator
+{
+	private Dictionary<KeyValuePair<TargetType, int>, int> owners = new Dictionary<KeyValuePair<TargetType, int>, int>();
+
+	public void AddMachine(TargetType type, int playerId, int machineId)
+	{
+		owners[new KeyValuePair<TargetType, int>(type, machineId)] = playerId;
+	}
+
+	/// <summary>
+	/// The player who owns the machine.
+	/// </summary>
+	public int xiv(TargetType type, int machineId)
+	{
+		return owners[new KeyValuePair<TargetType, int>(type, machineId)];
+	}
+
+	public IList<int> GetMachines(TargetType type, int playerId)
+	{
+		List<int> machines = new List<int>();
+		foreach (KeyValuePair<KeyValuePair<TargetType, int>, int> owner in owners)
+		{
+			if (owner.Key.Key == type && owner.Value == playerId)
+			{
+				machines.Add(owner.Key.Value);
+			}
+		}
+		return machines;
+	}
+
+	public void RemoveOwner(TargetType type, int playerId)
+	{
+		foreach (int machineId in GetMachines(type, playerId))
+		{
+			owners.Remove(new KeyValuePair<TargetType, int>(type, machineId));
+		}
+	}
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// The server time of a match with no server: the local game time.
+/// </summary>
+internal sealed class ServerTimeClient2 : IServerTimeClient
+{
+	public float time
+	{
+		get
+		{
+			return Time.time;
+		}
+		set
+		{
+		}
+	}
+}

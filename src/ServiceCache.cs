@@ -1,0 +1,7 @@
+/// <summary>
+/// What the requests keep for the session.
+/// </summary>
+internal static class ServiceCache
+{
+	public static PremiumFactorCache PremiumFactors;
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// The targets alive in the match.
+/// </summary>
+internal sealed class TargetQuery : TargetTable<bool>
+{
+	public void RemoveTarget(TargetType type, int id)
+	{
+		UnregisterTarget(type, id);
+	}
+}

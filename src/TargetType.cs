@@ -1,0 +1,10 @@
+/// <summary>
+/// The kinds of targetable entity.
+/// </summary>
+public enum TargetType
+{
+	Player,
+	TeamBase,
+	FusionShield,
+	FusionTower
+}

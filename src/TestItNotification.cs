@@ -1,0 +1,6 @@
+/// <summary>
+/// The widget self-test's plain notification.
+/// </summary>
+public class TestItNotification
+{
+}

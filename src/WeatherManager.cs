@@ -1,0 +1,28 @@
+using System;
+
+/// <summary>
+/// Holds the current weather and tells its listeners, the new one at once, when it changes.
+/// </summary>
+internal class WeatherManager
+{
+	private WeatherType currentWeather;
+
+	private Action<WeatherType> onWeatherChanged = delegate { };
+
+	public void gkf(WeatherType weatherType)
+	{
+		currentWeather = weatherType;
+		onWeatherChanged(weatherType);
+	}
+
+	public void gkg(Action<WeatherType> listener)
+	{
+		onWeatherChanged += listener;
+		listener(currentWeather);
+	}
+
+	public void gkh(Action<WeatherType> listener)
+	{
+		onWeatherChanged -= listener;
+	}
+}

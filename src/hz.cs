@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// A bay's robot thumbnail to upload.
+/// </summary>
+internal sealed class hz
+{
+	public readonly uint slot;
+	public readonly string fileName;
+	public readonly string contentType;
+	public readonly Texture2D thumbnail;
+
+	public hz(uint slot, string fileName, string contentType, Texture2D thumbnail)
+	{
+		this.slot = slot;
+		this.fileName = fileName;
+		this.contentType = contentType;
+		this.thumbnail = thumbnail;
+	}
+}

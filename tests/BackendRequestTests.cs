@@ -1,0 +1,104 @@
+using System.Collections.Generic;
+using Backend;
+using Svelto.Context;
+using Svelto.IoC.Extensions.Context;
+using Svelto.ServiceLayer;
+using Xunit;
+
+[Collection("World")]
+public class BackendRequestTests
+{
+	[Fact]
+	public void PromoCodeAnswersTheBackendsFlagAndMessageAndAppliesAKnownCodeOnce()
+	{
+		IServiceRequestFactory factory = new OnlineServiceRequestFactory();
+		List<PromoCodeResult> results = new List<PromoCodeResult>();
+		foreach (string code in new[] { "SPRING", "SPRING", "NOPE" })
+			factory.Create<IPromoCodeRequest, string>(code).SetAnswer(new ServiceAnswer<PromoCodeResult>(results.Add)).Execute();
+		Assert.True(results[0].oeh);
+		Assert.Equal("Spring crate unlocked", results[0].oej);
+		Assert.False(results[1].oeh);
+		Assert.False(results[2].oeh);
+		Assert.Equal("Unknown or used code", results[2].oej);
+	}
+
+	[Fact]
+	public void PromoCodeNeverInjectedDropsTheConnectionAndFails()
+	{
+		ServiceBehaviour error = null;
+		new OnlineServiceRequestFactory().Create<IPromoCodeRequest>().SetAnswer(new ServiceAnswer<PromoCodeResult>(r => Assert.Fail("answered"), e => error = e)).Execute();
+		Assert.Equal("APPLY_PROMO_CODE", error.errorTitle);
+	}
+
+	[Fact]
+	public void EnterGameSendsItsParametersInOrderAndAnswersTrue()
+	{
+		bool answer = false;
+		new SPServiceRequestFactory().Create<IEnterGameRequest, EnterGameParams>(new EnterGameParams { pwl = "mode", pwm = 3, pwn = true }).SetAnswer(new ServiceAnswer<bool>(a => answer = a)).Execute();
+		Assert.True(answer);
+		Assert.Equal(new object[] { "mode", 3, true }, PlayerBackend.Instance.state.enteredGames[0]);
+	}
+
+	[Fact]
+	public void PremiumFactorsLoadOnceThenComeFromTheCache()
+	{
+		ServiceCache.PremiumFactors = null;
+		IServiceRequestFactory factory = new OnlineServiceRequestFactory();
+		List<PremiumFactorData> answers = new List<PremiumFactorData>();
+		for (int i = 0; i < 2; i++)
+			factory.Create<IPremiumFactorRequest>().SetAnswer(new ServiceAnswer<PremiumFactorData>(answers.Add)).Execute();
+		ServiceCache.PremiumFactors = null;
+		Assert.Equal(1, PlayerBackend.Instance.state.premiumFactorLoads);
+		foreach (PremiumFactorData data in answers)
+			Assert.Equal(new[] { 100, 150, 110 }, new[] { data.IncomeFactor, data.PremiumFactor, data.PartyFactor });
+		Assert.Equal(2, answers.Count);
+	}
+
+	[Fact]
+	public void LeavingThePlatoonResetsTheLocalOneOnlyWhenTheReplyNamesIt()
+	{
+		PlatoonData answer = null;
+		GameStateHolder.nna = new PlatoonData("platoon-7");
+		new OnlineServiceRequestFactory().Create<ILeavePlatoonRequest>().SetAnswer(new ServiceAnswer<PlatoonData>(d => answer = d)).Execute();
+		Assert.False(answer.dsz());
+		Assert.False(GameStateHolder.nna.dsz());
+
+		GameStateHolder.nna = new PlatoonData("platoon-9");
+		new OnlineServiceRequestFactory().Create<ILeavePlatoonRequest>().SetAnswer(new ServiceAnswer<PlatoonData>(d => answer = d)).Execute();
+		Assert.Equal("platoon-9", answer.dst());
+		Assert.NotSame(GameStateHolder.nna, answer);
+		Assert.Null(PlayerBackend.Instance.state.platoonId);
+	}
+
+	[Fact]
+	public void LeavingWhenTheServerHasNoPlatoonFails()
+	{
+		IServiceRequestFactory factory = new OnlineServiceRequestFactory();
+		PlayerBackend.Instance.state.platoonId = null;
+		ServiceBehaviour error = null;
+		factory.Create<ILeavePlatoonRequest>().SetAnswer(new ServiceAnswer<PlatoonData>(d => Assert.Fail("answered"), e => error = e)).Execute();
+		Assert.Equal("LEAVE_PLATOON_FAILED", error.errorTitle);
+	}
+
+	[Fact]
+	public void ByteArrayRequestAnswersACopyOfTheEmbeddedBytes()
+	{
+		IServiceRequestFactory registry = new ServiceRequestRegistry();
+		byte[] copy = null;
+		registry.Create<IByteArrayRequest>().SetAnswer(new ServiceAnswer<byte[]>(b => copy = b)).Execute();
+		Assert.Equal(BinaryAssets.abmk, copy);
+		copy[0] = 7;
+		Assert.Equal(0, BinaryAssets.abmk[0]);
+	}
+
+	[Fact]
+	public void ItemLoaderProcessesTheEntriesItIsSent()
+	{
+		ContextContainer container = new ContextContainer(new SvelteContextNotifer());
+		container.Bind<ItemDataSource>().AsSingle<LoadedItemList>();
+		container.Bind<ItemRepository>().AsSingle<LoadedItemList>();
+		ItemLoaderComponent loader = container.Build<ItemLoaderComponent>();
+		container.Build<ItemDataSource>().GetPlayer().SetEntries(new[] { new PlayerEntry("a"), new PlayerEntry("b") });
+		Assert.Equal(new[] { "a", "b" }, loader.entriesById.Keys);
+	}
+}
