@@ -67,3 +67,11 @@ internal class OverclockerLevelData
 internal class InputMouseData
 {
 }
+
+internal class PlayerSlot
+{
+}
+
+internal class MachineFactoryData
+{
+}

@@ -1,0 +1,51 @@
+using System;
+using Svelto.DataStructures;
+
+/// <summary>
+/// Damage events of the match: cubes damaged and destroyed on a target by an attacker, and a target
+/// killed by a source.
+/// </summary>
+internal sealed class DamageEventSource
+{
+	Action<int, int, FasterList<Cube>> _onCubesDamaged;
+	Action<int, int, FasterList<Cube>, bool> _onCubesDestroyed;
+	Action<int, int> _onTargetKilled;
+
+	public void OnCubesDamaged(Action<int, int, FasterList<Cube>> listener)
+	{
+		_onCubesDamaged += listener;
+	}
+
+	public void OnCubesDestroyed(Action<int, int, FasterList<Cube>, bool> listener)
+	{
+		_onCubesDestroyed += listener;
+	}
+
+	public void eau(Action<int, int> listener)
+	{
+		_onTargetKilled += listener;
+	}
+
+	public void eav(Action<int, int> listener)
+	{
+		_onTargetKilled -= listener;
+	}
+
+	public void CubesDamaged(int attackerId, int targetId, FasterList<Cube> cubes)
+	{
+		if (_onCubesDamaged != null)
+			_onCubesDamaged(attackerId, targetId, cubes);
+	}
+
+	public void CubesDestroyed(int attackerId, int targetId, FasterList<Cube> cubes, bool isDestroyed)
+	{
+		if (_onCubesDestroyed != null)
+			_onCubesDestroyed(attackerId, targetId, cubes, isDestroyed);
+	}
+
+	public void TargetKilled(int sourceId, int targetId)
+	{
+		if (_onTargetKilled != null)
+			_onTargetKilled(sourceId, targetId);
+	}
+}

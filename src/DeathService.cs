@@ -1,0 +1,13 @@
+/// <summary>
+/// Handles the death of a target in Pit: the target leaves the live targets.
+/// </summary>
+internal sealed class DeathService
+{
+	[Svelto.IoC.Inject]
+	internal TargetQuery TargetQuery { private get; set; }
+
+	public void abrs(int targetId)
+	{
+		TargetQuery.RemoveTarget(TargetType.Player, targetId);
+	}
+}
