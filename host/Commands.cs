@@ -1,5 +1,7 @@
-// The host's standard-input commands: frames, key, click, signal, screen and quit.
+// The host's standard-input commands: frames, key, click, signal, server, screen and quit.
 using System;
+using System.Globalization;
+using System.Reflection;
 using Svelto.SignalChain;
 using UnityEngine;
 
@@ -43,6 +45,12 @@ namespace Host
 					else
 						Signal(sender, words[2]);
 					break;
+				case "server":
+					if (words.Length < 2)
+						Console.WriteLine("usage: server EVENT [VALUES]");
+					else
+						Server(words);
+					break;
 				case "screen":
 					Screen();
 					break;
@@ -53,18 +61,71 @@ namespace Host
 			return true;
 		}
 
-		/// <summary>Sends a ButtonType by name, or else a number, up the signal chain from the object.</summary>
+		/// <summary>Sends a number as a uint, or else a ButtonType by name, or else the text, up the signal chain from the object.</summary>
 		static void Signal(GameObject sender, string value)
 		{
 			SignalChain chain = new SignalChain(sender.transform);
-			int number;
+			uint number;
 			ButtonType button;
-			if (int.TryParse(value, out number))
+			if (uint.TryParse(value, out number))
 				chain.Send(number);
 			else if (Enum.TryParse(value, out button))
 				chain.Send(button);
 			else
-				Console.WriteLine("unknown signal value: " + value);
+				chain.Send(value);
+		}
+
+		/// <summary>Has the game-server stand-in send the event, its payload built from the values in the order of the payload's constructor (a Vector3 as x,y,z, a list as a,b,c).</summary>
+		static void Server(string[] words)
+		{
+			NetworkEvents.NetworkEvent networkEvent;
+			if (!Enum.TryParse(words[1], out networkEvent))
+			{
+				Console.WriteLine("unknown event: " + words[1]);
+				return;
+			}
+			if (GameServerStandIn.GameServer.current == null)
+			{
+				Console.WriteLine("no game server is listening");
+				return;
+			}
+			NetworkEventDispatcher dispatcher = null;
+			foreach (GameObject go in PlayerLoop.objects)
+			{
+				if (dispatcher == null)
+					dispatcher = go.GetComponent<NetworkEventDispatcher>();
+			}
+			Type payloadType = dispatcher == null ? typeof(AttackEvent) : dispatcher.GetPayloadType(networkEvent);
+			ConstructorInfo constructor = null;
+			foreach (ConstructorInfo candidate in payloadType.GetConstructors())
+			{
+				ParameterInfo[] parameters = candidate.GetParameters();
+				if (parameters.Length != 1 || parameters[0].ParameterType != typeof(byte[]))
+					constructor = candidate;
+			}
+			ParameterInfo[] arguments = constructor.GetParameters();
+			object[] values = new object[arguments.Length];
+			for (int i = 0; i < arguments.Length; i++)
+				values[i] = Parse(arguments[i].ParameterType, i + 2 < words.Length ? words[i + 2] : null);
+			GameServerStandIn.GameServer.current.Send(words[1], ((AttackEvent)constructor.Invoke(values)).Serialize());
+		}
+
+		static object Parse(Type type, string text)
+		{
+			if (type == typeof(Vector3))
+			{
+				string[] xyz = (text ?? "0,0,0").Split(',');
+				return new Vector3(float.Parse(xyz[0], CultureInfo.InvariantCulture), float.Parse(xyz[1], CultureInfo.InvariantCulture), float.Parse(xyz[2], CultureInfo.InvariantCulture));
+			}
+			if (type == typeof(int[]))
+				return text == null ? new int[0] : Array.ConvertAll(text.Split(','), int.Parse);
+			if (type.IsEnum)
+				return text == null ? Enum.ToObject(type, 0) : Enum.Parse(type, text);
+			if (type == typeof(string))
+				return text ?? "";
+			if (!type.IsValueType)
+				return Activator.CreateInstance(type);
+			return text == null ? Activator.CreateInstance(type) : Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
 		}
 
 		static void Screen()

@@ -5,11 +5,9 @@ using Svelto.Tasks;
 /// The current battle's settings, read from the command line: -online, -mode=GameModeType.
 /// As the world-switch dispatcher it holds the tasks run while the world switches.
 /// </summary>
-public class BattleFlags : IDispatchWorldSwitching
+public class BattleFlags : IDispatchWorldSwitching, Svelto.Context.IWaitForFrameworkInitialization
 {
-	static readonly bool _isOnline = Config.IsSet("online");
-	static readonly bool _lobbyCountdown = Config.IsSet("vsd");
-	static readonly GameModeType _gameModeType = ReadGameModeType();
+	public static bool vri;
 
 	readonly ParallelTaskCollection _onWorldIsSwitching = new ParallelTaskCollection();
 
@@ -20,24 +18,41 @@ public class BattleFlags : IDispatchWorldSwitching
 		get { return _onWorldIsSwitching; }
 	}
 
+	/// <summary>
+	/// Once the match's framework has started the world switches into the simulation: the tasks
+	/// queued for the switch run on the task runner, then the listeners hear it.
+	/// </summary>
+	public void OnFrameworkInitialized()
+	{
+		vri = true;
+		TaskRunner.Instance.Run(SwitchWorld());
+	}
+
+	System.Collections.IEnumerator SwitchWorld()
+	{
+		yield return _onWorldIsSwitching;
+		if (OnWorldJustSwitched != null)
+			OnWorldJustSwitched(vri);
+	}
+
 	public static bool IsOnline()
 	{
-		return _isOnline;
+		return Config.IsSet("online");
 	}
 
 	public static GameModeType GetGameModeType()
 	{
-		return _gameModeType;
+		return ReadGameModeType();
 	}
 
 	public static GameMode GetGameMode()
 	{
-		return _isOnline ? GameMode.Multiplayer : GameMode.Singleplayer;
+		return IsOnline() ? GameMode.Multiplayer : GameMode.Singleplayer;
 	}
 
 	public static bool vsd()
 	{
-		return _lobbyCountdown;
+		return Config.IsSet("vsd");
 	}
 
 	static GameModeType ReadGameModeType()

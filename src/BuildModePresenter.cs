@@ -12,6 +12,7 @@ internal sealed class BuildModePresenter
 	GuiScreens _currentScreen = GuiScreens.None;
 	ShortCutMode _shortCutMode = ShortCutMode.AllShortCuts;
 	Action<GuiScreens> _onScreenChanged = delegate { };
+	Action _onScreenSwitched = delegate { };
 
 	public void RegisterPauseListeners(ScoreBaseView[] views)
 	{
@@ -42,6 +43,16 @@ internal sealed class BuildModePresenter
 		_onScreenChanged -= listener;
 	}
 
+	public void AddScreenChangedListener(Action listener)
+	{
+		_onScreenSwitched += listener;
+	}
+
+	public void RemoveScreenChangedListener(Action listener)
+	{
+		_onScreenSwitched -= listener;
+	}
+
 	public void HandleGuiInput(GuiScreens screen, GuiInputType inputType)
 	{
 		if (inputType == GuiInputType.Hide || (inputType == GuiInputType.Toggle && screen == _currentScreen))
@@ -53,6 +64,14 @@ internal sealed class BuildModePresenter
 		{
 			SwitchTo(screen);
 		}
+	}
+
+	/// <summary>
+	/// While busy, no keyboard shortcut is taken.
+	/// </summary>
+	public void SetBusy(bool busy)
+	{
+		_shortCutMode = busy ? ShortCutMode.NoKeyboardInputAllowed : ShortCutMode.AllShortCuts;
 	}
 
 	public void hii(GuiScreens screen)
@@ -91,5 +110,6 @@ internal sealed class BuildModePresenter
 			}
 		}
 		_onScreenChanged(screen);
+		_onScreenSwitched();
 	}
 }

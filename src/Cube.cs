@@ -3,4 +3,10 @@
 /// </summary>
 internal class Cube
 {
+	VoxelNode _node = new VoxelNode();
+
+	public VoxelNode zgg()
+	{
+		return _node;
+	}
 }

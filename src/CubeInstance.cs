@@ -5,4 +5,16 @@ using UnityEngine;
 /// </summary>
 internal class CubeInstance : MonoBehaviour
 {
+	internal Cube cube;
+	public GameObject simulationCube;
+
+	public Cube GetCube()
+	{
+		return cube;
+	}
+
+	public void Init(CubeInstance prefabInstance)
+	{
+		simulationCube = prefabInstance.simulationCube;
+	}
 }

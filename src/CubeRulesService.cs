@@ -17,4 +17,12 @@ internal sealed class CubeRulesService
 	{
 		return false;
 	}
+
+	/// <summary>
+	/// Every cube type is worth one.
+	/// </summary>
+	public uint zzv(CubeTypeID cubeId)
+	{
+		return 1u;
+	}
 }

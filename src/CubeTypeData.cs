@@ -6,4 +6,5 @@ using UnityEngine;
 public class CubeTypeData
 {
 	public GameObject prefab;
+	public CubeData cubeData = new CubeData();
 }

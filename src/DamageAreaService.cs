@@ -63,6 +63,7 @@ internal sealed class DamageAreaService : DamageArea
 	public void PlaceCube(Byte3 gridLocation, Cube cube, GameObject cubeObject)
 	{
 		CubeInstance instance = cubeObject.GetComponent<CubeInstance>();
+		instance.cube = cube;
 		_cubes[gridLocation] = instance;
 		_cubeObjects[gridLocation] = cubeObject;
 		_onCubeAdded(gridLocation, instance);

@@ -10,6 +10,7 @@ internal sealed class DamageEventSource
 	Action<int, int, FasterList<Cube>> _onCubesDamaged;
 	Action<int, int, FasterList<Cube>, bool> _onCubesDestroyed;
 	Action<int, int> _onTargetKilled;
+	Action<int, FasterList<Cube>, bool> _onDamage;
 
 	public void OnCubesDamaged(Action<int, int, FasterList<Cube>> listener)
 	{
@@ -19,6 +20,16 @@ internal sealed class DamageEventSource
 	public void OnCubesDestroyed(Action<int, int, FasterList<Cube>, bool> listener)
 	{
 		_onCubesDestroyed += listener;
+	}
+
+	public void eay(Action<int, FasterList<Cube>, bool> listener)
+	{
+		_onDamage += listener;
+	}
+
+	public void eaz(Action<int, FasterList<Cube>, bool> listener)
+	{
+		_onDamage -= listener;
 	}
 
 	public void eau(Action<int, int> listener)
@@ -35,6 +46,8 @@ internal sealed class DamageEventSource
 	{
 		if (_onCubesDamaged != null)
 			_onCubesDamaged(attackerId, targetId, cubes);
+		if (_onDamage != null)
+			_onDamage(attackerId, cubes, attackerId == MovementIds.gsv());
 	}
 
 	public void CubesDestroyed(int attackerId, int targetId, FasterList<Cube> cubes, bool isDestroyed)

@@ -152,7 +152,7 @@ internal sealed class DefendTheBaseBonusAccumulator : CollectorBase, ITickable
         {
             // The request is given the live dictionary, and the dictionary is cleared straight
             // after this call.
-            this.NetworkEventBinder.__n8ec024189a49489ccfaf21f2(NetworkEvents.NetworkEvent.DefendTheBaseBonusRequest, new DefendTheBaseBonusData(this.bonusesByTick));
+            this.NetworkEventBinder.SendEvent(NetworkEvents.NetworkEvent.DefendTheBaseBonusRequest, new DefendTheBaseBonusData(this.bonusesByTick));
         }
 
         // Clears the buffer and restarts the 5-second window even when nothing was sent.

@@ -12,6 +12,11 @@ internal sealed class GenericErrorData
 	public readonly Action onButton;
 	public readonly Action onAlternativeButton;
 
+	public GenericErrorData(string header, string body, string buttonText, Action onButton)
+		: this(header, body, buttonText, null, onButton, null)
+	{
+	}
+
 	public GenericErrorData(string header, string body, string buttonText, string alternativeButtonText, Action onButton, Action onAlternativeButton)
 	{
 		this.header = header;

@@ -18,5 +18,13 @@ internal sealed class HangarServiceRequestFactory : ServiceRequestFactory
 		AddRelation<LoadWalletRequest, LoadWalletRequest, Balance>();
 		AddRelation<LoadPlayerRentalsRequest, LoadPlayerRentalsRequest, Dictionary<uint, RentalGarageData>>();
 		AddRelation<LoadTierDataRequest, LoadTierDataRequest, LoadTierDataRequest>();
+		AddRelation<LoadTechTreeRequest, LoadTechTreeRequest, TechTreeCubeData[]>();
+		AddRelation<IServiceRequestAnswerOne, WelcomeMessageRequest, FriendInvite>();
+		AddRelation<ScoreRequest, LoadLastResultsRequest, BattleScoreData>();
+		AddRelation<ExecuteTransactionRequest, ExecuteTransactionRequest, RobotLevelInfo>();
+		AddRelation<ExpireRentalRequest, ExpireRentalRequest, uint>();
+		AddRelation<PurchaseRobotRequest, PurchaseRobotRequest, RobotPurchaseResult>();
+		AddRelation<RobotShopListRequest, RobotShopListRequest, RobotShopListResponse>();
+		AddRelation<RobotPreviewRequest, RobotPreviewRequest, RawDataHolder>();
 	}
 }

@@ -4,4 +4,9 @@
 internal interface IInteractionBlocker
 {
 	void ibr(bool editable);
+	void SetTopBarStyle(TopBarStyle style);
+	void ibm(System.Action onOpened);
+	void ibn(System.Action onOpened);
+	void ibo(System.Action onClosed);
+	void ibp(System.Action onClosed);
 }

@@ -12,11 +12,6 @@ internal sealed class IdRegistry
 		ids[playerName] = playerId;
 	}
 
-	public bool IsRegistered(string playerName)
-	{
-		return ids.ContainsKey(playerName);
-	}
-
 	public void Unregister(int playerId, string playerName)
 	{
 		ids.Remove(playerName);

@@ -84,7 +84,7 @@ internal sealed class LastBattleScoreView : ScoreBaseView, Svelto.ES.IComponent
 
 
 
-    public GuiScreens ScreenId()
+    public GuiScreens GetScreen()
 
     {
 
@@ -94,7 +94,7 @@ internal sealed class LastBattleScoreView : ScoreBaseView, Svelto.ES.IComponent
 
 
 
-    public TopBarStyle TopBarMode()
+    public TopBarStyle GetTopBarStyle()
 
     {
 
@@ -104,7 +104,7 @@ internal sealed class LastBattleScoreView : ScoreBaseView, Svelto.ES.IComponent
 
 
 
-    public ShortCutMode ShortCutPolicy()
+    public ShortCutMode GetShortCutMode()
 
     {
 
@@ -114,7 +114,7 @@ internal sealed class LastBattleScoreView : ScoreBaseView, Svelto.ES.IComponent
 
 
 
-    public bool AllowsBackNavigation()
+    public bool IsVisible()
 
     {
 
@@ -178,7 +178,7 @@ internal sealed class LastBattleScoreView : ScoreBaseView, Svelto.ES.IComponent
 
             this.RangeWidget.SetValues(this.scoreData.ryz, this.scoreData.ryx);
 
-            this.Navigator.hhx(GuiScreens.LastBattleScore, GuiInputType.Show);
+            this.Navigator.HandleGuiInput(GuiScreens.LastBattleScore, GuiInputType.Show);
 
         }
 
@@ -186,7 +186,7 @@ internal sealed class LastBattleScoreView : ScoreBaseView, Svelto.ES.IComponent
 
 
 
-    public AnimationHandle StartShowTransition()
+    public AnimationHandle GetSession()
 
     {
 
@@ -199,7 +199,7 @@ internal sealed class LastBattleScoreView : ScoreBaseView, Svelto.ES.IComponent
 
 
 
-    public bool StartHideTransition()
+    public bool IsEnabled()
 
     {
 
@@ -211,7 +211,7 @@ internal sealed class LastBattleScoreView : ScoreBaseView, Svelto.ES.IComponent
 
 
 
-    public bool IsWidgetActive()
+    public bool IsActive()
 
     {
 

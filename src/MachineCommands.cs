@@ -100,6 +100,15 @@ internal sealed class ConfirmedKillCommand : CommandBase
 	[Inject]
 	public CommandFactory Factory { private get; set; }
 
+	[Inject]
+	public DamageEventSource Damage { private get; set; }
+
+	[Inject]
+	public PlayerLifeEvents Lives { private get; set; }
+
+	[Inject]
+	public ScoreCalculator Owners { private get; set; }
+
 	public ICommand Chain<T>(T data)
 	{
 		kill = data as ConfirmedKillData;
@@ -108,6 +117,8 @@ internal sealed class ConfirmedKillCommand : CommandBase
 
 	public void Execute()
 	{
+		Damage.TargetKilled(kill.shooterId, kill.machineId);
+		Lives.PlayerDied(Owners.xiv(TargetType.Player, kill.machineId));
 		Factory.CreateCommand<ExplodeRobotCommand>(kill.machineId).Execute();
 	}
 }

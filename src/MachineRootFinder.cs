@@ -1,3 +1,4 @@
+using System.Text;
 using UnityEngine;
 
 /// <summary>
@@ -8,5 +9,46 @@ internal static class MachineRootFinder
 	public static GameObject FindRoot(Transform part)
 	{
 		return part.root.gameObject;
+	}
+
+	/// <summary>
+	/// The first T on the object or its children, active or not.
+	/// </summary>
+	public static T psm<T>(GameObject root)
+	{
+		T[] found = psn<T>(root);
+		return found.Length > 0 ? found[0] : default(T);
+	}
+
+	/// <summary>
+	/// Every T on the object and its children, active or not.
+	/// </summary>
+	public static T[] psn<T>(GameObject root)
+	{
+		return root.GetComponentsInChildren<T>(true);
+	}
+
+	/// <summary>
+	/// A robot ranking as shown: whole, with thousands separated.
+	/// </summary>
+	public static string psq(float ranking)
+	{
+		return ranking.ToString("N0");
+	}
+
+	/// <summary>
+	/// The text as the 8-bit characters the overlay takes.
+	/// </summary>
+	public static byte[] String2Char8(string text)
+	{
+		return Encoding.UTF8.GetBytes(text);
+	}
+
+	/// <summary>
+	/// An info value as it reads back from 8-bit characters.
+	/// </summary>
+	public static string pta(string value)
+	{
+		return Encoding.UTF8.GetString(String2Char8(value));
 	}
 }

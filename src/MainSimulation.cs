@@ -403,6 +403,7 @@ public abstract class MainSimulation : IEntitySystemContext, ICompositionRoot, I
 		container.BindSelf<GameTimerController>();
 		container.BindSelf<LobbyStartTimer>();
 		container.BindSelf<DualWeaponModeController>();
+		container.BindSelf<WeatherManager>();
 		
 		if (!BattleFlags.IsOnline())
 		{
@@ -748,6 +749,7 @@ public abstract class MainSimulation : IEntitySystemContext, ICompositionRoot, I
 					container.Build<JumpCubeHUDController>();
 					container.Build<BlockRepairDetectionSystem>();
 					container.Build<EnemyHUDFeedbackService>();
+					container.Build<ShopDataLoader>();
 					if (_record)
 					{
 						container.Build<EventSystem>();

@@ -20,7 +20,7 @@ internal class FriendEntry
 {
 }
 
-internal class FriendInvite
+internal partial class FriendInvite
 {
 }
 

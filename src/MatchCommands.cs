@@ -53,11 +53,11 @@ internal sealed class PitConnectedCommand : CommandBase
 internal sealed class RequestFusionTowerModelCommand : ICommand
 {
 	[Inject]
-	public EventDispatcher NetworkEvents { private get; set; }
+	public EventDispatcher NetworkClient { private get; set; }
 
 	public void Execute()
 	{
-		NetworkEvents.SendEvent(global::NetworkEvents.NetworkEvent.RequestFusionTowerModel, new AttackEvent());
+		NetworkClient.SendEvent(NetworkEvents.NetworkEvent.RequestFusionTowerModel, new AttackEvent());
 	}
 }
 
@@ -229,18 +229,10 @@ internal sealed class CurrentSurrenderVotesCommand : CommandBase
 /// <summary>
 /// The surrender vote failed.
 /// </summary>
-internal sealed class SurrenderDeclinedCommand : CommandBase
+internal sealed class SurrenderDeclinedCommand : ICommand
 {
-	private SurrenderDeclinedData declined;
-
 	[Inject]
 	public MatchState State { private get; set; }
-
-	public ICommand Chain<T>(T data)
-	{
-		declined = data as SurrenderDeclinedData;
-		return this;
-	}
 
 	public void Execute()
 	{
@@ -280,6 +272,9 @@ internal sealed class CurrentGameTimeCommand : CommandBase
 	[Inject]
 	public GameTimerController Timer { private get; set; }
 
+	[Inject]
+	public CoreRegistry Teams { private get; set; }
+
 	public ICommand Chain<T>(T data)
 	{
 		gameTime = data as GameTimeData;
@@ -289,6 +284,7 @@ internal sealed class CurrentGameTimeCommand : CommandBase
 	public void Execute()
 	{
 		Timer.ApplyTime(gameTime.time);
+		Teams.SetGameStarted();
 	}
 }
 
@@ -598,6 +594,9 @@ internal sealed class PlayerThreateningBaseCommand : CommandBase
 	[Inject]
 	public MatchState State { private get; set; }
 
+	[Inject]
+	public DamageEventSource Damage { private get; set; }
+
 	public ICommand Chain<T>(T data)
 	{
 		threat = data as PlayerThreateningBaseData;
@@ -607,6 +606,7 @@ internal sealed class PlayerThreateningBaseCommand : CommandBase
 	public void Execute()
 	{
 		State.baseThreat = threat;
+		Damage.CubesDamaged(threat.playerId, threat.team, new Svelto.DataStructures.FasterList<Cube>());
 	}
 }
 
@@ -649,18 +649,10 @@ internal sealed class AlignmentRectifierStartedCommand : ICommand
 /// <summary>
 /// The server confirmed the player's first radar detection.
 /// </summary>
-internal sealed class ConfirmFirstRadarDetectionCommand : CommandBase
+internal sealed class ConfirmFirstRadarDetectionCommand : ICommand
 {
-	private RadarConfirmData confirmed;
-
 	[Inject]
 	public MatchState State { private get; set; }
-
-	public ICommand Chain<T>(T data)
-	{
-		confirmed = data as RadarConfirmData;
-		return this;
-	}
 
 	public void Execute()
 	{
@@ -671,18 +663,10 @@ internal sealed class ConfirmFirstRadarDetectionCommand : CommandBase
 /// <summary>
 /// The server confirmed the player's first spotting.
 /// </summary>
-internal sealed class ConfirmFirstSpottingCommand : CommandBase
+internal sealed class ConfirmFirstSpottingCommand : ICommand
 {
-	private RadarConfirmData confirmed;
-
 	[Inject]
 	public MatchState State { private get; set; }
-
-	public ICommand Chain<T>(T data)
-	{
-		confirmed = data as RadarConfirmData;
-		return this;
-	}
 
 	public void Execute()
 	{
@@ -759,18 +743,10 @@ internal sealed class FetchResultsCommand : CommandBase
 /// <summary>
 /// The megabot is gone.
 /// </summary>
-internal sealed class MegabotExpiredCommand : CommandBase
+internal sealed class MegabotExpiredCommand : ICommand
 {
-	private MegabotData megabot;
-
 	[Inject]
 	public MatchState State { private get; set; }
-
-	public ICommand Chain<T>(T data)
-	{
-		megabot = data as MegabotData;
-		return this;
-	}
 
 	public void Execute()
 	{

@@ -14,4 +14,12 @@ internal static class MovementIds
 	{
 		return localPlayerId;
 	}
+
+	/// <summary>
+	/// The slot of entries that belong to no category.
+	/// </summary>
+	public static CubeCategory gsp()
+	{
+		return CubeCategory.None;
+	}
 }

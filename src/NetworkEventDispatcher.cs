@@ -84,6 +84,7 @@ internal sealed class NetworkEventDispatcher : MonoBehaviour, EventDispatcher
 				((CommandBase)entry.Key).Chain<AttackEvent>((AttackEvent)Activator.CreateInstance(entry.Value, new object[] { data }));
 			}
 			entry.Key.Execute();
+			Utility.Console.Log(entry.Key.GetType().Name);
 		}
 	}
 }

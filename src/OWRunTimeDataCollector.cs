@@ -151,7 +151,7 @@ public class OWRunTimeDataCollector : CollectorBase, ITickable
         // The collector does work only for users picked for collection. When this is false, no
         // callbacks are registered and Tick returns at once, so the dictionaries and sets stay
         // empty.
-        doCollect = Config.IsUserSelectedToCollect(StringPool.GetString(-685586849));
+        doCollect = Config.IsSet(StringPool.GetString(-685586849));
 
         if (!doCollect)
         {
@@ -245,7 +245,7 @@ public class OWRunTimeDataCollector : CollectorBase, ITickable
                             string event_name = StringPool.GetString(-685579892);
                             string[] str_arr = new string[] { StringPool.GetString(-685580226), StringPool.GetString(-685579792), Convert.ToString(stackingUnitCount), StringPool.GetString(-685580261),
                             StringPool.GetString(-685580233),
-                            IdentitySource.PlayerToDisplayString(stackingPlayerIndex), StringPool.GetString(-685580261), StringPool.GetString(-685580268), ClockSource.GetTime().ToString(), StringPool.GetString(-685580282) };
+                            IdentitySource.GetPlayerName(stackingPlayerIndex), StringPool.GetString(-685580261), StringPool.GetString(-685580268), ClockSource.GetTime().ToString(), StringPool.GetString(-685580282) };
 
                             sb.Length = 0;
                             for (int i = 0; i < str_arr.Length; i++)
@@ -266,7 +266,7 @@ public class OWRunTimeDataCollector : CollectorBase, ITickable
                             string event_name = StringPool.GetString(-685579816);
                             string[] str_arr = new string[] { StringPool.GetString(-685580226), StringPool.GetString(-685579792), Convert.ToString(stackingUnitCount), StringPool.GetString(-685580261),
                             StringPool.GetString(-685580199),
-                            IdentitySource.PlayerToDisplayString(playerIndex), StringPool.GetString(-685580261), StringPool.GetString(-685580268), ClockSource.GetTime().ToString(), StringPool.GetString(-685580282) };
+                            IdentitySource.GetPlayerName(playerIndex), StringPool.GetString(-685580261), StringPool.GetString(-685580268), ClockSource.GetTime().ToString(), StringPool.GetString(-685580282) };
 
                             sb.Length = 0;
                             for (int i = 0; i < str_arr.Length; i++)
@@ -303,7 +303,7 @@ public class OWRunTimeDataCollector : CollectorBase, ITickable
                 {
                     string event_name = StringPool.GetString(-685579837);
                     string[] str_arr = new string[] { StringPool.GetString(-685580226), StringPool.GetString(-685579978), Convert.ToString(stackingUnitCount), StringPool.GetString(-685580261),
-                                                           StringPool.GetString(-685580199), IdentitySource.PlayerToDisplayString(playerIndex), StringPool.GetString(-685580261), StringPool.GetString(-685580268), ClockSource.GetTime().ToString(), StringPool.GetString(-685580282) };
+                                                           StringPool.GetString(-685580199), IdentitySource.GetPlayerName(playerIndex), StringPool.GetString(-685580261), StringPool.GetString(-685580268), ClockSource.GetTime().ToString(), StringPool.GetString(-685580282) };
                     sb.Length = 0;
                     for (int i = 0; i < str_arr.Length; i++)
                     {
@@ -345,7 +345,7 @@ public class OWRunTimeDataCollector : CollectorBase, ITickable
                 {
                     string event_name = StringPool.GetString(-685579935);
                     string[] str_arr = new string[] { StringPool.GetString(-685580226), StringPool.GetString(-685579978), Convert.ToString(stackingUnitCount), StringPool.GetString(-685580261),
-                                                           StringPool.GetString(-685580233), IdentitySource.PlayerToDisplayString(stackingPlayerIndex), StringPool.GetString(-685580261), StringPool.GetString(-685580268), ClockSource.GetTime().ToString(), StringPool.GetString(-685580282) };
+                                                           StringPool.GetString(-685580233), IdentitySource.GetPlayerName(stackingPlayerIndex), StringPool.GetString(-685580261), StringPool.GetString(-685580268), ClockSource.GetTime().ToString(), StringPool.GetString(-685580282) };
                     sb.Length = 0;
                     for (int i = 0; i < str_arr.Length; i++)
                     {
@@ -413,7 +413,7 @@ public class OWRunTimeDataCollector : CollectorBase, ITickable
                 if (playersInBaseStacking.Contains(stackingPlayerIndex))
                 {
                     string event_name = StringPool.GetString(-685578565);
-                    string[] str_arr = new string[] { StringPool.GetString(-685580226), StringPool.GetString(-685578585), IdentitySource.PlayerToDisplayString(playerIndex),
+                    string[] str_arr = new string[] { StringPool.GetString(-685580226), StringPool.GetString(-685578585), IdentitySource.GetPlayerName(playerIndex),
                                                            StringPool.GetString(-685580261), StringPool.GetString(-685580268), ClockSource.GetTime().ToString(), StringPool.GetString(-685580282) };
                     sb.Length = 0;
                     for (int i = 0; i < str_arr.Length; i++)
@@ -442,8 +442,8 @@ public class OWRunTimeDataCollector : CollectorBase, ITickable
                     if (hookedPlayers.TryGetValue(previousHookedCount, out hookedSet) && hookedSet.Contains(stackingPlayerIndex))
                     {
                         string event_name = StringPool.GetString(-685578622);
-                        string[] str_arr = new string[] { StringPool.GetString(-685580226), StringPool.GetString(-685578513), IdentitySource.PlayerToDisplayString(playerIndex), StringPool.GetString(-685580261),
-                                                           StringPool.GetString(-685578549), IdentitySource.PlayerToDisplayString(previousHookedCount), StringPool.GetString(-685580261), StringPool.GetString(-685580268), ClockSource.GetTime().ToString(), StringPool.GetString(-685580282) };
+                        string[] str_arr = new string[] { StringPool.GetString(-685580226), StringPool.GetString(-685578513), IdentitySource.GetPlayerName(playerIndex), StringPool.GetString(-685580261),
+                                                           StringPool.GetString(-685578549), IdentitySource.GetPlayerName(previousHookedCount), StringPool.GetString(-685580261), StringPool.GetString(-685580268), ClockSource.GetTime().ToString(), StringPool.GetString(-685580282) };
                         sb.Length = 0;
                         for (int i = 0; i < str_arr.Length; i++)
                         {
@@ -463,7 +463,7 @@ public class OWRunTimeDataCollector : CollectorBase, ITickable
             }
         });
 
-        ObjectEventSource.OnObjectEvent(OnObjectEvent);
+        ObjectEventSource.AddIntPairListener(OnObjectEvent);
         LifeEventSource.OnPlayerDied(OnPlayerDied);
         LifeEventSource.OnPlayerSpawned(OnPlayerSpawned);
 
@@ -475,7 +475,7 @@ public class OWRunTimeDataCollector : CollectorBase, ITickable
             {
                 StringBuilder sb = sStringBuilder;
                 string event_name = StringPool.GetString(-685578316);
-                string[] str_arr = new string[] { StringPool.GetString(-685580226), StringPool.GetString(-685580199), IdentitySource.PlayerToDisplayString(playerID),
+                string[] str_arr = new string[] { StringPool.GetString(-685580226), StringPool.GetString(-685580199), IdentitySource.GetPlayerName(playerID),
                                                            StringPool.GetString(-685580261), StringPool.GetString(-685580268), ClockSource.GetTime().ToString(), StringPool.GetString(-685580282) };
                 sb.Length = 0;
                 for (int i = 0; i < str_arr.Length; i++)
@@ -497,7 +497,7 @@ public class OWRunTimeDataCollector : CollectorBase, ITickable
             {
                 StringBuilder sb = sStringBuilder;
                 string event_name = StringPool.GetString(-685578337);
-                string[] str_arr = new string[] { StringPool.GetString(-685580226), StringPool.GetString(-685580199), IdentitySource.PlayerToDisplayString(playerID),
+                string[] str_arr = new string[] { StringPool.GetString(-685580226), StringPool.GetString(-685580199), IdentitySource.GetPlayerName(playerID),
                                                            StringPool.GetString(-685580261), StringPool.GetString(-685580268), ClockSource.GetTime().ToString(), StringPool.GetString(-685580282) };
                 sb.Length = 0;
                 for (int i = 0; i < str_arr.Length; i++)
@@ -526,7 +526,7 @@ public class OWRunTimeDataCollector : CollectorBase, ITickable
                 {
                     StringBuilder sb = sStringBuilder;
                     string event_name = StringPool.GetString(-685578243);
-                    string[] str_arr = new string[] { StringPool.GetString(-685580226), StringPool.GetString(-685580199), IdentitySource.PlayerToDisplayString(playerID),
+                    string[] str_arr = new string[] { StringPool.GetString(-685580226), StringPool.GetString(-685580199), IdentitySource.GetPlayerName(playerID),
                                                            StringPool.GetString(-685580261), StringPool.GetString(-685580268), ClockSource.GetTime().ToString(), StringPool.GetString(-685580282) };
                     sb.Length = 0;
                     for (int i = 0; i < str_arr.Length; i++)
@@ -547,7 +547,7 @@ public class OWRunTimeDataCollector : CollectorBase, ITickable
                 {
                     StringBuilder sb = sStringBuilder;
                     string event_name = StringPool.GetString(-685578267);
-                    string[] str_arr = new string[] { StringPool.GetString(-685580226), StringPool.GetString(-685580199), IdentitySource.PlayerToDisplayString(playerID),
+                    string[] str_arr = new string[] { StringPool.GetString(-685580226), StringPool.GetString(-685580199), IdentitySource.GetPlayerName(playerID),
                                                            StringPool.GetString(-685580261), StringPool.GetString(-685580268), ClockSource.GetTime().ToString(), StringPool.GetString(-685580282) };
                     sb.Length = 0;
                     for (int i = 0; i < str_arr.Length; i++)
@@ -636,7 +636,7 @@ public class OWRunTimeDataCollector : CollectorBase, ITickable
                     {
                         StringBuilder sb = sStringBuilder;
                         string event_name = StringPool.GetString(-685580085);
-                        string[] str_arr = new string[] { StringPool.GetString(-685580226), StringPool.GetString(-685580233), IdentitySource.PlayerToDisplayString(pair.Key),
+                        string[] str_arr = new string[] { StringPool.GetString(-685580226), StringPool.GetString(-685580233), IdentitySource.GetPlayerName(pair.Key),
                                                            StringPool.GetString(-685580261), StringPool.GetString(-685580268), ClockSource.GetTime().ToString(), StringPool.GetString(-685580282) };
                         sb.Length = 0;
                         for (int i = 0; i < str_arr.Length; i++)
@@ -657,7 +657,7 @@ public class OWRunTimeDataCollector : CollectorBase, ITickable
                     {
                         StringBuilder sb = sStringBuilder;
                         string event_name = StringPool.GetString(-685580161);
-                        string[] str_arr = new string[] { StringPool.GetString(-685580226), StringPool.GetString(-685580199), IdentitySource.PlayerToDisplayString(pair.Key),
+                        string[] str_arr = new string[] { StringPool.GetString(-685580226), StringPool.GetString(-685580199), IdentitySource.GetPlayerName(pair.Key),
                                                            StringPool.GetString(-685580261), StringPool.GetString(-685580268), ClockSource.GetTime().ToString(), StringPool.GetString(-685580282) };
                         sb.Length = 0;
                         for (int i = 0; i < str_arr.Length; i++)
@@ -703,13 +703,13 @@ public class OWRunTimeDataCollector : CollectorBase, ITickable
             // measured against that one base.
             List<int> players = TeamStateSource.GetPlayers(TargetType.Player);
             int localPlayerUnitsIndex = TeamStateSource.GetIndexFromID(TargetType.Player, TeamStateSource.GetLocalPlayerID());
-            int PlayerBaseID = TargetIndexSource.GetIndexFromID(TargetType.TeamBase, localPlayerUnitsIndex);
+            int PlayerBaseID = TargetIndexSource.GetMachineId(TargetType.TeamBase, localPlayerUnitsIndex);
             Transform PBase = TransformSource.GetBodyTransformFromID(TargetType.TeamBase, PlayerBaseID);
 
             for (int i = players.Count - 1; i >= 0; --i)
             {
                 int playerID = players[i];
-                int playerUnitsIndex = TargetIndexSource.GetIndexFromID(TargetType.Player, playerID);
+                int playerUnitsIndex = TargetIndexSource.GetMachineId(TargetType.Player, playerID);
                 Transform P = TransformSource.GetBodyTransformFromID(TargetType.Player, playerUnitsIndex);
 
                 // 22500 is the square of 150, so this means within 150 units of the local base.
@@ -735,17 +735,17 @@ public class OWRunTimeDataCollector : CollectorBase, ITickable
             for (int j = enemyPlayers.Count - 1; j >= 0; --j)
             {
                 int enemyPlayerID = enemyPlayers[j];
-                int playerUnitsIndex = TargetIndexSource.GetIndexFromID(TargetType.Player, enemyPlayerID);
+                int playerUnitsIndex = TargetIndexSource.GetMachineId(TargetType.Player, enemyPlayerID);
                 Transform P = TransformSource.GetBodyTransformFromID(TargetType.Player, playerUnitsIndex);
                 for (int i = players.Count - 1; i >= 0; --i)
                 {
                     int playerID = players[i];
-                    int playerUnitsIndex2 = TargetIndexSource.GetIndexFromID(TargetType.Player, playerID);
+                    int playerUnitsIndex2 = TargetIndexSource.GetMachineId(TargetType.Player, playerID);
                     float Dist = Vector3.SqrMagnitude(P.position - TransformSource.GetBodyTransformFromID(TargetType.Player, playerUnitsIndex2).position);
+                    HashSet<int> hookSet;
                     // 2500 is the square of 50, so this means within 50 units.
                     if (Dist < 2500f)
                     {
-                        HashSet<int> hookSet;
                         // The event fires only when the enemy has no set or an empty set, meaning
                         // the first player to enter range of that enemy. Players who join while
                         // the set is non-empty are added silently, and the event can fire again
@@ -761,8 +761,8 @@ public class OWRunTimeDataCollector : CollectorBase, ITickable
                             }
                             StringBuilder sb = sStringBuilder;
                             string event_name = StringPool.GetString(-685580211);
-                            string[] str_arr = new string[] { StringPool.GetString(-685580226), StringPool.GetString(-685579864), IdentitySource.PlayerToDisplayString(enemyPlayerID), StringPool.GetString(-685580261),
-                                                           StringPool.GetString(-685579878), IdentitySource.PlayerToDisplayString(playerID), StringPool.GetString(-685580261), StringPool.GetString(-685580268), ClockSource.GetTime().ToString(), StringPool.GetString(-685580282) };
+                            string[] str_arr = new string[] { StringPool.GetString(-685580226), StringPool.GetString(-685579864), IdentitySource.GetPlayerName(enemyPlayerID), StringPool.GetString(-685580261),
+                                                           StringPool.GetString(-685579878), IdentitySource.GetPlayerName(playerID), StringPool.GetString(-685580261), StringPool.GetString(-685580268), ClockSource.GetTime().ToString(), StringPool.GetString(-685580282) };
                             sb.Length = 0;
                             for (int i2 = 0; i2 < str_arr.Length; i2++)
                             {
@@ -815,8 +815,8 @@ public class OWRunTimeDataCollector : CollectorBase, ITickable
     {
         StringBuilder sb = sStringBuilder;
         string event_name = StringPool.GetString(-685578700);
-        string[] str_arr = new string[] { StringPool.GetString(-685580226), StringPool.GetString(-685578728), IdentitySource.PlayerToDisplayString(playerID), StringPool.GetString(-685580261),
-                                          StringPool.GetString(-685580199), IdentitySource.PlayerToDisplayString(otherPlayerID), StringPool.GetString(-685580261), StringPool.GetString(-685580268), ClockSource.GetTime().ToString(), StringPool.GetString(-685580282) };
+        string[] str_arr = new string[] { StringPool.GetString(-685580226), StringPool.GetString(-685578728), IdentitySource.GetPlayerName(playerID), StringPool.GetString(-685580261),
+                                          StringPool.GetString(-685580199), IdentitySource.GetPlayerName(otherPlayerID), StringPool.GetString(-685580261), StringPool.GetString(-685580268), ClockSource.GetTime().ToString(), StringPool.GetString(-685580282) };
         sb.Length = 0;
         for (int i = 0; i < str_arr.Length; i++)
         {
@@ -840,7 +840,7 @@ public class OWRunTimeDataCollector : CollectorBase, ITickable
     {
         StringBuilder sb = sStringBuilder;
         string event_name = StringPool.GetString(-685578752);
-        string[] str_arr = new string[] { StringPool.GetString(-685580226), StringPool.GetString(-685578636), IdentitySource.PlayerToDisplayString(playerID),
+        string[] str_arr = new string[] { StringPool.GetString(-685580226), StringPool.GetString(-685578636), IdentitySource.GetPlayerName(playerID),
                                           StringPool.GetString(-685580261), StringPool.GetString(-685580268), ClockSource.GetTime().ToString(), StringPool.GetString(-685580282) };
         sb.Length = 0;
         for (int i = 0; i < str_arr.Length; i++)
@@ -864,7 +864,7 @@ public class OWRunTimeDataCollector : CollectorBase, ITickable
     {
         StringBuilder sb = sStringBuilder;
         string event_name = StringPool.GetString(-685578660);
-        string[] str_arr = new string[] { StringPool.GetString(-685580226), StringPool.GetString(-685578688), IdentitySource.PlayerToDisplayString(playerID),
+        string[] str_arr = new string[] { StringPool.GetString(-685580226), StringPool.GetString(-685578688), IdentitySource.GetPlayerName(playerID),
                                           StringPool.GetString(-685580261), StringPool.GetString(-685580268), ClockSource.GetTime().ToString(), StringPool.GetString(-685580282) };
         sb.Length = 0;
         for (int i = 0; i < str_arr.Length; i++)

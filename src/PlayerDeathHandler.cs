@@ -2,6 +2,8 @@ using System.Collections;
 
 using System.Collections.Generic;
 
+using Svelto.Tasks;
+
 
 
 internal sealed class PlayerDeathHandler : CollectorBase, Svelto.Context.IWaitForFrameworkDestruction
@@ -241,9 +243,9 @@ internal sealed class PlayerDeathHandler : CollectorBase, Svelto.Context.IWaitFo
 
             HealSelfResponseData pendingReward = new HealSelfResponseData(targetId, messages, targetKind);
 
-            RewardJob activeTask = this.TaskFactory.__ncfd599de8791d8d8d0279ea7<RewardJob>();
+            HealSelfResponseCommand activeTask = this.TaskFactory.CreateCommand<HealSelfResponseCommand>();
 
-            activeTask.__n19ad15df4b8e2a7c47d0dc15<HealSelfResponseData>(pendingReward);
+            activeTask.Chain<HealSelfResponseData>(pendingReward);
 
             activeTask.Execute();
 

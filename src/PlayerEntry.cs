@@ -4,6 +4,12 @@
 internal class PlayerEntry
 {
 	readonly string _id;
+	public string wrq;
+	public uint wrx;
+	public uint wry;
+	public uint wru;
+	public string wrz;
+	public CubeCategory wrw;
 
 	public PlayerEntry(string id)
 	{

@@ -12,11 +12,6 @@ internal sealed class PlayerIdentity
 		names[playerId] = playerName;
 	}
 
-	public bool HasPlayer(int playerId)
-	{
-		return names.ContainsKey(playerId);
-	}
-
 	public string GetPlayerName(int playerId)
 	{
 		return names[playerId];

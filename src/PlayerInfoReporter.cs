@@ -68,7 +68,7 @@ internal sealed class PlayerInfoReporter : CollectorBase
     public void OnDependenciesInjected()
     {
         // Reporting runs only when this config flag is set; otherwise nothing is subscribed.
-        if (!global::Config.xod(StringPool.GetString(-685586849)))
+        if (!global::Config.IsSet(StringPool.GetString(-685586849)))
         {
             return;
         }
@@ -227,7 +227,7 @@ internal sealed class PlayerInfoReporter : CollectorBase
         SetInfoKey(InfoKeys.goh, InfoKeys.gok, firstValues);
         SetInfoKey(InfoKeys.goh, InfoKeys.gol, movementTypes);
         SetInfoKey(InfoKeys.goh, InfoKeys.gom, secondValues);
-        SetInfoKey(InfoKeys.gox, InfoKeys.gon, thirdValues);
+        SetInfoKey(InfoKeys.goh, InfoKeys.gon, thirdValues);
         if (InfoKeys.gov != null)
         {
             for (index = 0; index < InfoKeys.gov.Length; index++)

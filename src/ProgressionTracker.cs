@@ -12,11 +12,6 @@ internal sealed class ProgressionTracker
 		stats[playerStats.playerId] = playerStats;
 	}
 
-	public GameStatsData GetStats(int playerId)
-	{
-		return stats[playerId];
-	}
-
 	public void RemovePlayer(int playerId)
 	{
 		stats.Remove(playerId);

@@ -20,6 +20,8 @@ internal sealed class RegisterNewMachineCommand : CommandBase
 	[Inject] public CoreLocator Bodies { private get; set; }
 	[Inject] public TransformProvider Transforms { private get; set; }
 	[Inject] public ExplosionDataProvider Grids { private get; set; }
+	[Inject] public WeaponRaycastContainer WeaponRaycasts { private get; set; }
+	[Inject] public PlayerLifeEvents Lives { private get; set; }
 
 	public ICommand Chain<T>(T data)
 	{
@@ -41,5 +43,7 @@ internal sealed class RegisterNewMachineCommand : CommandBase
 		Bodies.RegisterTarget(TargetType.Player, machine.machineId, body);
 		Transforms.RegisterTarget(TargetType.Player, machine.machineId, root.transform);
 		Grids.RegisterTarget(TargetType.Player, machine.machineId, new DamageAreaService());
+		WeaponRaycasts.RegisterWeaponRaycast(machine.machineId, root.AddComponent<WeaponRaycast>());
+		Lives.PlayerSpawned(machine.playerId);
 	}
 }

@@ -12,8 +12,9 @@ internal class RentalGarageData : RobotShopRobotData
 	readonly bool canRenew;
 	readonly bool canBuy;
 
-	public RentalGarageData(string name, uint tier, string thumbnailKey, uint bayNumber, DateTime expiry, DateTime changeDeadline, bool canRenew, bool canBuy)
+	public RentalGarageData(uint itemId, string name, uint tier, string thumbnailKey, uint bayNumber, DateTime expiry, DateTime changeDeadline, bool canRenew, bool canBuy, uint price, uint rentalPrice)
 	{
+		this.itemId = itemId;
 		this.name = name;
 		this.tier = tier;
 		this.thumbnailKey = thumbnailKey;
@@ -22,6 +23,8 @@ internal class RentalGarageData : RobotShopRobotData
 		this.changeDeadline = changeDeadline;
 		this.canRenew = canRenew;
 		this.canBuy = canBuy;
+		this.price = price;
+		this.rentalPrice = rentalPrice;
 	}
 
 	public void gwe(string name)

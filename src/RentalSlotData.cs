@@ -1,18 +1,107 @@
+using System;
+
 /// <summary>
-/// The rental robot the garage offers in its last bay; an empty name means none is offered.
+/// A community robot the shop lists, or the rental robot the garage offers in its last bay; an
+/// empty name means none is offered. The shop marks whether the player has it rented (with the
+/// rental's end in tzf) and whether the player's level allows renting it.
 /// </summary>
 internal class RentalSlotData : RobotShopRobotData
 {
-	uint price;
-	uint id;
+	public DateTime tzf;
+	uint tier;
+	uint level;
+	int robotClass;
+	string description;
+	string creator;
+	bool rented;
+	bool levelAllows;
+	Mothership.RobotShopListItemView listItem;
 
-	public uint gwt()
+	public RentalSlotData(uint itemId, string name, uint tier, uint level, uint price, uint rentalPrice, string description, int robotClass, string creator, string thumbnailKey)
 	{
-		return price;
+		this.itemId = itemId;
+		this.name = name;
+		this.tier = tier;
+		this.level = level;
+		this.price = price;
+		this.rentalPrice = rentalPrice;
+		this.description = description;
+		this.robotClass = robotClass;
+		this.creator = creator;
+		this.thumbnailKey = thumbnailKey;
 	}
 
 	public uint gwd()
 	{
-		return id;
+		return itemId;
+	}
+
+	/// <summary>
+	/// The rental price, in cubes.
+	/// </summary>
+	public uint gwt()
+	{
+		return rentalPrice;
+	}
+
+	public uint gwl()
+	{
+		return tier;
+	}
+
+	/// <summary>
+	/// The player level renting needs.
+	/// </summary>
+	public uint gwx()
+	{
+		return level;
+	}
+
+	public int gwp()
+	{
+		return robotClass;
+	}
+
+	public string gwh()
+	{
+		return description;
+	}
+
+	public string tzr()
+	{
+		return creator;
+	}
+
+	public void uaf(bool rented)
+	{
+		this.rented = rented;
+	}
+
+	public bool uae()
+	{
+		return rented;
+	}
+
+	public void uad(bool levelAllows)
+	{
+		this.levelAllows = levelAllows;
+	}
+
+	public bool uac()
+	{
+		return levelAllows;
+	}
+
+	/// <summary>
+	/// The list item showing this robot, while the shop's list shows it.
+	/// </summary>
+	public Mothership.RobotShopListItemView uag()
+	{
+		return listItem;
+	}
+
+	public void SetListItem(Mothership.RobotShopListItemView item)
+	{
+		listItem = item;
 	}
 }

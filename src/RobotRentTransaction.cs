@@ -7,6 +7,7 @@ internal sealed class RobotRentTransaction
 {
 	readonly RobotShopTransactionType type;
 	readonly RobotShopRobotData robot;
+	MachineSummary machine;
 
 	public RobotRentTransaction(RobotShopTransactionType type, RobotShopRobotData robot)
 	{
@@ -22,5 +23,13 @@ internal sealed class RobotRentTransaction
 	public RobotShopRobotData GetRobot()
 	{
 		return robot;
+	}
+
+	/// <summary>
+	/// The featured machine a fast-track purchase buys.
+	/// </summary>
+	public MachineSummary GetMachine()
+	{
+		return machine;
 	}
 }

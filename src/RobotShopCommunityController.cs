@@ -132,7 +132,7 @@ internal sealed class RobotShopCommunityController : CollectorBase
       this.RentService.xhz((Action<RentalSlotData>) (robot => this.pendingPreviewRobot = robot));
       // After a robot is bought or rented, the list reloads once the transaction service calls
       // back.
-      this.RobotData.xxz((Action<RobotShopRobotData, RobotLevelInfo>) ((robot, level) => this.Transactions.__n66bb1d0a63a886436e523413(new Action(this.Reload))));
+      this.RobotData.AddRentalCompletedListener((Action<RobotShopRobotData, RobotLevelInfo>) ((robot, level) => this.Transactions.__n66bb1d0a63a886436e523413(new Action(this.Reload))));
     }
 
     public void BindCommunityView(Mothership.RobotShopCommunityListView view)
@@ -223,6 +223,12 @@ internal sealed class RobotShopCommunityController : CollectorBase
       this.Loading.NotifyLoadingDone();
       if (this.pendingPreviewRobot != null)
       {
+        // The robot previewed becomes the selected one, so the model view's rent button rents it.
+        for (int index = 0; index < this.robots.Count; ++index)
+        {
+          if (this.robots[index].gwd() == this.pendingPreviewRobot.gwd())
+            this.selectedIndex = (uint) index;
+        }
         this.PreviewRobot(this.pendingPreviewRobot);
         this.pendingPreviewRobot = (RentalSlotData) null;
       }
@@ -252,8 +258,8 @@ internal sealed class RobotShopCommunityController : CollectorBase
     {
       RentalSlotData robot = this.robots[(int) index];
       // Robots marked unavailable still go through, but as a Locked transaction.
-      RobotRentTransaction transaction = new RobotRentTransaction(robot.uae() ? Mothership.RobotShopTransactionType.Rent : Mothership.RobotShopTransactionType.Locked, (RobotShopRobotData) robot);
-      this.RobotData.xyo(transaction);
+      RobotRentTransaction transaction = new RobotRentTransaction(robot.uac() ? Mothership.RobotShopTransactionType.Rent : Mothership.RobotShopTransactionType.Locked, (RobotShopRobotData) robot);
+      this.RobotData.BeginTransaction(transaction);
     }
 
     private void ShowRobotPreview(RentalSlotData robot, RawDataHolder data)

@@ -150,17 +150,18 @@ internal sealed class RobotShopDataService
                 }
                 break;
 
-            // The expired dialog is shown whatever the balance, and it offers renewal at the
-            // renewal price.
+            // The expired dialog is shown whatever the balance, and it offers renewal and purchase
+            // as far as the rental allows them, until its deadline.
             case RobotShopTransactionType.RentalExpired:
-                view.ShowRentalExpiredDialog(transactionData.GetRobot().GetName(), transactionData.GetRobot().GetRentalDays(), transactionData.GetRobot().GetRenewalPrice());
+                RentalGarageData expired = (RentalGarageData)transactionData.GetRobot();
+                view.ShowRentalExpiredDialog(expired.gxd(), expired.gxf(), expired.gxb());
                 break;
 
             case RobotShopTransactionType.DeleteRental:
                 // The cast requires DeleteRental transactions to carry a RentalGarageData. Any
                 // other robot type throws InvalidCastException.
                 RentalGarageData network = (RentalGarageData)transactionData.GetRobot();
-                view.ShowDeleteRentalDialog(network.GetRobotName());
+                view.ShowDeleteRentalDialog(network.oal());
                 break;
         }
     }

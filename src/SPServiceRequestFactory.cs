@@ -12,5 +12,6 @@ internal sealed class SPServiceRequestFactory : ServiceRequestFactory
 		AddRelation<IEnterGameRequest, RecordEnterGameRequest, bool>();
 		AddRelation<IPremiumFactorRequest, PremiumFactorRequest, PremiumFactorData>();
 		AddRelation<ILeavePlatoonRequest, LeavePlatoonRequest, PlatoonData>();
+		AddRelation<ILoadShopDataRequest, LoadShopDataRequest, ShopData>();
 	}
 }

@@ -40,4 +40,37 @@ internal sealed class ScoreCalculator
 			owners.Remove(new KeyValuePair<TargetType, int>(type, machineId));
 		}
 	}
+
+	/// <summary>
+	/// The owner's first machine.
+	/// </summary>
+	public int GetMachineId(TargetType type, int playerId)
+	{
+		return GetMachines(type, playerId)[0];
+	}
+
+	/// <summary>
+	/// How many machines of the kind are in the match.
+	/// </summary>
+	public int GetTeamPopTarget(TargetType type)
+	{
+		int count = 0;
+		foreach (KeyValuePair<TargetType, int> machine in owners.Keys)
+		{
+			if (machine.Key == type)
+				count++;
+		}
+		return count;
+	}
+
+	[Svelto.IoC.Inject]
+	internal CoreRegistry Teams { private get; set; }
+
+	/// <summary>
+	/// The player's team.
+	/// </summary>
+	public int xit(TargetType type, int playerId)
+	{
+		return Teams.GetIndexFromID(type, playerId);
+	}
 }

@@ -59,7 +59,7 @@ internal static class TargetFinder {
 
       TargetEntry currentTarget = new TargetEntry();
       // The cube at the hit octree node is stored, not the collider that was overlapped.
-      currentTarget.Target = hitBallisticNumbers.GetDesignOctreeNode(_sHit.OctreeNodePosition).GetCube();
+      currentTarget.Target = hitBallisticNumbers.GetCube(_sHit.OctreeNodePosition).GetCube();
       
       if (TargetTypeUtility.ShouldProcessTarget(hitType)) {
         Vector3 rayHitWorldPosition = BallisticIL2CPPSupport.CalculateInstanceRaycastWorldPosition(_sHit.OctreeNodePosition, aDependencies.RigidbodyLookup.GetRigidBody(hitType, hitID), hitType);

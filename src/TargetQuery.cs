@@ -7,4 +7,9 @@ internal sealed class TargetQuery : TargetTable<bool>
 	{
 		UnregisterTarget(type, id);
 	}
+
+	public bool hft(TargetType type, int id)
+	{
+		return IsRegistered(type, id);
+	}
 }

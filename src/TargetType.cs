@@ -6,5 +6,6 @@ public enum TargetType
 	Player,
 	TeamBase,
 	FusionShield,
-	FusionTower
+	FusionTower,
+	EqualizerTower
 }

@@ -12,6 +12,15 @@ internal sealed class TeamBaseCommand : CommandBase
 	[Inject]
 	public MatchState State { private get; set; }
 
+	[Inject]
+	public CoreRegistry Teams { private get; set; }
+
+	[Inject]
+	public ScoreCalculator Owners { private get; set; }
+
+	[Inject]
+	public TransformProvider Transforms { private get; set; }
+
 	public ICommand Chain<T>(T data)
 	{
 		teamBase = data as TeamBaseData;
@@ -21,6 +30,10 @@ internal sealed class TeamBaseCommand : CommandBase
 	public void Execute()
 	{
 		State.teamBases[teamBase.team] = teamBase;
+		// A team's base is known by the team's number.
+		Teams.RegisterTarget(TargetType.TeamBase, teamBase.team, teamBase.team);
+		Owners.AddMachine(TargetType.TeamBase, teamBase.team, teamBase.team);
+		Transforms.RegisterTarget(TargetType.TeamBase, teamBase.team, new UnityEngine.GameObject("TeamBase").transform);
 	}
 }
 
@@ -56,6 +69,9 @@ internal sealed class DestroyBaseCubeCommand : CommandBase
 	[Inject]
 	public MatchState State { private get; set; }
 
+	[Inject]
+	public TargetEvents Health { private get; set; }
+
 	public ICommand Chain<T>(T data)
 	{
 		destroyed = data as CubeDestroyData;
@@ -65,6 +81,7 @@ internal sealed class DestroyBaseCubeCommand : CommandBase
 	public void Execute()
 	{
 		State.AddDestroyedCubes(TargetType.TeamBase, destroyed.targetId, destroyed.cubeCount);
+		Health.ChangeTargetHealth(TargetType.TeamBase, destroyed.targetId, -destroyed.cubeCount);
 	}
 }
 
@@ -158,6 +175,9 @@ internal sealed class TeamBaseCaptureStartCommand : CommandBase
 	[Inject]
 	public MatchState State { private get; set; }
 
+	[Inject]
+	public EntityEvents Objectives { private get; set; }
+
 	public ICommand Chain<T>(T data)
 	{
 		baseState = data as TeamBaseStateData;
@@ -168,6 +188,7 @@ internal sealed class TeamBaseCaptureStartCommand : CommandBase
 	{
 		State.baseStates[baseState.team] = baseState;
 		State.capturing[baseState.team] = true;
+		Objectives.CaptureStarted(baseState.team);
 	}
 }
 
@@ -181,6 +202,9 @@ internal sealed class TeamBaseCaptureResetCommand : CommandBase
 	[Inject]
 	public MatchState State { private get; set; }
 
+	[Inject]
+	public EntityEvents Objectives { private get; set; }
+
 	public ICommand Chain<T>(T data)
 	{
 		baseState = data as TeamBaseStateData;
@@ -191,6 +215,7 @@ internal sealed class TeamBaseCaptureResetCommand : CommandBase
 	{
 		State.baseStates[baseState.team] = baseState;
 		State.capturing[baseState.team] = false;
+		Objectives.CaptureEnded(baseState.team, false);
 	}
 }
 
@@ -249,6 +274,9 @@ internal sealed class TeamBaseFinalSectionCompleteCommand : CommandBase
 	[Inject]
 	public MatchState State { private get; set; }
 
+	[Inject]
+	public EntityEvents Objectives { private get; set; }
+
 	public ICommand Chain<T>(T data)
 	{
 		baseState = data as TeamBaseStateData;
@@ -258,6 +286,7 @@ internal sealed class TeamBaseFinalSectionCompleteCommand : CommandBase
 	public void Execute()
 	{
 		State.baseStates[baseState.team] = baseState;
+		Objectives.CaptureEnded(baseState.team, true);
 	}
 }
 
@@ -271,6 +300,9 @@ internal sealed class TeamBaseInitialiseCommand : CommandBase
 	[Inject]
 	public MatchState State { private get; set; }
 
+	[Inject]
+	public TargetEvents Health { private get; set; }
+
 	public ICommand Chain<T>(T data)
 	{
 		baseState = data as TeamBaseStateData;
@@ -281,5 +313,7 @@ internal sealed class TeamBaseInitialiseCommand : CommandBase
 	{
 		State.baseStates[baseState.team] = baseState;
 		State.capturing[baseState.team] = false;
+		// The base's health starts at its cube count.
+		Health.SetTargetHealth(new TargetLockData(baseState.team, baseState.team, false, TargetType.TeamBase, null, null), State.teamBases[baseState.team].cubeCount);
 	}
 }

@@ -5,4 +5,8 @@ using UnityEngine;
 /// </summary>
 internal sealed class TransformProvider : TargetTable<Transform>
 {
+	public Transform GetBodyTransformFromID(TargetType type, int id)
+	{
+		return Get(type, id);
+	}
 }

@@ -347,15 +347,15 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
       if (this.Hints.wku(HintType.ReturnToWorkshop) && this.WorldSwitch != null)
         this.WorldSwitch.OnWorldIsSwitching.Add((System.Collections.IEnumerator) this.WaitForReturnToWorkshop());
       if (this.Hints.wku(HintType.DriverSeatIsPlaced) && this.CubeEvents != null)
-        this.CubeEvents.__nca81ecfe6db70f339dbbac62(new Action<Cube>(this.OnDriverSeatPlaced));
+        this.CubeEvents.SubscribeCubeChanged(new Action<Cube>(this.OnDriverSeatPlaced));
       if (this.Hints.wku(HintType.DriverSeatIsDeleted) && this.CubeEvents != null)
-        this.CubeEvents.__n4f09c4f3205809adf95104af(new Action<Cube>(this.OnDriverSeatDeleted));
+        this.CubeEvents.SubscribeCubeSelected(new Action<Cube>(this.OnDriverSeatDeleted));
       // Placement events get a second listener here, separate from the driver seat one, so each
       // can unsubscribe on its own.
       if (this.Hints.wku(HintType.PlaceAnyCube) && this.CubeEvents != null)
-        this.CubeEvents.__nca81ecfe6db70f339dbbac62(new Action<Cube>(this.OnCubePlaced));
+        this.CubeEvents.SubscribeCubeChanged(new Action<Cube>(this.OnCubePlaced));
       if (this.Hints.wku(HintType.DeleteAnyCube) && this.CubeEvents != null)
-        this.CubeEvents.__n4f09c4f3205809adf95104af(new Action<Cube>(this.OnCubeDeleted));
+        this.CubeEvents.SubscribeCubeSelected(new Action<Cube>(this.OnCubeDeleted));
       if (this.Hints.wku(HintType.OpenCubeSelector) && this.CubeSelector != null)
         this.CubeSelector.jka(new Action(this.OnCubeSelectorOpened));
       if (this.Hints.wku(HintType.OpenDepot) && this.Depot != null)
@@ -365,7 +365,7 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
       if (this.Hints.wku(HintType.OpenGarage) && this.Garage != null)
         this.Garage.abgt(new Action(this.OnGarageOpened));
       if (this.Hints.wku(HintType.OpenGalaxyShop) && this.GalaxyShop != null)
-        this.GalaxyShop.__nd7da6cc71eada99032f39447(new Action(this.OnGalaxyShopOpened));
+        this.GalaxyShop.AddPurchaseSuccessListener(new Action(this.OnGalaxyShopOpened));
       if (this.Hints.wku(HintType.PurchaseCube) && this.CubePurchase != null)
         this.CubePurchase.cid(new Action(this.OnCubePurchased));
       if (this.Hints.wku(HintType.SelectRotateableCube) && this.CubeHolder != null)
@@ -392,7 +392,7 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
         this.TopBar.ibo(new Action(this.OnTopBarClosed));
       // Unlike the other subscriptions, this one has no null check on BuildMode.
       if (this.Hints.wku(HintType.EnterBuildMode))
-        this.BuildMode.hhi(new Action(this.OnBuildModeEntered));
+        this.BuildMode.AddScreenChangedListener(new Action(this.OnBuildModeEntered));
       // Hint types raised directly by other code are forwarded without any pending check.
       if (this.HintTypes == null)
         return;
@@ -502,7 +502,7 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
       this.Hints.wkv(HintType.DriverSeatIsPlaced, -1);
       if (!this.Hints.wkw(HintType.DriverSeatIsPlaced))
         return;
-      this.CubeEvents.__nb29ce1614b674cdbfa8a7060(new Action<Cube>(this.OnDriverSeatPlaced));
+      this.CubeEvents.UnsubscribeCubeChanged(new Action<Cube>(this.OnDriverSeatPlaced));
     }
 
     public void OnDriverSeatDeleted(Cube cube)
@@ -512,7 +512,7 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
       this.Hints.wkv(HintType.DriverSeatIsDeleted, -1);
       if (!this.Hints.wkw(HintType.DriverSeatIsDeleted))
         return;
-      this.CubeEvents.__ne67ae2d9f197cb9c53219787(new Action<Cube>(this.OnDriverSeatDeleted));
+      this.CubeEvents.UnsubscribeCubeSelected(new Action<Cube>(this.OnDriverSeatDeleted));
     }
 
     /// <summary>
@@ -524,7 +524,7 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
       this.Hints.wkv(HintType.PlaceAnyCube, -1);
       if (!this.Hints.wkw(HintType.PlaceAnyCube))
         return;
-      this.CubeEvents.__nb29ce1614b674cdbfa8a7060(new Action<Cube>(this.OnCubePlaced));
+      this.CubeEvents.UnsubscribeCubeChanged(new Action<Cube>(this.OnCubePlaced));
     }
 
     public void OnCubeDeleted(Cube cube)
@@ -532,7 +532,7 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
       this.Hints.wkv(HintType.DeleteAnyCube, -1);
       if (!this.Hints.wkw(HintType.DeleteAnyCube))
         return;
-      this.CubeEvents.__ne67ae2d9f197cb9c53219787(new Action<Cube>(this.OnCubeDeleted));
+      this.CubeEvents.UnsubscribeCubeSelected(new Action<Cube>(this.OnCubeDeleted));
     }
 
     public void OnCubeSelectorOpened()
@@ -588,7 +588,7 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
       this.Hints.wkv(HintType.OpenGalaxyShop, -1);
       if (!this.Hints.wkw(HintType.OpenGalaxyShop))
         return;
-      this.GalaxyShop.__nb48ee792bd13746fa4952d96(new Action(this.OnGalaxyShopOpened));
+      this.GalaxyShop.AddPurchaseFailureListener(new Action(this.OnGalaxyShopOpened));
     }
 
     public void OnCubePurchased()
@@ -700,7 +700,7 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
       this.Hints.wkv(HintType.EnterBuildMode, -1);
       if (!this.Hints.wkw(HintType.EnterBuildMode))
         return;
-      this.BuildMode.hhj(new Action(this.OnBuildModeEntered));
+      this.BuildMode.RemoveScreenChangedListener(new Action(this.OnBuildModeEntered));
     }
 
     private void OnHintTypeTriggered(HintType hintType)

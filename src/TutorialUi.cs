@@ -10,4 +10,28 @@ internal static class TutorialUi
 		new GameObject("FirstMoveHint");
 		Debug.Log("first move hint shown");
 	}
+
+	/// <summary>
+	/// Notes that the tech tree has been shown.
+	/// </summary>
+	public static void fzy()
+	{
+		Debug.Log("tech tree shown");
+	}
+
+	/// <summary>
+	/// Notes that the garage has been shown.
+	/// </summary>
+	public static void gal()
+	{
+		Debug.Log("garage shown");
+	}
+
+	/// <summary>
+	/// Notes a garage bay bought at the price.
+	/// </summary>
+	public static void TrackSlotPurchase(uint price)
+	{
+		Debug.Log("garage bay bought for " + price);
+	}
 }

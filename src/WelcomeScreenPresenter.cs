@@ -45,7 +45,7 @@ internal sealed class WelcomeScreenPresenter : CollectorBase, ScoreBaseView, IWa
 		return false;
 	}
 
-	public bool IsLoaded()
+	public bool IsActive()
 	{
 		if (welcomeScreen == null)
 		{

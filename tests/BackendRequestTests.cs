@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using Backend;
 using Svelto.Context;
 using Svelto.IoC.Extensions.Context;
@@ -23,11 +25,25 @@ public class BackendRequestTests
 	}
 
 	[Fact]
-	public void PromoCodeNeverInjectedDropsTheConnectionAndFails()
+	public void PromoCodeNeverInjectedFailsToTheFailedHandlerOrElseTheErrorWindow()
 	{
+		IServiceRequestFactory factory = new OnlineServiceRequestFactory();
 		ServiceBehaviour error = null;
-		new OnlineServiceRequestFactory().Create<IPromoCodeRequest>().SetAnswer(new ServiceAnswer<PromoCodeResult>(r => Assert.Fail("answered"), e => error = e)).Execute();
+		factory.Create<IPromoCodeRequest>().SetAnswer(new ServiceAnswer<PromoCodeResult>(r => Assert.Fail("answered"), e => error = e)).Execute();
 		Assert.Equal("APPLY_PROMO_CODE", error.errorTitle);
+
+		TextWriter console = Console.Out;
+		StringWriter output = new StringWriter();
+		Console.SetOut(output);
+		try
+		{
+			factory.Create<IPromoCodeRequest>().SetAnswer(new ServiceAnswer<PromoCodeResult>(r => Assert.Fail("answered"))).Execute();
+		}
+		finally
+		{
+			Console.SetOut(console);
+		}
+		Assert.Contains("Error: APPLY_PROMO_CODE", output.ToString());
 	}
 
 	[Fact]

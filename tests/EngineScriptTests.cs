@@ -223,4 +223,52 @@ public class EngineScriptTests : IDisposable
 		new SignalChain(button.transform).Send(ButtonType.QuitGame);
 		Assert.Equal(1, closed);
 	}
+
+	[Fact]
+	public void WidgetTestContextRunsBothNotificationsCommandsWithTheArgument1000()
+	{
+		TextWriter output = Console.Out;
+		StringWriter log = new StringWriter();
+		Console.SetOut(log);
+		try
+		{
+			new WidgetTestContext();
+		}
+		finally
+		{
+			Console.SetOut(output);
+		}
+		Assert.Equal("TestItNotification" + Environment.NewLine + "TestItNotificationDependency 1000" + Environment.NewLine, log.ToString());
+	}
+
+	sealed class CubeFactoryProbe : MonoBehaviour
+	{
+		[Svelto.IoC.Inject]
+		internal INetworkCubeFactory factory { get; set; }
+	}
+
+	[Fact]
+	public void CubeFactoryBuildsTheSimulationCubeWithoutCollidersOrParticlesUnderTheFactoryParent()
+	{
+		GameObject simulationCube = new GameObject("simulationCube", typeof(BoxCollider));
+		new GameObject("sparks", typeof(ParticleSystem)).transform.SetParent(simulationCube.transform, false);
+		GameObject prefab = new GameObject("cubePrefab");
+		prefab.AddComponent<CubeInstance>().simulationCube = simulationCube;
+		CubeTypeData cubeType = new CubeTypeData();
+		cubeType.prefab = prefab;
+		CubeTypeDatabase.AddCubeTypeData(7u, cubeType);
+		GameObject scene = new GameObject("scene");
+		CubeFactoryProbe probe = new GameObject("probe").AddComponent<CubeFactoryProbe>();
+		probe.transform.SetParent(scene.transform);
+		scene.AddComponent<UnityContext<MainSimulationTestMode>>();
+
+		GameObject cube = ((ISimulationCubeFactory)probe.factory).BuildCube(7u, new Vector3(1f, 2f, 3f), Quaternion.identity, TargetType.Player);
+
+		Assert.Empty(cube.GetComponentsInChildren<Collider>());
+		Assert.Empty(cube.GetComponentsInChildren<ParticleSystem>());
+		Assert.Same(simulationCube, cube.GetComponent<CubeInstance>().simulationCube);
+		Assert.Equal(new Vector3(1f, 2f, 3f), cube.transform.position);
+		Assert.Same(Foundation.GetInstance().GetCubeFactoryTransform(), cube.transform.parent);
+		Assert.Single(simulationCube.GetComponents<BoxCollider>());
+	}
 }

@@ -14,6 +14,9 @@ namespace Mothership
 		public GameObject rentalBayProp;
 		public UILabel garageNameLabel;
 		public UILabel bayNumberLabel;
+		public GameObject robotShopProp;
+		public UILabel robotShopNameLabel;
+		public UILabel robotShopUserLabel;
 		public int thumbnailSize = 128;
 
 		public void SetGarageNameAndBay(string name, uint bay, bool isRental)
@@ -43,6 +46,24 @@ namespace Mothership
 		{
 			garageProp.SetActive(false);
 			mothershipProp.SetActive(true);
+		}
+
+		public void SwitchToRobotShopProp()
+		{
+			mothershipProp.SetActive(false);
+			robotShopProp.SetActive(true);
+		}
+
+		public void OnLeaveRobotShopScreen(bool previewWasShowing)
+		{
+			robotShopProp.SetActive(false);
+			mothershipProp.SetActive(true);
+		}
+
+		public void SetRobotName(string robotName, string gameUserName)
+		{
+			robotShopNameLabel.text = robotName;
+			robotShopUserLabel.text = gameUserName;
 		}
 
 		/// <summary>

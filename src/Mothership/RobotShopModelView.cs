@@ -9,7 +9,7 @@ namespace Mothership
 	/// View for the robot shop's featured and community robot panels; it raises close, buy and rent
 	/// requests and leaves the work to its listeners.
 	/// </summary>
-	public sealed class RobotShopModelView : MonoBehaviour, IInjectableView, IChainListener
+	public sealed class RobotShopModelView : MonoBehaviour, CollectorBase, IChainListener
 	{
 		public event Action OnCloseRequestedEvent;
 
@@ -125,14 +125,14 @@ namespace Mothership
 				fastTrackBuyButton.gameObject.GetComponent<UIGenericButtonBroadcaster>().buttonType = ButtonType.SelectFeature;
 				fastTrackRobotGC.text = string.Empty;
 				fastTrackSpriteGC.enabled = false;
-				fastTrackBuyButtonLabel.text = m<ahw>.cgg().GetBody(ServiceOperationCode.ROBOTSHOP_BUYROBOTBUTTON_FEATUREURL);
+				fastTrackBuyButtonLabel.text = Singleton<ErrorMessageLocalizer>.GetInstance().GetBody(ServiceOperationCode.ROBOTSHOP_BUYROBOTBUTTON_FEATUREURL);
 			}
 			else
 			{
 				fastTrackBuyButton.gameObject.GetComponent<UIGenericButtonBroadcaster>().buttonType = ButtonType.BeginBuyRobot;
 				fastTrackRobotGC.text = fastTrackRobot.GetRevision().ToString();
 				fastTrackSpriteGC.enabled = true;
-				fastTrackBuyButtonLabel.text = m<ahw>.cgg().GetBody(ServiceOperationCode.ROBOTSHOP_BUYROBOTBUTTON_BUY);
+				fastTrackBuyButtonLabel.text = Singleton<ErrorMessageLocalizer>.GetInstance().GetBody(ServiceOperationCode.ROBOTSHOP_BUYROBOTBUTTON_BUY);
 			}
 			// '&' in the text stands for a line break, so "Fast&Light" shows on two lines.
 			fastTrackRobotDescriptionA.text = fastTrackRobot.GetAuthor().Replace('&', '\n');

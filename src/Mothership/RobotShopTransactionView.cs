@@ -8,7 +8,7 @@ namespace Mothership
 	/// <summary>
 	/// Hosts the buy, rent, renew and error dialogs, and passes their button presses on as events.
 	/// </summary>
-	public class RobotShopTransactionView : MonoBehaviour, IInjectableView, IChainListener
+	public class RobotShopTransactionView : MonoBehaviour, CollectorBase, IChainListener
 	{
 		public ConfirmTransactionDialog transactionDialog;
 
@@ -53,7 +53,7 @@ namespace Mothership
 		/// </summary>
 		public void OnDependenciesInjected()
 		{
-			TransactionController.xyn(this);
+			TransactionController.BindView(this);
 		}
 
 		public void ShowBuyConfirmationDialog(uint cost)
@@ -86,7 +86,7 @@ namespace Mothership
 		/// </summary>
 		public void ShowRentalExpiredDialog(bool showRenewOption, bool showReHireOption, DateTime rentEndDate)
 		{
-			GuiNavigator.hhx(GuiScreens.Garage, GuiInputType.Show);
+			GuiNavigator.HandleGuiInput(GuiScreens.Garage, GuiInputType.Show);
 			rentalExpiredDialog.Show(showRenewOption, showReHireOption, rentEndDate);
 		}
 

@@ -22,6 +22,8 @@ namespace Backend
 			_messages.Add("LOAD_WALLET", delegate(Message message) { return Message.Create(message.Type, (uint)Held("SC"), (uint)Held("HC")); });
 			_messages.Add("LOAD_PLAYER_RENTALS", LoadRentals);
 			_messages.Add("LOAD_TIER_DATA", LoadTiers);
+			_messages.Add("PURCHASE_RENTAL_BOT", RentalTransaction);
+			_messages.Add("REMOVE_PLAYER_RENTAL", RemoveRental);
 		}
 
 		long Held(string currency)
@@ -104,8 +106,46 @@ namespace Backend
 		{
 			Message reply = Message.Create(message.Type);
 			foreach (GarageState.Rental rental in garage.rentals)
-				reply.Add(rental.id, rental.name, rental.tier, rental.thumbnail, rental.bay, rental.expiry, rental.expiry, rental.renewable, rental.buyable);
+				reply.Add(rental.id, rental.name, rental.tier, rental.thumbnail, rental.bay, rental.expiry, rental.expiry.AddHours(rental.offerHours), rental.renewable, rental.buyable, rental.price, rental.rentalPrice);
 			return reply;
+		}
+
+		/// <summary>
+		/// Renews a rental for cubes or buys it into a new bay for credits; the reply is the verdict
+		/// (0 done, 3 not enough money) and the transaction type (1 renew, 2 community purchase). A rent (0)
+		/// is the robot shop's.
+		/// </summary>
+		Message RentalTransaction(Message message)
+		{
+			int type = message.GetInt(0);
+			if (type == 0)
+				return RentShopRobot(message);
+			GarageState.Rental rental = garage.rentals.Find(r => r.id == message.GetUInt(1));
+			string currency = type == 1 ? "SC" : "HC";
+			uint cost = type == 1 ? rental.rentalPrice : rental.price;
+			if (Held(currency) < cost)
+				return Message.Create(message.Type, 3, type);
+			state.wallet[currency] = Held(currency) - cost;
+			if (type == 1)
+			{
+				rental.expiry = (rental.expiry > DateTime.UtcNow ? rental.expiry : DateTime.UtcNow).AddHours(rental.rentalHours);
+			}
+			else
+			{
+				GarageState.Bay bay = new GarageState.Bay();
+				bay.name = rental.name;
+				bay.tier = rental.tier;
+				garage.bays.Add(bay);
+				garage.rentals.Remove(rental);
+			}
+			return Message.Create(message.Type, 0, type);
+		}
+
+		Message RemoveRental(Message message)
+		{
+			uint id = message.GetUInt(0);
+			garage.rentals.RemoveAll(r => r.id == id);
+			return Message.Create(message.Type, id);
 		}
 
 		Message LoadTiers(Message message)

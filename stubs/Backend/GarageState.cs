@@ -27,9 +27,14 @@ namespace Backend
 			public uint bay;
 			public bool renewable;
 			public bool buyable;
-			/// <summary>Hours from the backend's start until the rental ends; renewing or buying is offered until then.</summary>
+			/// <summary>Hours from the backend's start until the rental ends, and for how long after that renewing or buying is still offered.</summary>
 			public double expiresInHours;
+			public double offerHours;
 			public DateTime expiry;
+			/// <summary>Buying costs credits ("HC"); renewing costs cubes ("SC") and adds rentalHours.</summary>
+			public uint price;
+			public uint rentalPrice;
+			public double rentalHours;
 		}
 
 		public class Tier

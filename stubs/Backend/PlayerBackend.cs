@@ -24,6 +24,9 @@ namespace Backend
 			_messages.Add("-685551832", RecordEnterGame);
 			_messages.Add("-685553479", LoadPremiumFactors);
 			_operations.Add(13, LeavePlatoon);
+			AddGarage();
+			AddScreens();
+			AddRobotShop();
 		}
 
 		/// <summary>A backend with the data file's player, plugged into both seams.</summary>

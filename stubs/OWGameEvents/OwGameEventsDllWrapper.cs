@@ -1,4 +1,4 @@
-// Stand-in for the native overlay game-events library and its wrapper (OWGameEvents.OwGameEventsDllWrapper): the native library cannot be had, so this in-process replacement keeps the events and info keys it is sent.
+// Stand-in for the native overlay game-events library and its wrapper (OWGameEvents.OwGameEventsDllWrapper): the native library cannot be had, so this in-process replacement keeps the events and info keys it is sent and prints each to standard output.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -60,6 +60,7 @@ namespace OWGameEvents
 		public static void owgame_events_trigger_event(IntPtr channel, ref OwGameEvent gameEvent)
 		{
 			triggeredEvents.Add(gameEvent);
+			Console.WriteLine("overlay event: " + gameEvent.name + " " + gameEvent.data);
 		}
 
 		public static void owgame_events_begin_info_transaction(IntPtr channel)
@@ -85,6 +86,8 @@ namespace OWGameEvents
 			if (_transaction == null)
 				return;
 			committedInfo.Add(_transaction);
+			foreach (InfoKey info in _transaction)
+				Console.WriteLine("overlay info: " + info.category + " " + info.key + " " + info.value);
 			_transaction = null;
 		}
 	}

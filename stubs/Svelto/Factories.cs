@@ -16,7 +16,7 @@ namespace Svelto.Factories
 		T Build<T>(Func<T> constructor) where T : MonoBehaviour;
 	}
 
-	/// <summary>Builds active copies of prefabs and reports each of their MonoBehaviours to the context.</summary>
+	/// <summary>Builds copies of prefabs and reports each of their MonoBehaviours to the context.</summary>
 	public class GameObjectFactory : IGameObjectFactory
 	{
 		readonly IUnityContextHierarchyChangedListener _listener;
@@ -26,15 +26,22 @@ namespace Svelto.Factories
 			_listener = listener;
 		}
 
+		/// <summary>A loaded resource is a blank object kept out of the world, so its copy is switched on.</summary>
 		public GameObject Build(string prefabName)
 		{
-			return Build(Resources.Load<GameObject>(prefabName));
+			GameObject go = UnityEngine.Object.Instantiate(Resources.Load<GameObject>(prefabName));
+			go.SetActive(true);
+			return Report(go);
 		}
 
+		/// <summary>The copy is as active as the prefab.</summary>
 		public GameObject Build(GameObject prefab)
 		{
-			GameObject go = UnityEngine.Object.Instantiate(prefab);
-			go.SetActive(true);
+			return Report(UnityEngine.Object.Instantiate(prefab));
+		}
+
+		GameObject Report(GameObject go)
+		{
 			foreach (MonoBehaviour behaviour in go.GetComponentsInChildren<MonoBehaviour>(true))
 				_listener.OnMonobehaviourAdded(behaviour);
 			return go;

@@ -1,7 +1,6 @@
 // Stand-in for the engine's legacy remote procedure calls (NetworkView.RPC), which Network.cs does not have: a client's call reaches the game-server stand-in, and the stand-in's calls reach the methods of that name on the client's objects that carry a NetworkView.
 using System;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 
 namespace UnityEngine
 {
@@ -17,7 +16,7 @@ namespace UnityEngine
 				server(Network.player, name, args);
 		}
 
-		/// <summary>The server's call: each behaviour of an active object with a NetworkView that has a method of that name runs it.</summary>
+		/// <summary>The server's call: each behaviour of an active object with a NetworkView that has a method of that name runs it; an exception is logged, as the engine does.</summary>
 		public static void Deliver(string name, params object[] args)
 		{
 			const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
@@ -36,7 +35,7 @@ namespace UnityEngine
 					}
 					catch (TargetInvocationException e)
 					{
-						ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+						Debug.LogException(e.InnerException);
 					}
 				}
 			}

@@ -165,9 +165,48 @@ namespace UnityEngine
 			PlayerLoop.gameObjects.Remove(this);
 		}
 
+		/// <summary>A copy of the object and its children; references inside the copied hierarchy point at the copies, and the copies wake once all are made.</summary>
 		internal GameObject Clone()
 		{
+			Dictionary<Object, Object> copies = new Dictionary<Object, Object>();
+			List<Component> added = new List<Component>();
+			GameObject copy = CloneTree(copies, added);
+			foreach (Component component in added)
+			{
+				foreach (FieldInfo field in component.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+				{
+					if (field.DeclaringType == typeof(Component) || field.DeclaringType == typeof(Object))
+						continue;
+					object value = field.GetValue(component);
+					Object mapped;
+					if (value is Object && copies.TryGetValue((Object)value, out mapped))
+						field.SetValue(component, mapped);
+					else if (value is Array && typeof(Object).IsAssignableFrom(value.GetType().GetElementType()))
+					{
+						Array array = (Array)((Array)value).Clone();
+						for (int i = 0; i < array.Length; i++)
+						{
+							Object element = array.GetValue(i) as Object;
+							if (element != null && copies.TryGetValue(element, out mapped))
+								array.SetValue(mapped, i);
+						}
+						field.SetValue(component, array);
+					}
+				}
+			}
+			foreach (Component component in added)
+			{
+				if (component is MonoBehaviour)
+					((MonoBehaviour)component).Added();
+			}
+			return copy;
+		}
+
+		GameObject CloneTree(Dictionary<Object, Object> copies, List<Component> added)
+		{
 			GameObject copy = new GameObject(name);
+			copies[this] = copy;
+			copies[transform] = copy.transform;
 			copy._active = _active;
 			copy.tag = tag;
 			copy.layer = layer;
@@ -175,19 +214,19 @@ namespace UnityEngine
 			{
 				if (component is Transform)
 					continue;
-				Component added = (Component)Activator.CreateInstance(component.GetType(), true);
-				added.Attach(copy);
+				Component clone = (Component)Activator.CreateInstance(component.GetType(), true);
+				clone.Attach(copy);
 				foreach (FieldInfo field in component.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
 				{
 					if (field.DeclaringType != typeof(Component) && field.DeclaringType != typeof(Object))
-						field.SetValue(added, field.GetValue(component));
+						field.SetValue(clone, field.GetValue(component));
 				}
-				copy.components.Add(added);
-				if (added is MonoBehaviour)
-					((MonoBehaviour)added).Added();
+				copy.components.Add(clone);
+				copies[component] = clone;
+				added.Add(clone);
 			}
 			foreach (Transform child in transform.children.ToArray())
-				child.gameObject.Clone().transform.SetParent(copy.transform, false);
+				child.gameObject.CloneTree(copies, added).transform.SetParent(copy.transform, false);
 			return copy;
 		}
 	}

@@ -46,7 +46,8 @@ namespace Services.Web.PlayerIO
 		}
 
 		/// <summary>
-		/// Hands the error to the answer's failed handler.
+		/// Hands the error to the answer's failed handler; an answer without one leaves it to the
+		/// error window.
 		/// </summary>
 		internal static void Fail(object answer, ServiceBehaviour behaviour)
 		{
@@ -58,6 +59,8 @@ namespace Services.Web.PlayerIO
 			}
 			if (failed != null)
 				failed(behaviour);
+			else
+				ErrorWindow.ShowStandardErrorWindow(behaviour);
 		}
 	}
 }

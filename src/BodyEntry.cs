@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// One tracked hit body.
+/// </summary>
+internal sealed class BodyEntry
+{
+	public Rigidbody iry;
+}

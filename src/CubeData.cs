@@ -1,0 +1,7 @@
+/// <summary>
+/// A cube type's rules.
+/// </summary>
+public class CubeData
+{
+	public bool canRotate;
+}

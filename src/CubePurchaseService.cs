@@ -1,0 +1,19 @@
+using System;
+
+/// <summary>
+/// Tells its listeners when a cube is bought.
+/// </summary>
+internal sealed class CubePurchaseService
+{
+	Action _onPurchased = delegate { };
+
+	public void cid(Action listener)
+	{
+		_onPurchased += listener;
+	}
+
+	public void cie(Action listener)
+	{
+		_onPurchased -= listener;
+	}
+}

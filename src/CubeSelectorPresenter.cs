@@ -1,0 +1,34 @@
+using System;
+using Svelto.IoC;
+
+/// <summary>
+/// The cube selector screen: its listeners hear when the navigator opens it.
+/// </summary>
+internal sealed class CubeSelectorPresenter : CollectorBase
+{
+	Action _onOpened = delegate { };
+
+	[Inject]
+	internal BuildModePresenter Navigator { private get; set; }
+
+	public void OnDependenciesInjected()
+	{
+		Navigator.AddScreenChangedListener(OnScreenChanged);
+	}
+
+	public void jka(Action listener)
+	{
+		_onOpened += listener;
+	}
+
+	public void jkb(Action listener)
+	{
+		_onOpened -= listener;
+	}
+
+	void OnScreenChanged(GuiScreens screen)
+	{
+		if (screen == GuiScreens.CubeSelector)
+			_onOpened();
+	}
+}

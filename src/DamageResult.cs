@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// One loot round's result: each looted cube with its count.
+/// </summary>
+internal sealed class DamageResult
+{
+	public List<KeyValuePair<Cube, int>> ehi = new List<KeyValuePair<Cube, int>>();
+}

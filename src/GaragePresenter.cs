@@ -1,0 +1,58 @@
+using Svelto.IoC;
+
+/// <summary>
+/// The garage screen as the GUI navigator sees it: showing it shows the garage and hiding it
+/// hides the garage, which commits the bay picked.
+/// </summary>
+internal sealed class GaragePresenter : ScoreBaseView
+{
+	[Inject] internal GarageController GarageState { private get; set; }
+
+	System.Action onOpened = delegate { };
+
+	public void abgt(System.Action listener)
+	{
+		onOpened += listener;
+	}
+
+	public void abgu(System.Action listener)
+	{
+		onOpened -= listener;
+	}
+
+	public GuiScreens GetScreen()
+	{
+		return GuiScreens.Garage;
+	}
+
+	public TopBarStyle GetTopBarStyle()
+	{
+		return TopBarStyle.OffScreen;
+	}
+
+	public ShortCutMode GetShortCutMode()
+	{
+		return ShortCutMode.OnlyGUINoSwitching;
+	}
+
+	public bool IsVisible()
+	{
+		return GarageState.IsGarageActive();
+	}
+
+	public AnimationHandle GetSession()
+	{
+		onOpened();
+		return GarageState.ShowGarage();
+	}
+
+	public bool IsEnabled()
+	{
+		return GarageState.HideGarage();
+	}
+
+	public bool IsActive()
+	{
+		return GarageState.IsGarageActive();
+	}
+}

@@ -1,0 +1,8 @@
+using Svelto.ServiceLayer;
+
+/// <summary>
+/// Loads the shop's data.
+/// </summary>
+internal interface ILoadShopDataRequest : IAnswerOnComplete<ShopData>
+{
+}

@@ -1,0 +1,17 @@
+/// <summary>
+/// The signed-in user, named by the setting -username.
+/// </summary>
+internal sealed class IdentityProvider
+{
+	static readonly IdentityProvider _instance = new IdentityProvider();
+
+	public static IdentityProvider qdh()
+	{
+		return _instance;
+	}
+
+	public string qdf()
+	{
+		return Config.GetValue("username") ?? string.Empty;
+	}
+}

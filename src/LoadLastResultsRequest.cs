@@ -1,0 +1,41 @@
+using PlayerIOClient;
+using Services.Web.PlayerIO;
+using Svelto.ServiceLayer;
+
+/// <summary>
+/// Loads the last battle's score: the reply carries ryu, ryv, ryx and ryz in that order.
+/// </summary>
+internal sealed class LoadLastResultsRequest : BaseService, ScoreRequest
+{
+	public LoadLastResultsRequest() : base(ServiceOperationCode.LOAD_LAST_RESULTS)
+	{
+	}
+
+	public IServiceRequest SetAnswer(IServiceAnswer<BattleScoreData> answer)
+	{
+		_answer = answer;
+		return this;
+	}
+
+	protected override Message SetupMessage()
+	{
+		return Message.Create(ServiceOperationCode.LOAD_LAST_RESULTS.ToString());
+	}
+
+	protected override void ParseData(Message message)
+	{
+		BattleScoreData data = new BattleScoreData();
+		data.ryu = message.GetUInt(0u);
+		data.ryv = message.GetUInt(1u);
+		data.ryx = message.GetUInt(2u);
+		data.ryz = message.GetUInt(3u);
+		_onSuccessCallback = delegate
+		{
+			IServiceAnswer<BattleScoreData> answer = _answer as IServiceAnswer<BattleScoreData>;
+			if (answer != null && answer.succeed != null)
+			{
+				answer.succeed(data);
+			}
+		};
+	}
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+namespace Mothership
+{
+	/// <summary>
+	/// Tells the player the cubes do not cover the cost.
+	/// </summary>
+	public class NotEnoughRPDialog : MonoBehaviour
+	{
+		public UILabel costLabel;
+
+		public void Show(uint cost)
+		{
+			costLabel.text = cost.ToString();
+			gameObject.SetActive(true);
+		}
+
+		public void Hide()
+		{
+			gameObject.SetActive(false);
+		}
+	}
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Hits on the local player.
+/// </summary>
+internal sealed class PlayerHitEvents
+{
+}

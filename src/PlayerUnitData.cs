@@ -1,0 +1,6 @@
+/// <summary>
+/// One unit of a player.
+/// </summary>
+internal sealed class PlayerUnitData
+{
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// One page of the shop's community robots.
+/// </summary>
+internal sealed class RobotShopListResponse
+{
+	public List<RentalSlotData> kqy = new List<RentalSlotData>();
+}

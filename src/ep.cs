@@ -1,0 +1,30 @@
+using System;
+using Svelto.IoC;
+using Svelto.ServiceLayer;
+
+/// <summary>
+/// The garage's bay calls to the server: buying a bay, and switching the hangar to a bay.
+/// </summary>
+internal sealed class ep
+{
+	[Inject] internal IServiceRequestFactory ServiceRequests { private get; set; }
+	[Inject] internal GarageController GarageState { private get; set; }
+
+	public void edr(Action onPurchased)
+	{
+		PurchaseGarageSlotRequest request = ServiceRequests.Create<PurchaseGarageSlotRequest>();
+		request.SetAnswer(new ServiceAnswer<GarageSlotPurchaseResult>(delegate(GarageSlotPurchaseResult result) { onPurchased(); }, ErrorWindow.ShowStandardErrorWindow));
+		request.Execute();
+	}
+
+	/// <summary>
+	/// The bay given becomes the selected one for its kind; the other kind keeps its selection.
+	/// </summary>
+	public void eds(uint slot, bool isOwned, Action onLeft)
+	{
+		blb selection = new blb(isOwned ? slot : GarageState.PurchasedSlotIndex, isOwned ? GarageState.RentalSlotIndex : slot, !isOwned);
+		hl request = ServiceRequests.Create<hl, blb>(selection);
+		request.SetAnswer(new ServiceAnswer<blb>(delegate(blb saved) { onLeft(); }, ErrorWindow.ShowStandardErrorWindow));
+		request.Execute();
+	}
+}
