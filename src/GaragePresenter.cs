@@ -1,12 +1,10 @@
-using Svelto.IoC;
-
 /// <summary>
 /// The garage screen as the GUI navigator sees it: showing it shows the garage and hiding it
-/// hides the garage, which commits the bay picked.
+/// hides the garage, which commits the bay picked. The hangar hands it the garage.
 /// </summary>
 internal sealed class GaragePresenter : ScoreBaseView
 {
-	[Inject] internal GarageController GarageState { private get; set; }
+	internal GarageController GarageState { private get; set; }
 
 	System.Action onOpened = delegate { };
 

@@ -52,6 +52,7 @@ public class MainHangar : ICompositionRoot, IUnityContextHierarchyChangedListene
 	{
 		GarageController garage = _container.Build<GarageController>();
 		garage.AddGarageLoadedListener(BuildHangarRobot);
+		_container.Build<GaragePresenter>().GarageState = garage;
 		_container.Build<BuildModePresenter>().RegisterPauseListeners(new ScoreBaseView[] { _container.Build<GaragePresenter>(), _container.Build<TechTreePresenter>(), _container.Build<WelcomeScreenPresenter>(), _container.Build<LastBattleScoreView>() });
 
 		GameObject loadingScreen = new GameObject(StringPool.GetString(-685631592));

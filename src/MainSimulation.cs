@@ -170,6 +170,7 @@ public abstract class MainSimulation : IEntitySystemContext, ICompositionRoot, I
 		container.BindSelf<TowerService>();
 		container.BindSelf<ProgressionService>();
 		container.BindSelf<FirstMoveHintComponent>();
+		container.BindSelf<TutorialHintComponent>();
 		container.BindSelf<MachineFlyingMovementEntityFactory>();
 		container.BindSelf<BattleFlags>();
 		container.BindSelf<ToggleState>();
@@ -698,6 +699,7 @@ public abstract class MainSimulation : IEntitySystemContext, ICompositionRoot, I
 		}
 
 		enginesRoot.AddComponent(container.Build<FirstMoveHintComponent>());
+		enginesRoot.AddComponent(container.Build<TutorialHintComponent>());
 
 		var machine = container.Build<MachineFactoryBehaviour>();
 		enginesRoot.AddComponent(machine);

@@ -171,7 +171,11 @@ namespace Svelto.IoC.Extensions.Context
 					MethodInfo setter = property.GetSetMethod(true);
 					if (setter == null)
 						continue;
-					object value = Resolve(property.PropertyType);
+					// A property of an interface that nothing binds stays unset.
+					Type contract = property.PropertyType;
+					if ((contract.IsInterface || contract.IsAbstract) && !_bindings.ContainsKey(contract) && !_given.ContainsKey(contract))
+						continue;
+					object value = Resolve(contract);
 					try
 					{
 						setter.Invoke(obj, new object[] { value });

@@ -1,0 +1,129 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using Svelto.Context;
+using UnityEngine;
+using Xunit;
+
+[Collection("World")]
+public class TutorialHintTests : IDisposable
+{
+	readonly TextWriter _console = Console.Out;
+	readonly StringWriter _log = new StringWriter();
+
+	public TutorialHintTests()
+	{
+		PlayerLoop.Clear();
+		Console.SetOut(_log);
+	}
+
+	public void Dispose()
+	{
+		Console.SetOut(_console);
+		PlayerLoop.Clear();
+		// The first-move hint shows once a process; the movement keys pressed here must not use it up.
+		typeof(FirstMoveHintComponent).GetField("firstMoveShown", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+	}
+
+	/// <summary>Puts the test-mode match scene into the world as the host does, with a button for the depot screen.</summary>
+	static void StartScene()
+	{
+		GameObject scene = new GameObject("MainSimulationTestMode");
+		GameObject pauseMenu = new GameObject("PauseMenu");
+		pauseMenu.transform.SetParent(scene.transform);
+		pauseMenu.AddComponent<PauseMenuWidgetSimulation>();
+		GameObject depotButton = new GameObject("DepotButton");
+		depotButton.transform.SetParent(scene.transform);
+		depotButton.AddComponent<GuiScreenButton>().screen = GuiScreens.CubeDepot;
+		scene.AddComponent<UnityContext<MainSimulationTestMode>>();
+		PlayerLoop.RunFrames(2);
+	}
+
+	int Reports(HintType type)
+	{
+		return Regex.Matches(_log.ToString(), "Hint " + type + " reported").Count;
+	}
+
+	static void Press(KeyCode key)
+	{
+		Input.PressKey(key);
+		PlayerLoop.RunFrames(2);
+	}
+
+	[Fact]
+	public void AlwaysHintAndEnteringTheSimulationAreReportedAtStart()
+	{
+		StartScene();
+		Assert.Equal(1, Reports(HintType.Always));
+		Assert.Equal(1, Reports(HintType.EnterSimulation));
+		Assert.Equal(0, Reports(HintType.ReturnToWorkshop));
+	}
+
+	[Fact]
+	public void MovementKeysReportTheMovementHintsOnce()
+	{
+		StartScene();
+		Assert.Equal(0, Reports(HintType.CharacterMove));
+
+		Press(KeyCode.W);
+		Press(KeyCode.D);
+		Assert.Equal(1, Reports(HintType.CharacterMove));
+		Assert.Equal(1, Reports(HintType.MachineMove));
+	}
+
+	[Fact]
+	public void OpeningTheDepotReportsItsHintOnce()
+	{
+		StartScene();
+		GameObject button = GameObject.Find("DepotButton");
+		button.SendMessage("OnClick");
+		button.SendMessage("OnClick");
+		button.SendMessage("OnClick");
+		Assert.Equal(1, Reports(HintType.OpenDepot));
+		Assert.Equal(0, Reports(HintType.OpenCubeSelector));
+	}
+
+	[Fact]
+	public void ClosingTheLastScreenReportsEnteringBuildMode()
+	{
+		StartScene();
+		Press(KeyCode.Escape);
+		Assert.Equal(0, Reports(HintType.EnterBuildMode));
+		Press(KeyCode.Escape);
+		Assert.Equal(1, Reports(HintType.EnterBuildMode));
+	}
+
+	[Fact]
+	public void ReportedHintStaysListedUntilTheNextTickAndIsThenNoLongerPending()
+	{
+		HintManager hints = new HintManager();
+		int listed = hints.wjp.Count;
+		Assert.True(hints.wku(HintType.OpenDepot));
+
+		hints.wkv(HintType.OpenDepot, -1);
+		Assert.True(hints.wkw(HintType.OpenDepot));
+		Assert.Equal(listed, hints.wjp.Count);
+
+		hints.Tick(0f);
+		Assert.Equal(listed - 1, hints.wjp.Count);
+		Assert.DoesNotContain(hints.wjp, hint => hint.IsOfType(HintType.OpenDepot));
+	}
+
+	[Fact]
+	public void ShownSelfShownHintIsReportedWhileTheHintsAreWalked()
+	{
+		HintManager hints = new HintManager();
+		while (!hints.wjp[0].IsOfType(HintType.SelfShown))
+		{
+			hints.wkv(hints.wjp[0].DisplayUntilEvent, -1);
+			hints.Tick(0f);
+		}
+		TutorialHintComponent component = new TutorialHintComponent();
+		component.Hints = hints;
+
+		component.RefreshSelfShownHints(7);
+		Assert.True(hints.wkw(HintType.SelfShown));
+		Assert.Equal(1, Reports(HintType.SelfShown));
+	}
+}
