@@ -15,6 +15,8 @@ namespace Host
 				Console.WriteLine("scenes: " + string.Join(", ", Scenes.Names));
 				return 2;
 			}
+			// The web backend is always there for the game's service requests.
+			Backend.PlayerBackend.Start();
 			if (!Scenes.Load(args[0]))
 			{
 				Console.WriteLine("scene '" + args[0] + "' does not exist yet; scenes: " + string.Join(", ", Scenes.Names));

@@ -13,7 +13,7 @@ namespace Host
 			{ "MainSimulationSinglePlayerAI", delegate(GameObject scene) { AddPauseMenu(scene); scene.AddComponent<UnityContext<MainSimulationSinglePlayerAI>>(); } },
 			{ "MainSimulationTestMode", delegate(GameObject scene) { AddPauseMenu(scene); scene.AddComponent<UnityContext<MainSimulationTestMode>>(); } },
 			{ "MainSimulationMultiplayer", delegate(GameObject scene) { GameServerStandIn.GameServer.Listen(GameServerStandIn.GameServer.DefaultPort, Enum.GetNames(typeof(NetworkEvents.NetworkEvent))); AddPauseMenu(scene); scene.AddComponent<UnityContext<MainSimulationMultiplayer>>(); } },
-			{ "MainHangar", delegate(GameObject scene) { Backend.PlayerBackend.Start(); scene.AddComponent<UnityContext<MainHangar>>(); } },
+			{ "MainHangar", delegate(GameObject scene) { scene.AddComponent<UnityContext<MainHangar>>(); } },
 		};
 
 		/// <summary>The match scenes hold the pause menu's widget under their context.</summary>

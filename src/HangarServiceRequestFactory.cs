@@ -26,5 +26,9 @@ internal sealed class HangarServiceRequestFactory : ServiceRequestFactory
 		AddRelation<PurchaseRobotRequest, PurchaseRobotRequest, RobotPurchaseResult>();
 		AddRelation<RobotShopListRequest, RobotShopListRequest, RobotShopListResponse>();
 		AddRelation<RobotPreviewRequest, RobotPreviewRequest, RawDataHolder>();
+		AddRelation<IPromoCodeRequest, ApplyPromoCodeRequest, PromoCodeResult>();
+		AddRelation<IEnterGameRequest, RecordEnterGameRequest, bool>();
+		AddRelation<IPremiumFactorRequest, PremiumFactorRequest, PremiumFactorData>();
+		AddRelation<ILeavePlatoonRequest, LeavePlatoonRequest, PlatoonData>();
 	}
 }

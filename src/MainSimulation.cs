@@ -137,6 +137,8 @@ public abstract class MainSimulation : IEntitySystemContext, ICompositionRoot, I
 		container.Bind<ITotalRPEarned>().AsSingle<TotalRpEarnedTracker>();
 		container.Bind<IPlayerLevelAdvancementController>().AsSingle<PlayerLevelAdvancementController>();
 		container.Bind<ConfigProvider>().AsSingle<ServiceRequestRegistry>();
+		container.Bind<ItemDataSource>().AsSingle<LoadedItemList>();
+		container.Bind<ItemRepository>().AsSingle<LoadedItemList>();
 
 		container.Bind<IEnergyModel>().AsSingle<EnergyModel>();
 		container.Bind<ITeamSetup>().AsSingle<TeamSetup>();
@@ -728,6 +730,7 @@ public abstract class MainSimulation : IEntitySystemContext, ICompositionRoot, I
 	
 	void MainSimulationAfterContextDefaults()
 	{
+		container.Build<ItemLoaderComponent>();
 		container.Build<MachineSlowDownLogic>();
 		container.Build<ScorePanelManager>();
 		container.Build<RcController>();

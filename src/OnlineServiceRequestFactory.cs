@@ -3,11 +3,10 @@ using Svelto.ServiceLayer;
 /// <summary>
 /// The service requests of an online match.
 /// </summary>
-internal sealed class OnlineServiceRequestFactory : ServiceRequestFactory
+internal class OnlineServiceRequestFactory : ServiceRequestFactory
 {
 	public OnlineServiceRequestFactory()
 	{
-		Backend.PlayerBackend.Start();
 		AddRelation<IPromoCodeRequest, ApplyPromoCodeRequest, PromoCodeResult>();
 		AddRelation<IEnterGameRequest, RecordEnterGameRequest, bool>();
 		AddRelation<IPremiumFactorRequest, PremiumFactorRequest, PremiumFactorData>();

@@ -1,17 +1,6 @@
-using Svelto.ServiceLayer;
-
 /// <summary>
-/// The service requests of an offline match.
+/// The service requests of an offline match: the same web services as online.
 /// </summary>
-internal sealed class SPServiceRequestFactory : ServiceRequestFactory
+internal sealed class SPServiceRequestFactory : OnlineServiceRequestFactory
 {
-	public SPServiceRequestFactory()
-	{
-		Backend.PlayerBackend.Start();
-		AddRelation<IPromoCodeRequest, ApplyPromoCodeRequest, PromoCodeResult>();
-		AddRelation<IEnterGameRequest, RecordEnterGameRequest, bool>();
-		AddRelation<IPremiumFactorRequest, PremiumFactorRequest, PremiumFactorData>();
-		AddRelation<ILeavePlatoonRequest, LeavePlatoonRequest, PlatoonData>();
-		AddRelation<ILoadShopDataRequest, LoadShopDataRequest, ShopData>();
-	}
 }

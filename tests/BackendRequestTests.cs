@@ -3,13 +3,17 @@ using System.Collections.Generic;
 using System.IO;
 using Backend;
 using Svelto.Context;
-using Svelto.IoC.Extensions.Context;
 using Svelto.ServiceLayer;
 using Xunit;
 
 [Collection("World")]
 public class BackendRequestTests
 {
+	public BackendRequestTests()
+	{
+		PlayerBackend.Start();
+	}
+
 	[Fact]
 	public void PromoCodeAnswersTheBackendsFlagAndMessageAndAppliesAKnownCodeOnce()
 	{
@@ -79,6 +83,7 @@ public class BackendRequestTests
 		Assert.False(answer.dsz());
 		Assert.False(GameStateHolder.nna.dsz());
 
+		PlayerBackend.Start();
 		GameStateHolder.nna = new PlatoonData("platoon-9");
 		new OnlineServiceRequestFactory().Create<ILeavePlatoonRequest>().SetAnswer(new ServiceAnswer<PlatoonData>(d => answer = d)).Execute();
 		Assert.Equal("platoon-9", answer.dst());
@@ -107,14 +112,25 @@ public class BackendRequestTests
 		Assert.Equal(0, BinaryAssets.abmk[0]);
 	}
 
-	[Fact]
-	public void ItemLoaderProcessesTheEntriesItIsSent()
+	sealed class ContextProbe : UnityEngine.MonoBehaviour
 	{
-		ContextContainer container = new ContextContainer(new SvelteContextNotifer());
-		container.Bind<ItemDataSource>().AsSingle<LoadedItemList>();
-		container.Bind<ItemRepository>().AsSingle<LoadedItemList>();
-		ItemLoaderComponent loader = container.Build<ItemLoaderComponent>();
+		[Svelto.IoC.Inject]
+		internal IEntitySystemContext context { get; set; }
+	}
+
+	[Fact]
+	public void TheMatchsItemLoaderProcessesTheEntriesItIsSent()
+	{
+		UnityEngine.PlayerLoop.Clear();
+		UnityEngine.GameObject scene = new UnityEngine.GameObject("scene");
+		ContextProbe probe = new UnityEngine.GameObject("probe").AddComponent<ContextProbe>();
+		probe.transform.SetParent(scene.transform);
+		scene.AddComponent<UnityContext<MainSimulationTestMode>>();
+		Svelto.IoC.IContainer container = ((MainSimulation)probe.context).container;
+
 		container.Build<ItemDataSource>().GetPlayer().SetEntries(new[] { new PlayerEntry("a"), new PlayerEntry("b") });
-		Assert.Equal(new[] { "a", "b" }, loader.entriesById.Keys);
+
+		Assert.Equal(new[] { "a", "b" }, container.Build<ItemLoaderComponent>().entriesById.Keys);
+		UnityEngine.PlayerLoop.Clear();
 	}
 }
