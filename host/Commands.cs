@@ -1,4 +1,4 @@
-// The host's standard-input commands: frames, key, click, signal, server, screen and quit.
+// The host's standard-input commands: frames, key, mouse, click, signal, server, screen and quit.
 using System;
 using System.Globalization;
 using System.Reflection;
@@ -28,6 +28,13 @@ namespace Host
 						Input.PressKey(key);
 					else
 						Console.WriteLine("unknown key");
+					break;
+				case "mouse":
+					float x, y, wheel = 0f;
+					if (words.Length > 2 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out x) && float.TryParse(words[2], NumberStyles.Float, CultureInfo.InvariantCulture, out y) && (words.Length < 4 || float.TryParse(words[3], NumberStyles.Float, CultureInfo.InvariantCulture, out wheel)))
+						Input.MoveMouse(x, y, wheel);
+					else
+						Console.WriteLine("usage: mouse DX DY [WHEEL]");
 					break;
 				case "click":
 					GameObject clicked = words.Length > 1 ? GameObject.Find(words[1]) : null;

@@ -19,12 +19,20 @@ public class BattleFlags : IDispatchWorldSwitching, Svelto.Context.IWaitForFrame
 	}
 
 	/// <summary>
-	/// Once the match's framework has started the world switches into the simulation: the tasks
-	/// queued for the switch run on the task runner, then the listeners hear it.
+	/// Once the match's framework has started the world switches into the simulation.
 	/// </summary>
 	public void OnFrameworkInitialized()
 	{
-		vri = true;
+		SwitchWorld(true);
+	}
+
+	/// <summary>
+	/// The world switches into the simulation or back out of it: the tasks queued for the switch run
+	/// on the task runner, then the listeners hear it.
+	/// </summary>
+	public void SwitchWorld(bool intoSimulation)
+	{
+		vri = intoSimulation;
 		TaskRunner.Instance.Run(SwitchWorld());
 	}
 

@@ -4,7 +4,7 @@ using System.IO;
 /// <summary>
 /// The hits on the base by tick, each as counts by cube type ID.
 /// </summary>
-internal sealed class DefendTheBaseBonusData : AttackEvent
+internal sealed class DefendTheBaseBonusData : BinaryPayload
 {
 	public Dictionary<int, Dictionary<uint, uint>> bonusesByTick = new Dictionary<int, Dictionary<uint, uint>>();
 
@@ -21,10 +21,8 @@ internal sealed class DefendTheBaseBonusData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
 		writer.Write(bonusesByTick.Count);
 		foreach (KeyValuePair<int, Dictionary<uint, uint>> tick in bonusesByTick)
 		{
@@ -36,12 +34,10 @@ internal sealed class DefendTheBaseBonusData : AttackEvent
 				writer.Write(count.Value);
 			}
 		}
-		return stream.ToArray();
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
 		for (int ticks = reader.ReadInt32(); ticks > 0; ticks--)
 		{
 			Dictionary<uint, uint> counts = new Dictionary<uint, uint>();

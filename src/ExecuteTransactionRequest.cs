@@ -34,13 +34,6 @@ internal sealed class ExecuteTransactionRequest : BaseService, IServiceRequest<T
 	protected override void ParseData(Message message)
 	{
 		RobotLevelInfo info = new RobotLevelInfo((DupeCheckResult)message.GetInt(0u), (RobotShopTransactionType)message.GetInt(1u));
-		_onSuccessCallback = delegate
-		{
-			IServiceAnswer<RobotLevelInfo> answer = _answer as IServiceAnswer<RobotLevelInfo>;
-			if (answer != null && answer.succeed != null)
-			{
-				answer.succeed(info);
-			}
-		};
+		Succeed(info);
 	}
 }

@@ -32,13 +32,6 @@ internal sealed class ExpireRentalRequest : BaseService, IServiceRequest<uint>, 
 	protected override void ParseData(Message message)
 	{
 		uint deleted = message.GetUInt(0u);
-		_onSuccessCallback = delegate
-		{
-			IServiceAnswer<uint> answer = _answer as IServiceAnswer<uint>;
-			if (answer != null && answer.succeed != null)
-			{
-				answer.succeed(deleted);
-			}
-		};
+		Succeed(deleted);
 	}
 }

@@ -48,13 +48,6 @@ internal sealed class LoadGarageDataRequest : BaseService, ajc
 			}
 			data.ziu.Add(slot);
 		}
-		_onSuccessCallback = delegate
-		{
-			IServiceAnswer<blc> answer = _answer as IServiceAnswer<blc>;
-			if (answer != null && answer.succeed != null)
-			{
-				answer.succeed(data);
-			}
-		};
+		Succeed(data);
 	}
 }

@@ -25,13 +25,6 @@ internal sealed class LoadGarageSlotCostRequest : BaseService, ws
 	protected override void ParseData(Message message)
 	{
 		uint price = message.GetUInt(0u);
-		_onSuccessCallback = delegate
-		{
-			IServiceAnswer<uint> answer = _answer as IServiceAnswer<uint>;
-			if (answer != null && answer.succeed != null)
-			{
-				answer.succeed(price);
-			}
-		};
+		Succeed(price);
 	}
 }

@@ -29,13 +29,6 @@ internal sealed class LoadLastResultsRequest : BaseService, ScoreRequest
 		data.ryv = message.GetUInt(1u);
 		data.ryx = message.GetUInt(2u);
 		data.ryz = message.GetUInt(3u);
-		_onSuccessCallback = delegate
-		{
-			IServiceAnswer<BattleScoreData> answer = _answer as IServiceAnswer<BattleScoreData>;
-			if (answer != null && answer.succeed != null)
-			{
-				answer.succeed(data);
-			}
-		};
+		Succeed(data);
 	}
 }

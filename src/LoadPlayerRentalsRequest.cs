@@ -32,13 +32,6 @@ internal sealed class LoadPlayerRentalsRequest : BaseService, IServiceRequest, I
 		{
 			rentals[message.GetUInt(i)] = new RentalGarageData(message.GetUInt(i), message.GetString(i + 1), message.GetUInt(i + 2), message.GetString(i + 3), message.GetUInt(i + 4), message.GetDateTime(i + 5), message.GetDateTime(i + 6), message.GetBoolean(i + 7), message.GetBoolean(i + 8), message.GetUInt(i + 9), message.GetUInt(i + 10));
 		}
-		_onSuccessCallback = delegate
-		{
-			IServiceAnswer<Dictionary<uint, RentalGarageData>> answer = _answer as IServiceAnswer<Dictionary<uint, RentalGarageData>>;
-			if (answer != null && answer.succeed != null)
-			{
-				answer.succeed(rentals);
-			}
-		};
+		Succeed(rentals);
 	}
 }

@@ -29,13 +29,6 @@ internal sealed class LoadShopDataRequest : BaseService, ILoadShopDataRequest, I
 		{
 			data.prices[message.GetUInt(i)] = message.GetUInt(i + 1);
 		}
-		_onSuccessCallback = delegate
-		{
-			IServiceAnswer<ShopData> answer = _answer as IServiceAnswer<ShopData>;
-			if (answer != null && answer.succeed != null)
-			{
-				answer.succeed(data);
-			}
-		};
+		Succeed(data);
 	}
 }

@@ -39,13 +39,6 @@ internal sealed class LoadSlotRobotRequest : BaseService, ayt
 			cubes.Add(new zw(message.GetUInt(i)));
 		}
 		robot.wxr = new GarageSlotRobot(cubes);
-		_onSuccessCallback = delegate
-		{
-			IServiceAnswer<bey> answer = _answer as IServiceAnswer<bey>;
-			if (answer != null && answer.succeed != null)
-			{
-				answer.succeed(robot);
-			}
-		};
+		Succeed(robot);
 	}
 }

@@ -41,13 +41,6 @@ internal sealed class LoadTechTreeRequest : BaseService, IServiceRequest, IAnswe
 			cube.offerSeconds = message.GetFloat(at + 7);
 			cubes[i] = cube;
 		}
-		_onSuccessCallback = delegate
-		{
-			IServiceAnswer<TechTreeCubeData[]> answer = _answer as IServiceAnswer<TechTreeCubeData[]>;
-			if (answer != null && answer.succeed != null)
-			{
-				answer.succeed(cubes);
-			}
-		};
+		Succeed(cubes);
 	}
 }

@@ -38,13 +38,6 @@ internal sealed class LoadTierDataRequest : BaseService, IServiceRequest, IAnswe
 			maximums.Add(message.GetUInt(i + 2));
 			names.Add(message.GetString(i + 3));
 		}
-		_onSuccessCallback = delegate
-		{
-			IServiceAnswer<LoadTierDataRequest> answer = _answer as IServiceAnswer<LoadTierDataRequest>;
-			if (answer != null && answer.succeed != null)
-			{
-				answer.succeed(this);
-			}
-		};
+		Succeed(this);
 	}
 }

@@ -25,13 +25,6 @@ internal sealed class LoadWalletRequest : BaseService, IServiceRequest, IAnswerO
 	protected override void ParseData(Message message)
 	{
 		Balance balance = new Balance(message.GetUInt(0u), message.GetUInt(1u));
-		_onSuccessCallback = delegate
-		{
-			IServiceAnswer<Balance> answer = _answer as IServiceAnswer<Balance>;
-			if (answer != null && answer.succeed != null)
-			{
-				answer.succeed(balance);
-			}
-		};
+		Succeed(balance);
 	}
 }

@@ -5,98 +5,64 @@ using UnityEngine;
 /// <summary>
 /// Registers a machine that was in the match before the client joined.
 /// </summary>
-internal sealed class RegisterExistingMachineCommand : CommandBase
+internal sealed class RegisterExistingMachineCommand : PayloadCommand<ExistingMachineData>
 {
-	private ExistingMachineData machine;
-
 	[Inject]
 	public CommandFactory Factory { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		machine = data as ExistingMachineData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		Factory.CreateCommand<RegisterNewMachineCommand>().Chain<MachineRegistrationData>(new MachineRegistrationData(machine.playerId, machine.machineId, machine.playerName, machine.team)).Execute();
+		Factory.CreateCommand<RegisterNewMachineCommand>().Chain<MachineRegistrationData>(new MachineRegistrationData(payload.playerId, payload.machineId, payload.playerName, payload.team)).Execute();
 	}
 }
 
 /// <summary>
 /// Registers the local player's spawned machine.
 /// </summary>
-internal sealed class MachineSpawnedLocalCommand : CommandBase
+internal sealed class MachineSpawnedLocalCommand : PayloadCommand<MachineRegistrationData>
 {
-	private MachineRegistrationData machine;
-
 	[Inject]
 	public CommandFactory Factory { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		machine = data as MachineRegistrationData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		Factory.CreateCommand<RegisterNewMachineCommand>().Chain<MachineRegistrationData>(machine).Execute();
+		Factory.CreateCommand<RegisterNewMachineCommand>().Chain<MachineRegistrationData>(payload).Execute();
 	}
 }
 
 /// <summary>
 /// Removes a player who left the match.
 /// </summary>
-internal sealed class ClientUnregisteredCommand : CommandBase
+internal sealed class ClientUnregisteredCommand : PayloadCommand<ClientUnregisteredData>
 {
-	private ClientUnregisteredData client;
-
 	[Inject]
 	public CommandFactory Factory { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		client = data as ClientUnregisteredData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		Factory.CreateCommand<RemovePlayerCommand>(client.playerId).Execute();
+		Factory.CreateCommand<RemovePlayerCommand>(payload.playerId).Execute();
 	}
 }
 
 /// <summary>
 /// Takes a player's machine out of the world.
 /// </summary>
-internal sealed class ClientExitWorldCommand : CommandBase
+internal sealed class ClientExitWorldCommand : PayloadCommand<RoomConnectedPayload>
 {
-	private RoomConnectedPayload client;
-
 	[Inject]
 	public TargetQuery Targets { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		client = data as RoomConnectedPayload;
-		return this;
-	}
-
-	public void Execute()
-	{
-		Targets.RemoveTarget(TargetType.Player, client.playerId);
+		Targets.RemoveTarget(TargetType.Player, payload.playerId);
 	}
 }
 
 /// <summary>
 /// Explodes the machine whose kill the server confirmed.
 /// </summary>
-internal sealed class ConfirmedKillCommand : CommandBase
+internal sealed class ConfirmedKillCommand : PayloadCommand<ConfirmedKillData>
 {
-	private ConfirmedKillData kill;
-
 	[Inject]
 	public CommandFactory Factory { private get; set; }
 
@@ -109,214 +75,136 @@ internal sealed class ConfirmedKillCommand : CommandBase
 	[Inject]
 	public ScoreCalculator Owners { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		kill = data as ConfirmedKillData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		Damage.TargetKilled(kill.shooterId, kill.machineId);
-		Lives.PlayerDied(Owners.xiv(TargetType.Player, kill.machineId));
-		Factory.CreateCommand<ExplodeRobotCommand>(kill.machineId).Execute();
+		Damage.TargetKilled(payload.shooterId, payload.machineId);
+		Lives.PlayerDied(Owners.xiv(TargetType.Player, payload.machineId));
+		Factory.CreateCommand<ExplodeRobotCommand>(payload.machineId).Execute();
 	}
 }
 
 /// <summary>
 /// Applies a change of a remote machine's input.
 /// </summary>
-internal sealed class ServerInputChangeCommand : CommandBase
+internal sealed class ServerInputChangeCommand : PayloadCommand<InputChangeData>
 {
-	private InputChangeData change;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		change = data as InputChangeData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		State.machineInputs[change.machineId] = change.input;
+		State.machineInputs[payload.machineId] = payload.input;
 	}
 }
 
 /// <summary>
 /// Removes destroyed cubes from a machine.
 /// </summary>
-internal sealed class DestroyCubeCommand : CommandBase
+internal sealed class DestroyCubeCommand : PayloadCommand<CubeDestroyData>
 {
-	private CubeDestroyData destroyed;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		destroyed = data as CubeDestroyData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		State.AddDestroyedCubes(TargetType.Player, destroyed.targetId, destroyed.cubeCount);
+		State.AddDestroyedCubes(TargetType.Player, payload.targetId, payload.cubeCount);
 	}
 }
 
 /// <summary>
 /// Shows a remote machine's shot where it hit.
 /// </summary>
-internal sealed class FireWeaponEffectCommand : CommandBase
+internal sealed class FireWeaponEffectCommand : PayloadCommand<FireEffectData>
 {
-	private FireEffectData shot;
-
 	[Inject]
 	public ExplosionEffectService Effects { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		shot = data as FireEffectData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		Effects.fna(shot.hitPoint);
+		Effects.fna(payload.hitPoint);
 	}
 }
 
 /// <summary>
 /// Shows where a remote machine's missed shot ended.
 /// </summary>
-internal sealed class FireMissCommand : CommandBase
+internal sealed class FireMissCommand : PayloadCommand<FireMissData>
 {
-	private FireMissData miss;
-
 	[Inject]
 	public ExplosionEffectService Effects { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		miss = data as FireMissData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		Effects.fna(miss.point);
+		Effects.fna(payload.point);
 	}
 }
 
 /// <summary>
 /// Shows whether a remote machine's rail gun is charging.
 /// </summary>
-internal sealed class RailGunStateCommand : CommandBase
+internal sealed class RailGunStateCommand : PayloadCommand<RailGunStateData>
 {
-	private RailGunStateData railGun;
-
 	[Inject]
 	public MachineEffectsService Effects { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		railGun = data as RailGunStateData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		Effects.RegisterTarget(TargetType.Player, railGun.machineId, railGun.charging);
+		Effects.RegisterTarget(TargetType.Player, payload.machineId, payload.charging);
 	}
 }
 
 /// <summary>
 /// Shows whether a remote machine's nano beam is firing.
 /// </summary>
-internal sealed class NanoBeamFireStateCommand : CommandBase
+internal sealed class NanoBeamFireStateCommand : PayloadCommand<NanoBeamFireStateData>
 {
-	private NanoBeamFireStateData beam;
-
 	[Inject]
 	public MachineEffectsService Effects { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		beam = data as NanoBeamFireStateData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		Effects.RegisterTarget(TargetType.Player, beam.machineId, beam.firing);
+		Effects.RegisterTarget(TargetType.Player, payload.machineId, payload.firing);
 	}
 }
 
 /// <summary>
 /// Applies nano beam hits to a machine.
 /// </summary>
-internal sealed class NanoBeamHitsCommand : CommandBase
+internal sealed class NanoBeamHitsCommand : PayloadCommand<NanoBeamHitsData>
 {
-	private NanoBeamHitsData hits;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		hits = data as NanoBeamHitsData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		State.AddDestroyedCubes(TargetType.Player, hits.targetId, hits.hits);
+		State.AddDestroyedCubes(TargetType.Player, payload.targetId, payload.hits);
 	}
 }
 
 /// <summary>
 /// Applies nano beam hits to a team base.
 /// </summary>
-internal sealed class NanoBeamBaseHitsCommand : CommandBase
+internal sealed class NanoBeamBaseHitsCommand : PayloadCommand<NanoBeamHitsData>
 {
-	private NanoBeamHitsData hits;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		hits = data as NanoBeamHitsData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		State.AddDestroyedCubes(TargetType.TeamBase, hits.targetId, hits.hits);
+		State.AddDestroyedCubes(TargetType.TeamBase, payload.targetId, payload.hits);
 	}
 }
 
 /// <summary>
 /// Applies nano beam hits to a fusion tower.
 /// </summary>
-internal sealed class NanoBeamTowerHitsCommand : CommandBase
+internal sealed class NanoBeamTowerHitsCommand : PayloadCommand<NanoBeamHitsData>
 {
-	private NanoBeamHitsData hits;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		hits = data as NanoBeamHitsData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		State.AddDestroyedCubes(TargetType.FusionTower, hits.targetId, hits.hits);
+		State.AddDestroyedCubes(TargetType.FusionTower, payload.targetId, payload.hits);
 	}
 }

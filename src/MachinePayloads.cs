@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// A machine entering the match: its player, its id, the player name and the team.
 /// </summary>
-internal sealed class MachineRegistrationData : AttackEvent
+internal sealed class MachineRegistrationData : BinaryPayload
 {
 	public int playerId;
 	public int machineId;
@@ -24,20 +24,16 @@ internal sealed class MachineRegistrationData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
 		writer.Write(playerId);
 		writer.Write(machineId);
 		writer.Write(playerName);
 		writer.Write(team);
-		return stream.ToArray();
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
 		playerId = reader.ReadInt32();
 		machineId = reader.ReadInt32();
 		playerName = reader.ReadString();
@@ -48,7 +44,7 @@ internal sealed class MachineRegistrationData : AttackEvent
 /// <summary>
 /// A machine already in the match when the client joins: its player, its id, the player name and the team.
 /// </summary>
-internal sealed class ExistingMachineData : AttackEvent
+internal sealed class ExistingMachineData : BinaryPayload
 {
 	public int playerId;
 	public int machineId;
@@ -67,20 +63,16 @@ internal sealed class ExistingMachineData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
 		writer.Write(playerId);
 		writer.Write(machineId);
 		writer.Write(playerName);
 		writer.Write(team);
-		return stream.ToArray();
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
 		playerId = reader.ReadInt32();
 		machineId = reader.ReadInt32();
 		playerName = reader.ReadString();
@@ -91,7 +83,7 @@ internal sealed class ExistingMachineData : AttackEvent
 /// <summary>
 /// The player who left the match.
 /// </summary>
-internal sealed class ClientUnregisteredData : AttackEvent
+internal sealed class ClientUnregisteredData : BinaryPayload
 {
 	public int playerId;
 
@@ -104,17 +96,13 @@ internal sealed class ClientUnregisteredData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
 		writer.Write(playerId);
-		return stream.ToArray();
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
 		playerId = reader.ReadInt32();
 	}
 }
@@ -122,7 +110,7 @@ internal sealed class ClientUnregisteredData : AttackEvent
 /// <summary>
 /// A change of a machine's input.
 /// </summary>
-internal sealed class InputChangeData : AttackEvent
+internal sealed class InputChangeData : BinaryPayload
 {
 	public int machineId;
 	public int input;
@@ -137,18 +125,14 @@ internal sealed class InputChangeData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
 		writer.Write(machineId);
 		writer.Write(input);
-		return stream.ToArray();
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
 		machineId = reader.ReadInt32();
 		input = reader.ReadInt32();
 	}
@@ -157,7 +141,7 @@ internal sealed class InputChangeData : AttackEvent
 /// <summary>
 /// A machine's shot: the weapon and where it hit.
 /// </summary>
-internal sealed class FireEffectData : AttackEvent
+internal sealed class FireEffectData : BinaryPayload
 {
 	public int machineId;
 	public int weaponId;
@@ -174,31 +158,25 @@ internal sealed class FireEffectData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
 		writer.Write(machineId);
 		writer.Write(weaponId);
-		writer.Write(hitPoint.x);
-		writer.Write(hitPoint.y);
-		writer.Write(hitPoint.z);
-		return stream.ToArray();
+		WriteVector(writer, hitPoint);
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
 		machineId = reader.ReadInt32();
 		weaponId = reader.ReadInt32();
-		hitPoint = new Vector3(reader.ReadSingle(), reader.ReadSingle(), reader.ReadSingle());
+		hitPoint = ReadVector(reader);
 	}
 }
 
 /// <summary>
 /// A shot that hit nothing: the weapon, the shooter, the point it reached and the kind of target aimed at.
 /// </summary>
-internal sealed class FireMissData : AttackEvent
+internal sealed class FireMissData : BinaryPayload
 {
 	public int weaponId;
 	public int shooterId;
@@ -223,28 +201,22 @@ internal sealed class FireMissData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
 		writer.Write(weaponId);
 		writer.Write(shooterId);
-		writer.Write(point.x);
-		writer.Write(point.y);
-		writer.Write(point.z);
+		WriteVector(writer, point);
 		writer.Write(firstFlag);
 		writer.Write(secondFlag);
 		writer.Write(movementId);
 		writer.Write((int)targetType);
-		return stream.ToArray();
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
 		weaponId = reader.ReadInt32();
 		shooterId = reader.ReadInt32();
-		point = new Vector3(reader.ReadSingle(), reader.ReadSingle(), reader.ReadSingle());
+		point = ReadVector(reader);
 		firstFlag = reader.ReadBoolean();
 		secondFlag = reader.ReadBoolean();
 		movementId = reader.ReadInt32();
@@ -255,7 +227,7 @@ internal sealed class FireMissData : AttackEvent
 /// <summary>
 /// Whether a machine's rail gun is charging.
 /// </summary>
-internal sealed class RailGunStateData : AttackEvent
+internal sealed class RailGunStateData : BinaryPayload
 {
 	public int machineId;
 	public bool charging;
@@ -270,18 +242,14 @@ internal sealed class RailGunStateData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
 		writer.Write(machineId);
 		writer.Write(charging);
-		return stream.ToArray();
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
 		machineId = reader.ReadInt32();
 		charging = reader.ReadBoolean();
 	}
@@ -290,7 +258,7 @@ internal sealed class RailGunStateData : AttackEvent
 /// <summary>
 /// Whether a machine's nano beam is firing.
 /// </summary>
-internal sealed class NanoBeamFireStateData : AttackEvent
+internal sealed class NanoBeamFireStateData : BinaryPayload
 {
 	public int machineId;
 	public bool firing;
@@ -305,18 +273,14 @@ internal sealed class NanoBeamFireStateData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
 		writer.Write(machineId);
 		writer.Write(firing);
-		return stream.ToArray();
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
 		machineId = reader.ReadInt32();
 		firing = reader.ReadBoolean();
 	}
@@ -325,7 +289,7 @@ internal sealed class NanoBeamFireStateData : AttackEvent
 /// <summary>
 /// Nano beam hits on a target.
 /// </summary>
-internal sealed class NanoBeamHitsData : AttackEvent
+internal sealed class NanoBeamHitsData : BinaryPayload
 {
 	public int targetId;
 	public int hits;
@@ -340,18 +304,14 @@ internal sealed class NanoBeamHitsData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
 		writer.Write(targetId);
 		writer.Write(hits);
-		return stream.ToArray();
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
 		targetId = reader.ReadInt32();
 		hits = reader.ReadInt32();
 	}
@@ -360,7 +320,7 @@ internal sealed class NanoBeamHitsData : AttackEvent
 /// <summary>
 /// A kill the server confirmed: the shooter and the destroyed machine.
 /// </summary>
-internal sealed class ConfirmedKillData : AttackEvent
+internal sealed class ConfirmedKillData : BinaryPayload
 {
 	public int shooterId;
 	public int machineId;
@@ -375,18 +335,14 @@ internal sealed class ConfirmedKillData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
 		writer.Write(shooterId);
 		writer.Write(machineId);
-		return stream.ToArray();
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
 		shooterId = reader.ReadInt32();
 		machineId = reader.ReadInt32();
 	}
@@ -395,7 +351,7 @@ internal sealed class ConfirmedKillData : AttackEvent
 /// <summary>
 /// The player whose radar detection or spotting was confirmed.
 /// </summary>
-internal sealed class RadarConfirmData : AttackEvent
+internal sealed class RadarConfirmData : BinaryPayload
 {
 	public int playerId;
 
@@ -408,17 +364,13 @@ internal sealed class RadarConfirmData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
 		writer.Write(playerId);
-		return stream.ToArray();
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
 		playerId = reader.ReadInt32();
 	}
 }
@@ -426,7 +378,7 @@ internal sealed class RadarConfirmData : AttackEvent
 /// <summary>
 /// A ping a player placed on the map.
 /// </summary>
-internal sealed class MapPingData : AttackEvent
+internal sealed class MapPingData : BinaryPayload
 {
 	public int playerId;
 	public Vector3 position;
@@ -441,29 +393,23 @@ internal sealed class MapPingData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
 		writer.Write(playerId);
-		writer.Write(position.x);
-		writer.Write(position.y);
-		writer.Write(position.z);
-		return stream.ToArray();
+		WriteVector(writer, position);
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
 		playerId = reader.ReadInt32();
-		position = new Vector3(reader.ReadSingle(), reader.ReadSingle(), reader.ReadSingle());
+		position = ReadVector(reader);
 	}
 }
 
 /// <summary>
 /// The points awarded for destroying heal cubes.
 /// </summary>
-internal sealed class DestroyHealCubesData : AttackEvent
+internal sealed class DestroyHealCubesData : BinaryPayload
 {
 	public int points;
 
@@ -476,17 +422,13 @@ internal sealed class DestroyHealCubesData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
 		writer.Write(points);
-		return stream.ToArray();
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
 		points = reader.ReadInt32();
 	}
 }
@@ -494,7 +436,7 @@ internal sealed class DestroyHealCubesData : AttackEvent
 /// <summary>
 /// The reward for healing: the healed target, its kind and the damage entries healed.
 /// </summary>
-internal sealed class HealSelfResponseData : AttackEvent
+internal sealed class HealSelfResponseData : BinaryPayload
 {
 	public int targetId;
 	public List<DamageMessage> messages = new List<DamageMessage>();
@@ -511,19 +453,15 @@ internal sealed class HealSelfResponseData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
 		writer.Write(targetId);
 		writer.Write(messages.Count);
 		writer.Write((int)targetKind);
-		return stream.ToArray();
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
 		targetId = reader.ReadInt32();
 		for (int count = reader.ReadInt32(); count > 0; count--)
 		{

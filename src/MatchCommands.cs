@@ -4,22 +4,14 @@ using Svelto.IoC;
 /// <summary>
 /// Enters the room: the id the room gives becomes the local player's.
 /// </summary>
-internal sealed class InitialiseRoomCommand : CommandBase
+internal sealed class InitialiseRoomCommand : PayloadCommand<RoomConnectedPayload>
 {
-	private RoomConnectedPayload room;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		room = data as RoomConnectedPayload;
-		return this;
-	}
-
-	public void Execute()
-	{
-		MovementIds.localPlayerId = room.playerId;
+		MovementIds.localPlayerId = payload.playerId;
 		State.inRoom = true;
 	}
 }
@@ -27,22 +19,14 @@ internal sealed class InitialiseRoomCommand : CommandBase
 /// <summary>
 /// Enters the pit room: the id the room gives becomes the local player's.
 /// </summary>
-internal sealed class PitConnectedCommand : CommandBase
+internal sealed class PitConnectedCommand : PayloadCommand<RoomConnectedPayload>
 {
-	private RoomConnectedPayload room;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		room = data as RoomConnectedPayload;
-		return this;
-	}
-
-	public void Execute()
-	{
-		MovementIds.localPlayerId = room.playerId;
+		MovementIds.localPlayerId = payload.playerId;
 		State.inRoom = true;
 	}
 }
@@ -185,44 +169,28 @@ internal sealed class EndGameCommand : ICommand
 /// <summary>
 /// A surrender vote has started.
 /// </summary>
-internal sealed class SurrenderVoteStartedCommand : CommandBase
+internal sealed class SurrenderVoteStartedCommand : PayloadCommand<SurrenderVoteData>
 {
-	private SurrenderVoteData vote;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		vote = data as SurrenderVoteData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		State.surrenderVote = vote;
+		State.surrenderVote = payload;
 	}
 }
 
 /// <summary>
 /// The votes cast so far in the surrender vote.
 /// </summary>
-internal sealed class CurrentSurrenderVotesCommand : CommandBase
+internal sealed class CurrentSurrenderVotesCommand : PayloadCommand<SurrenderVoteData>
 {
-	private SurrenderVoteData vote;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		vote = data as SurrenderVoteData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		State.surrenderVote = vote;
+		State.surrenderVote = payload;
 	}
 }
 
@@ -243,47 +211,31 @@ internal sealed class SurrenderDeclinedCommand : ICommand
 /// <summary>
 /// How long surrender votes last, and how long until the next one.
 /// </summary>
-internal sealed class SetSurrenderTimesCommand : CommandBase
+internal sealed class SetSurrenderTimesCommand : PayloadCommand<SurrenderTimesData>
 {
-	private SurrenderTimesData times;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		times = data as SurrenderTimesData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		State.surrenderTimes = times;
+		State.surrenderTimes = payload;
 	}
 }
 
 /// <summary>
 /// Sets the match clock.
 /// </summary>
-internal sealed class CurrentGameTimeCommand : CommandBase
+internal sealed class CurrentGameTimeCommand : PayloadCommand<GameTimeData>
 {
-	private GameTimeData gameTime;
-
 	[Inject]
 	public GameTimerController Timer { private get; set; }
 
 	[Inject]
 	public CoreRegistry Teams { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		gameTime = data as GameTimeData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		Timer.ApplyTime(gameTime.time);
+		Timer.ApplyTime(payload.time);
 		Teams.SetGameStarted();
 	}
 }
@@ -291,88 +243,56 @@ internal sealed class CurrentGameTimeCommand : CommandBase
 /// <summary>
 /// Sets the pit match clock.
 /// </summary>
-internal sealed class PitGameTimeCommand : CommandBase
+internal sealed class PitGameTimeCommand : PayloadCommand<GameTimeData>
 {
-	private GameTimeData gameTime;
-
 	[Inject]
 	public GameTimerController Timer { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		gameTime = data as GameTimeData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		Timer.ApplyTime(gameTime.time);
+		Timer.ApplyTime(payload.time);
 	}
 }
 
 /// <summary>
 /// Starts the countdown to the start of the match.
 /// </summary>
-internal sealed class TimeToGameStartCommand : CommandBase
+internal sealed class TimeToGameStartCommand : PayloadCommand<GameTimeData>
 {
-	private GameTimeData gameTime;
-
 	[Inject]
 	public LobbyStartTimer Countdown { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		gameTime = data as GameTimeData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		Countdown.StartTimer(gameTime.time);
+		Countdown.StartTimer(payload.time);
 	}
 }
 
 /// <summary>
 /// Updates the pit leaderboard.
 /// </summary>
-internal sealed class PitLeaderBoardUpdateCommand : CommandBase
+internal sealed class PitLeaderBoardUpdateCommand : PayloadCommand<PitLeaderBoardData>
 {
-	private PitLeaderBoardData leaderBoard;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		leaderBoard = data as PitLeaderBoardData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		State.leaderBoard = leaderBoard;
+		State.leaderBoard = payload;
 	}
 }
 
 /// <summary>
 /// Sets the pit mode's state.
 /// </summary>
-internal sealed class PitModeStateCommand : CommandBase
+internal sealed class PitModeStateCommand : PayloadCommand<PitModeStateData>
 {
-	private PitModeStateData modeState;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		modeState = data as PitModeStateData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		State.pitModeState = modeState.state;
+		State.pitModeState = payload.state;
 	}
 }
 
@@ -393,66 +313,42 @@ internal sealed class BonusesFlushDoneCommand : ICommand
 /// <summary>
 /// Sets a team's score.
 /// </summary>
-internal sealed class UpdateGameScoreCommand : CommandBase
+internal sealed class UpdateGameScoreCommand : PayloadCommand<GameScoreData>
 {
-	private GameScoreData score;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		score = data as GameScoreData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		State.teamScores[score.team] = score.score;
+		State.teamScores[payload.team] = payload.score;
 	}
 }
 
 /// <summary>
 /// Sets a player's match statistics.
 /// </summary>
-internal sealed class UpdateGameStatsCommand : CommandBase
+internal sealed class UpdateGameStatsCommand : PayloadCommand<GameStatsData>
 {
-	private GameStatsData stats;
-
 	[Inject]
 	public ProgressionTracker Progression { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		stats = data as GameStatsData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		Progression.SetStats(stats);
+		Progression.SetStats(payload);
 	}
 }
 
 /// <summary>
 /// Starts every player's match statistics at zero.
 /// </summary>
-internal sealed class InitialiseGameStatsCommand : CommandBase
+internal sealed class InitialiseGameStatsCommand : PayloadCommand<GameStatsInitData>
 {
-	private GameStatsInitData players;
-
 	[Inject]
 	public ProgressionTracker Progression { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		players = data as GameStatsInitData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		foreach (int playerId in players.playerIds)
+		foreach (int playerId in payload.playerIds)
 		{
 			Progression.SetStats(new GameStatsData(playerId, 0, 0));
 		}
@@ -462,44 +358,28 @@ internal sealed class InitialiseGameStatsCommand : CommandBase
 /// <summary>
 /// The clock cycles awarded to each player at the end of the match.
 /// </summary>
-internal sealed class AwardedClockCyclesListCommand : CommandBase
+internal sealed class AwardedClockCyclesListCommand : PayloadCommand<ClockCyclesListData>
 {
-	private ClockCyclesListData awarded;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		awarded = data as ClockCyclesListData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		State.awardedClockCycles = awarded;
+		State.awardedClockCycles = payload;
 	}
 }
 
 /// <summary>
 /// The clock cycles the server has confirmed for the player.
 /// </summary>
-internal sealed class AwardedClockCyclesConfirmedCommand : CommandBase
+internal sealed class AwardedClockCyclesConfirmedCommand : PayloadCommand<ClockCyclesConfirmedData>
 {
-	private ClockCyclesConfirmedData confirmed;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		confirmed = data as ClockCyclesConfirmedData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		State.confirmedClockCycles = confirmed.clockCycles;
+		State.confirmedClockCycles = payload.clockCycles;
 	}
 }
 
@@ -520,115 +400,75 @@ internal sealed class RespawnCooldownCommand : ICommand
 /// <summary>
 /// Sets how long the player waits before respawning.
 /// </summary>
-internal sealed class SetRespawnWaitingTimeCommand : CommandBase
+internal sealed class SetRespawnWaitingTimeCommand : PayloadCommand<RespawnTimeData>
 {
-	private RespawnTimeData waiting;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
-	public ICommand Chain<T>(T data)
-	{
-		waiting = data as RespawnTimeData;
-		return this;
-	}
-
-	public void Execute()
+	public override void Execute()
 	{
 		State.canRespawn = false;
-		State.respawnWaitTime = waiting.waitTime;
+		State.respawnWaitTime = payload.waitTime;
 	}
 }
 
 /// <summary>
 /// Marks a respawn point free.
 /// </summary>
-internal sealed class FreeRespawnPointCommand : CommandBase
+internal sealed class FreeRespawnPointCommand : PayloadCommand<RespawnPointData>
 {
-	private RespawnPointData point;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		point = data as RespawnPointData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		State.freeRespawnPoint = point.spawnPoint;
+		State.freeRespawnPoint = payload.spawnPoint;
 	}
 }
 
 /// <summary>
 /// Marks an enemy player as spotted.
 /// </summary>
-internal sealed class RemoteEnemySpottedCommand : CommandBase
+internal sealed class RemoteEnemySpottedCommand : PayloadCommand<RoomConnectedPayload>
 {
-	private RoomConnectedPayload spotted;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		spotted = data as RoomConnectedPayload;
-		return this;
-	}
-
-	public void Execute()
-	{
-		State.spottedPlayers.Add(spotted.playerId);
+		State.spottedPlayers.Add(payload.playerId);
 	}
 }
 
 /// <summary>
 /// A player threatens a team's base.
 /// </summary>
-internal sealed class PlayerThreateningBaseCommand : CommandBase
+internal sealed class PlayerThreateningBaseCommand : PayloadCommand<PlayerThreateningBaseData>
 {
-	private PlayerThreateningBaseData threat;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
 	[Inject]
 	public DamageEventSource Damage { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		threat = data as PlayerThreateningBaseData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		State.baseThreat = threat;
-		Damage.CubesDamaged(threat.playerId, threat.team, new Svelto.DataStructures.FasterList<Cube>());
+		State.baseThreat = payload;
+		Damage.CubesDamaged(payload.playerId, payload.team, new Svelto.DataStructures.FasterList<Cube>());
 	}
 }
 
 /// <summary>
 /// Shows a player's ping.
 /// </summary>
-internal sealed class SetClientPingCommand : CommandBase
+internal sealed class SetClientPingCommand : PayloadCommand<ClientPingsData>
 {
-	private ClientPingsData pings;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		pings = data as ClientPingsData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		State.pings[pings.playerId] = pings.ping;
+		State.pings[payload.playerId] = payload.ping;
 	}
 }
 
@@ -677,66 +517,42 @@ internal sealed class ConfirmFirstSpottingCommand : ICommand
 /// <summary>
 /// Shows a ping a player placed on the map.
 /// </summary>
-internal sealed class MapPingEventCommand : CommandBase
+internal sealed class MapPingEventCommand : PayloadCommand<MapPingData>
 {
-	private MapPingData ping;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		ping = data as MapPingData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		State.mapPings.Add(ping);
+		State.mapPings.Add(payload);
 	}
 }
 
 /// <summary>
 /// The reward for healing the player's own machine.
 /// </summary>
-internal sealed class HealSelfResponseCommand : CommandBase
+internal sealed class HealSelfResponseCommand : PayloadCommand<HealSelfResponseData>
 {
-	private HealSelfResponseData response;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		response = data as HealSelfResponseData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		State.healResponse = response;
+		State.healResponse = payload;
 	}
 }
 
 /// <summary>
 /// Adds the points awarded for destroying heal cubes.
 /// </summary>
-internal sealed class FetchResultsCommand : CommandBase
+internal sealed class FetchResultsCommand : PayloadCommand<DestroyHealCubesData>
 {
-	private DestroyHealCubesData awarded;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		awarded = data as DestroyHealCubesData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		State.healCubePoints += awarded.points;
+		State.healCubePoints += payload.points;
 	}
 }
 
@@ -771,23 +587,15 @@ internal sealed class PreSpawnCoreCommand : ICommand
 /// <summary>
 /// The core spawns.
 /// </summary>
-internal sealed class SpawnCoreCommand : CommandBase
+internal sealed class SpawnCoreCommand : PayloadCommand<SpawnCoreData>
 {
-	private SpawnCoreData core;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
-	public ICommand Chain<T>(T data)
-	{
-		core = data as SpawnCoreData;
-		return this;
-	}
-
-	public void Execute()
+	public override void Execute()
 	{
 		State.coreSpawning = false;
-		State.corePosition = core.position;
+		State.corePosition = payload.position;
 		State.coreCarrier = -1;
 	}
 }
@@ -795,67 +603,43 @@ internal sealed class SpawnCoreCommand : CommandBase
 /// <summary>
 /// A player has picked up the core.
 /// </summary>
-internal sealed class PickupCoreCommand : CommandBase
+internal sealed class PickupCoreCommand : PayloadCommand<PickupCoreData>
 {
-	private PickupCoreData pickup;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		pickup = data as PickupCoreData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		State.coreCarrier = pickup.playerId;
+		State.coreCarrier = payload.playerId;
 	}
 }
 
 /// <summary>
 /// The core was dropped.
 /// </summary>
-internal sealed class DropCoreCommand : CommandBase
+internal sealed class DropCoreCommand : PayloadCommand<DropCoreData>
 {
-	private DropCoreData drop;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
-	public ICommand Chain<T>(T data)
-	{
-		drop = data as DropCoreData;
-		return this;
-	}
-
-	public void Execute()
+	public override void Execute()
 	{
 		State.coreCarrier = -1;
-		State.corePosition = drop.position;
+		State.corePosition = payload.position;
 	}
 }
 
 /// <summary>
 /// Raises or lowers a team base's shield.
 /// </summary>
-internal sealed class SetShieldStatesCommand : CommandBase
+internal sealed class SetShieldStatesCommand : PayloadCommand<ShieldStatesData>
 {
-	private ShieldStatesData shield;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		shield = data as ShieldStatesData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		State.shields[shield.team] = shield.active;
+		State.shields[payload.team] = payload.active;
 	}
 }
 

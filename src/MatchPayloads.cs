@@ -3,7 +3,7 @@ using System.IO;
 /// <summary>
 /// The match clock, in seconds.
 /// </summary>
-internal sealed class GameTimeData : AttackEvent
+internal sealed class GameTimeData : BinaryPayload
 {
 	public float time;
 
@@ -16,17 +16,13 @@ internal sealed class GameTimeData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
 		writer.Write(time);
-		return stream.ToArray();
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
 		time = reader.ReadSingle();
 	}
 }
@@ -34,7 +30,7 @@ internal sealed class GameTimeData : AttackEvent
 /// <summary>
 /// A team's score.
 /// </summary>
-internal sealed class GameScoreData : AttackEvent
+internal sealed class GameScoreData : BinaryPayload
 {
 	public int team;
 	public int score;
@@ -49,18 +45,14 @@ internal sealed class GameScoreData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
 		writer.Write(team);
 		writer.Write(score);
-		return stream.ToArray();
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
 		team = reader.ReadInt32();
 		score = reader.ReadInt32();
 	}
@@ -69,7 +61,7 @@ internal sealed class GameScoreData : AttackEvent
 /// <summary>
 /// One player's match statistics.
 /// </summary>
-internal sealed class GameStatsData : AttackEvent
+internal sealed class GameStatsData : BinaryPayload
 {
 	public int playerId;
 	public int kills;
@@ -86,19 +78,15 @@ internal sealed class GameStatsData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
 		writer.Write(playerId);
 		writer.Write(kills);
 		writer.Write(deaths);
-		return stream.ToArray();
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
 		playerId = reader.ReadInt32();
 		kills = reader.ReadInt32();
 		deaths = reader.ReadInt32();
@@ -108,7 +96,7 @@ internal sealed class GameStatsData : AttackEvent
 /// <summary>
 /// The players the match statistics start with, and their teams.
 /// </summary>
-internal sealed class GameStatsInitData : AttackEvent
+internal sealed class GameStatsInitData : BinaryPayload
 {
 	public int[] playerIds;
 	public int[] teams;
@@ -123,43 +111,23 @@ internal sealed class GameStatsInitData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
-		writer.Write(playerIds.Length);
-		for (int i = 0; i < playerIds.Length; i++)
-		{
-			writer.Write(playerIds[i]);
-		}
-		writer.Write(teams.Length);
-		for (int i = 0; i < teams.Length; i++)
-		{
-			writer.Write(teams[i]);
-		}
-		return stream.ToArray();
+		WriteInts(writer, playerIds);
+		WriteInts(writer, teams);
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
-		playerIds = new int[reader.ReadInt32()];
-		for (int i = 0; i < playerIds.Length; i++)
-		{
-			playerIds[i] = reader.ReadInt32();
-		}
-		teams = new int[reader.ReadInt32()];
-		for (int i = 0; i < teams.Length; i++)
-		{
-			teams[i] = reader.ReadInt32();
-		}
+		playerIds = ReadInts(reader);
+		teams = ReadInts(reader);
 	}
 }
 
 /// <summary>
 /// A team's surrender vote: the votes cast and the votes needed.
 /// </summary>
-internal sealed class SurrenderVoteData : AttackEvent
+internal sealed class SurrenderVoteData : BinaryPayload
 {
 	public int team;
 	public int votes;
@@ -176,19 +144,15 @@ internal sealed class SurrenderVoteData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
 		writer.Write(team);
 		writer.Write(votes);
 		writer.Write(votesNeeded);
-		return stream.ToArray();
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
 		team = reader.ReadInt32();
 		votes = reader.ReadInt32();
 		votesNeeded = reader.ReadInt32();
@@ -198,7 +162,7 @@ internal sealed class SurrenderVoteData : AttackEvent
 /// <summary>
 /// The team whose surrender vote failed.
 /// </summary>
-internal sealed class SurrenderDeclinedData : AttackEvent
+internal sealed class SurrenderDeclinedData : BinaryPayload
 {
 	public int team;
 
@@ -211,17 +175,13 @@ internal sealed class SurrenderDeclinedData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
 		writer.Write(team);
-		return stream.ToArray();
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
 		team = reader.ReadInt32();
 	}
 }
@@ -229,7 +189,7 @@ internal sealed class SurrenderDeclinedData : AttackEvent
 /// <summary>
 /// How long a surrender vote lasts, and how long until the next one may start.
 /// </summary>
-internal sealed class SurrenderTimesData : AttackEvent
+internal sealed class SurrenderTimesData : BinaryPayload
 {
 	public float voteDuration;
 	public float cooldown;
@@ -244,18 +204,14 @@ internal sealed class SurrenderTimesData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
 		writer.Write(voteDuration);
 		writer.Write(cooldown);
-		return stream.ToArray();
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
 		voteDuration = reader.ReadSingle();
 		cooldown = reader.ReadSingle();
 	}
@@ -264,7 +220,7 @@ internal sealed class SurrenderTimesData : AttackEvent
 /// <summary>
 /// How long a player waits before respawning, in seconds.
 /// </summary>
-internal sealed class RespawnTimeData : AttackEvent
+internal sealed class RespawnTimeData : BinaryPayload
 {
 	public int playerId;
 	public float waitTime;
@@ -279,18 +235,14 @@ internal sealed class RespawnTimeData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
 		writer.Write(playerId);
 		writer.Write(waitTime);
-		return stream.ToArray();
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
 		playerId = reader.ReadInt32();
 		waitTime = reader.ReadSingle();
 	}
@@ -299,7 +251,7 @@ internal sealed class RespawnTimeData : AttackEvent
 /// <summary>
 /// A spawn point and the player it is given to.
 /// </summary>
-internal sealed class RespawnPointData : AttackEvent
+internal sealed class RespawnPointData : BinaryPayload
 {
 	public int playerId;
 	public int spawnPoint;
@@ -314,18 +266,14 @@ internal sealed class RespawnPointData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
 		writer.Write(playerId);
 		writer.Write(spawnPoint);
-		return stream.ToArray();
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
 		playerId = reader.ReadInt32();
 		spawnPoint = reader.ReadInt32();
 	}
@@ -334,7 +282,7 @@ internal sealed class RespawnPointData : AttackEvent
 /// <summary>
 /// The pit leaderboard: players and their scores, in rank order.
 /// </summary>
-internal sealed class PitLeaderBoardData : AttackEvent
+internal sealed class PitLeaderBoardData : BinaryPayload
 {
 	public int[] playerIds;
 	public int[] scores;
@@ -349,43 +297,23 @@ internal sealed class PitLeaderBoardData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
-		writer.Write(playerIds.Length);
-		for (int i = 0; i < playerIds.Length; i++)
-		{
-			writer.Write(playerIds[i]);
-		}
-		writer.Write(scores.Length);
-		for (int i = 0; i < scores.Length; i++)
-		{
-			writer.Write(scores[i]);
-		}
-		return stream.ToArray();
+		WriteInts(writer, playerIds);
+		WriteInts(writer, scores);
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
-		playerIds = new int[reader.ReadInt32()];
-		for (int i = 0; i < playerIds.Length; i++)
-		{
-			playerIds[i] = reader.ReadInt32();
-		}
-		scores = new int[reader.ReadInt32()];
-		for (int i = 0; i < scores.Length; i++)
-		{
-			scores[i] = reader.ReadInt32();
-		}
+		playerIds = ReadInts(reader);
+		scores = ReadInts(reader);
 	}
 }
 
 /// <summary>
 /// The pit mode's state.
 /// </summary>
-internal sealed class PitModeStateData : AttackEvent
+internal sealed class PitModeStateData : BinaryPayload
 {
 	public int state;
 
@@ -398,17 +326,13 @@ internal sealed class PitModeStateData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
 		writer.Write(state);
-		return stream.ToArray();
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
 		state = reader.ReadInt32();
 	}
 }
@@ -416,7 +340,7 @@ internal sealed class PitModeStateData : AttackEvent
 /// <summary>
 /// The clock cycles awarded to each player at the end of the match.
 /// </summary>
-internal sealed class ClockCyclesListData : AttackEvent
+internal sealed class ClockCyclesListData : BinaryPayload
 {
 	public int[] playerIds;
 	public int[] clockCycles;
@@ -431,43 +355,23 @@ internal sealed class ClockCyclesListData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
-		writer.Write(playerIds.Length);
-		for (int i = 0; i < playerIds.Length; i++)
-		{
-			writer.Write(playerIds[i]);
-		}
-		writer.Write(clockCycles.Length);
-		for (int i = 0; i < clockCycles.Length; i++)
-		{
-			writer.Write(clockCycles[i]);
-		}
-		return stream.ToArray();
+		WriteInts(writer, playerIds);
+		WriteInts(writer, clockCycles);
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
-		playerIds = new int[reader.ReadInt32()];
-		for (int i = 0; i < playerIds.Length; i++)
-		{
-			playerIds[i] = reader.ReadInt32();
-		}
-		clockCycles = new int[reader.ReadInt32()];
-		for (int i = 0; i < clockCycles.Length; i++)
-		{
-			clockCycles[i] = reader.ReadInt32();
-		}
+		playerIds = ReadInts(reader);
+		clockCycles = ReadInts(reader);
 	}
 }
 
 /// <summary>
 /// The clock cycles the server has confirmed for the player.
 /// </summary>
-internal sealed class ClockCyclesConfirmedData : AttackEvent
+internal sealed class ClockCyclesConfirmedData : BinaryPayload
 {
 	public int clockCycles;
 
@@ -480,17 +384,13 @@ internal sealed class ClockCyclesConfirmedData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
 		writer.Write(clockCycles);
-		return stream.ToArray();
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
 		clockCycles = reader.ReadInt32();
 	}
 }
@@ -498,7 +398,7 @@ internal sealed class ClockCyclesConfirmedData : AttackEvent
 /// <summary>
 /// A warning for the player, by kind.
 /// </summary>
-internal sealed class WarnPlayerData : AttackEvent
+internal sealed class WarnPlayerData : BinaryPayload
 {
 	public int warning;
 
@@ -511,17 +411,13 @@ internal sealed class WarnPlayerData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
 		writer.Write(warning);
-		return stream.ToArray();
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
 		warning = reader.ReadInt32();
 	}
 }
@@ -529,7 +425,7 @@ internal sealed class WarnPlayerData : AttackEvent
 /// <summary>
 /// A player's ping, in milliseconds.
 /// </summary>
-internal sealed class ClientPingsData : AttackEvent
+internal sealed class ClientPingsData : BinaryPayload
 {
 	public int playerId;
 	public int ping;
@@ -544,18 +440,14 @@ internal sealed class ClientPingsData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
 		writer.Write(playerId);
 		writer.Write(ping);
-		return stream.ToArray();
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
 		playerId = reader.ReadInt32();
 		ping = reader.ReadInt32();
 	}

@@ -1,7 +1,8 @@
 using Svelto.Command;
+using Svelto.IoC;
 
 /// <summary>
-/// Leaves the match for the menu screens.
+/// Leaves the match for the menu screens: the world switches out of the simulation.
 /// </summary>
 internal sealed class OpenScreen : ICommand
 {
@@ -12,8 +13,11 @@ internal sealed class OpenScreen : ICommand
 		_toMenu = toMenu;
 	}
 
+	[Inject] internal BattleFlags WorldSwitching { private get; set; }
+
 	public void Execute()
 	{
 		Utility.Console.Log("OpenScreen " + _toMenu);
+		WorldSwitching.SwitchWorld(false);
 	}
 }

@@ -4,7 +4,7 @@ using Svelto.IoC;
 /// The single-player pause menu: Confirm leaves the match for the menu, Cancel closes the menu.
 /// Opening it pauses the game and closing it resumes.
 /// </summary>
-internal class PauseMenuController_SP : ScoreBaseView, IPauseMenuController
+internal class PauseMenuController_SP : PauseMenuListener, IPauseMenuController
 {
 	PauseMenuWidgetSimulation _view;
 
@@ -22,22 +22,7 @@ internal class PauseMenuController_SP : ScoreBaseView, IPauseMenuController
 		get { return PauseMenuWidgetSimulation.MenuType.SinglePlayer; }
 	}
 
-	public GuiScreens GetScreen()
-	{
-		return GuiScreens.PauseMenu;
-	}
-
-	public TopBarStyle GetTopBarStyle()
-	{
-		return TopBarStyle.OffScreen;
-	}
-
-	public ShortCutMode GetShortCutMode()
-	{
-		return ShortCutMode.OnlyEsc;
-	}
-
-	public bool IsVisible()
+	public override bool IsVisible()
 	{
 		return true;
 	}
@@ -47,21 +32,21 @@ internal class PauseMenuController_SP : ScoreBaseView, IPauseMenuController
 		_view = widget as PauseMenuWidgetSimulation;
 	}
 
-	public AnimationHandle GetSession()
+	public override AnimationHandle GetSession()
 	{
 		_view.Show(menuType);
 		PauseState.SetPaused(true);
 		return default(AnimationHandle);
 	}
 
-	public bool IsEnabled()
+	public override bool IsEnabled()
 	{
 		_view.Hide();
 		PauseState.SetPaused(false);
 		return true;
 	}
 
-	public bool IsActive()
+	public override bool IsActive()
 	{
 		return _view != null && _view.IsActive();
 	}

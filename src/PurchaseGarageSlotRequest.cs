@@ -29,13 +29,6 @@ internal sealed class PurchaseGarageSlotRequest : BaseService, IServiceRequest, 
 		result.newBalance = new uint[] { message.GetUInt(0u), message.GetUInt(1u) };
 		result.slotId = message.GetUInt(2u);
 		result.slotName = message.GetString(3u);
-		_onSuccessCallback = delegate
-		{
-			IServiceAnswer<GarageSlotPurchaseResult> answer = _answer as IServiceAnswer<GarageSlotPurchaseResult>;
-			if (answer != null && answer.succeed != null)
-			{
-				answer.succeed(result);
-			}
-		};
+		Succeed(result);
 	}
 }

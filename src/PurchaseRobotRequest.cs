@@ -31,13 +31,6 @@ internal sealed class PurchaseRobotRequest : BaseService, IServiceRequest<uint>,
 
 	protected override void ParseData(Message message)
 	{
-		_onSuccessCallback = delegate
-		{
-			IServiceAnswer<RobotPurchaseResult> answer = _answer as IServiceAnswer<RobotPurchaseResult>;
-			if (answer != null && answer.succeed != null)
-			{
-				answer.succeed(new RobotPurchaseResult());
-			}
-		};
+		Succeed(new RobotPurchaseResult());
 	}
 }

@@ -6,10 +6,8 @@ using UnityEngine;
 /// Creates a machine entering the match and registers it, its player and its team with the
 /// match's registries.
 /// </summary>
-internal sealed class RegisterNewMachineCommand : CommandBase
+internal sealed class RegisterNewMachineCommand : PayloadCommand<MachineRegistrationData>
 {
-	private MachineRegistrationData machine;
-
 	[Inject] public ScoreCalculator Owners { private get; set; }
 	[Inject] public PlayerIdentity Players { private get; set; }
 	[Inject] public IdRegistry Ids { private get; set; }
@@ -23,27 +21,21 @@ internal sealed class RegisterNewMachineCommand : CommandBase
 	[Inject] public WeaponRaycastContainer WeaponRaycasts { private get; set; }
 	[Inject] public PlayerLifeEvents Lives { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		machine = data as MachineRegistrationData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		GameObject root = new GameObject(machine.playerName);
+		GameObject root = new GameObject(payload.playerName);
 		Rigidbody body = root.AddComponent<Rigidbody>();
-		Owners.AddMachine(TargetType.Player, machine.playerId, machine.machineId);
-		Players.AddPlayer(machine.playerId, machine.playerName);
-		Ids.Register(machine.playerId, machine.playerName);
-		Equipment.AddPlayer(machine.playerId, machine.playerName);
-		Teams.RegisterTarget(TargetType.Player, machine.playerId, machine.team);
-		Targets.RegisterTarget(TargetType.Player, machine.playerId, true);
-		Locator.RegisterTarget(TargetType.Player, machine.machineId, root);
-		Bodies.RegisterTarget(TargetType.Player, machine.machineId, body);
-		Transforms.RegisterTarget(TargetType.Player, machine.machineId, root.transform);
-		Grids.RegisterTarget(TargetType.Player, machine.machineId, new DamageAreaService());
-		WeaponRaycasts.RegisterWeaponRaycast(machine.machineId, root.AddComponent<WeaponRaycast>());
-		Lives.PlayerSpawned(machine.playerId);
+		Owners.AddMachine(TargetType.Player, payload.playerId, payload.machineId);
+		Players.AddPlayer(payload.playerId, payload.playerName);
+		Ids.Register(payload.playerId, payload.playerName);
+		Equipment.AddPlayer(payload.playerId, payload.playerName);
+		Teams.RegisterTarget(TargetType.Player, payload.playerId, payload.team);
+		Targets.RegisterTarget(TargetType.Player, payload.playerId, true);
+		Locator.RegisterTarget(TargetType.Player, payload.machineId, root);
+		Bodies.RegisterTarget(TargetType.Player, payload.machineId, body);
+		Transforms.RegisterTarget(TargetType.Player, payload.machineId, root.transform);
+		Grids.RegisterTarget(TargetType.Player, payload.machineId, new DamageAreaService());
+		WeaponRaycasts.RegisterWeaponRaycast(payload.machineId, root.AddComponent<WeaponRaycast>());
+		Lives.PlayerSpawned(payload.playerId);
 	}
 }

@@ -33,13 +33,6 @@ internal sealed class RobotPreviewRequest : BaseService, IServiceRequest<uint>, 
 	{
 		RawDataHolder holder = new RawDataHolder();
 		holder.data = message.GetByteArray(0u);
-		_onSuccessCallback = delegate
-		{
-			IServiceAnswer<RawDataHolder> answer = _answer as IServiceAnswer<RawDataHolder>;
-			if (answer != null && answer.succeed != null)
-			{
-				answer.succeed(holder);
-			}
-		};
+		Succeed(holder);
 	}
 }

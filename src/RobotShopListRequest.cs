@@ -38,13 +38,6 @@ internal sealed class RobotShopListRequest : BaseService, IServiceRequest<Paging
 		{
 			response.kqy.Add(new RentalSlotData(message.GetUInt(i), message.GetString(i + 1), message.GetUInt(i + 2), message.GetUInt(i + 3), message.GetUInt(i + 4), message.GetUInt(i + 5), message.GetString(i + 6), message.GetInt(i + 7), message.GetString(i + 8), message.GetString(i + 9)));
 		}
-		_onSuccessCallback = delegate
-		{
-			IServiceAnswer<RobotShopListResponse> answer = _answer as IServiceAnswer<RobotShopListResponse>;
-			if (answer != null && answer.succeed != null)
-			{
-				answer.succeed(response);
-			}
-		};
+		Succeed(response);
 	}
 }

@@ -3,7 +3,7 @@ using System.IO;
 /// <summary>
 /// Sent when a client enters the room: the id the room gives the client's player.
 /// </summary>
-internal sealed class RoomConnectedPayload : AttackEvent
+internal sealed class RoomConnectedPayload : BinaryPayload
 {
 	public int playerId;
 
@@ -16,15 +16,13 @@ internal sealed class RoomConnectedPayload : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		new BinaryWriter(stream).Write(playerId);
-		return stream.ToArray();
+		writer.Write(playerId);
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		playerId = new BinaryReader(new MemoryStream(data)).ReadInt32();
+		playerId = reader.ReadInt32();
 	}
 }

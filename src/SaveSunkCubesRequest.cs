@@ -38,13 +38,6 @@ internal sealed class SaveSunkCubesRequest : BaseService, IServiceRequest<Dictio
 
 	protected override void ParseData(Message message)
 	{
-		_onSuccessCallback = delegate
-		{
-			IServiceAnswer<bool> answer = _answer as IServiceAnswer<bool>;
-			if (answer != null && answer.succeed != null)
-			{
-				answer.succeed(true);
-			}
-		};
+		Succeed(true);
 	}
 }

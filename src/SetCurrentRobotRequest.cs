@@ -33,13 +33,6 @@ internal sealed class SetCurrentRobotRequest : BaseService, hl
 	protected override void ParseData(Message message)
 	{
 		blb saved = new blb(message.GetUInt(0u), message.GetUInt(1u), message.GetBoolean(2u));
-		_onSuccessCallback = delegate
-		{
-			IServiceAnswer<blb> answer = _answer as IServiceAnswer<blb>;
-			if (answer != null && answer.succeed != null)
-			{
-				answer.succeed(saved);
-			}
-		};
+		Succeed(saved);
 	}
 }

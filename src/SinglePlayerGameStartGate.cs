@@ -1,28 +1,6 @@
-using System;
-using Svelto.Context;
-
 /// <summary>
 /// A single-player match can start as soon as the framework is initialized.
 /// </summary>
-internal sealed class SinglePlayerGameStartGate : IGameStartGate, IWaitForFrameworkInitialization
+internal sealed class SinglePlayerGameStartGate : GameStartGate
 {
-	Action _onReady;
-	bool _ready;
-
-	public void WhenReady(Action onReady)
-	{
-		if (_ready)
-			onReady();
-		else
-			_onReady += onReady;
-	}
-
-	public void OnFrameworkInitialized()
-	{
-		_ready = true;
-		Action onReady = _onReady;
-		_onReady = null;
-		if (onReady != null)
-			onReady();
-	}
 }

@@ -5,10 +5,8 @@ using Svelto.IoC;
 /// <summary>
 /// Builds a team's base from its model.
 /// </summary>
-internal sealed class TeamBaseCommand : CommandBase
+internal sealed class TeamBaseCommand : PayloadCommand<TeamBaseData>
 {
-	private TeamBaseData teamBase;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
@@ -21,111 +19,73 @@ internal sealed class TeamBaseCommand : CommandBase
 	[Inject]
 	public TransformProvider Transforms { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		teamBase = data as TeamBaseData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		State.teamBases[teamBase.team] = teamBase;
+		State.teamBases[payload.team] = payload;
 		// A team's base is known by the team's number.
-		Teams.RegisterTarget(TargetType.TeamBase, teamBase.team, teamBase.team);
-		Owners.AddMachine(TargetType.TeamBase, teamBase.team, teamBase.team);
-		Transforms.RegisterTarget(TargetType.TeamBase, teamBase.team, new UnityEngine.GameObject("TeamBase").transform);
+		Teams.RegisterTarget(TargetType.TeamBase, payload.team, payload.team);
+		Owners.AddMachine(TargetType.TeamBase, payload.team, payload.team);
+		Transforms.RegisterTarget(TargetType.TeamBase, payload.team, new UnityEngine.GameObject("TeamBase").transform);
 	}
 }
 
 /// <summary>
 /// Builds a fusion tower from its model.
 /// </summary>
-internal sealed class FusionTowerCommand : CommandBase
+internal sealed class FusionTowerCommand : PayloadCommand<FusionTowerData>
 {
-	private FusionTowerData tower;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		tower = data as FusionTowerData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		State.fusionTowers[tower.tower] = tower;
+		State.fusionTowers[payload.tower] = payload;
 	}
 }
 
 /// <summary>
 /// Removes destroyed cubes from a team base.
 /// </summary>
-internal sealed class DestroyBaseCubeCommand : CommandBase
+internal sealed class DestroyBaseCubeCommand : PayloadCommand<CubeDestroyData>
 {
-	private CubeDestroyData destroyed;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
 	[Inject]
 	public TargetEvents Health { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		destroyed = data as CubeDestroyData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		State.AddDestroyedCubes(TargetType.TeamBase, destroyed.targetId, destroyed.cubeCount);
-		Health.ChangeTargetHealth(TargetType.TeamBase, destroyed.targetId, -destroyed.cubeCount);
+		State.AddDestroyedCubes(TargetType.TeamBase, payload.targetId, payload.cubeCount);
+		Health.ChangeTargetHealth(TargetType.TeamBase, payload.targetId, -payload.cubeCount);
 	}
 }
 
 /// <summary>
 /// Removes destroyed cubes from a fusion tower.
 /// </summary>
-internal sealed class DestroyTowerCubeCommand : CommandBase
+internal sealed class DestroyTowerCubeCommand : PayloadCommand<CubeDestroyData>
 {
-	private CubeDestroyData destroyed;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		destroyed = data as CubeDestroyData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		State.AddDestroyedCubes(TargetType.FusionTower, destroyed.targetId, destroyed.cubeCount);
+		State.AddDestroyedCubes(TargetType.FusionTower, payload.targetId, payload.cubeCount);
 	}
 }
 
 /// <summary>
 /// Rebuilds a fusion tower whole.
 /// </summary>
-internal sealed class FusionTowerRespawnCommand : CommandBase
+internal sealed class FusionTowerRespawnCommand : PayloadCommand<FusionTowerRespawnData>
 {
-	private FusionTowerRespawnData respawn;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		respawn = data as FusionTowerRespawnData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		State.destroyedCubes.Remove(new KeyValuePair<TargetType, int>(TargetType.FusionTower, respawn.tower));
+		State.destroyedCubes.Remove(new KeyValuePair<TargetType, int>(TargetType.FusionTower, payload.tower));
 	}
 }
 
@@ -146,174 +106,118 @@ internal sealed class TeamBaseLowHealthCommand : ICommand
 /// <summary>
 /// Sets a team base's capture state.
 /// </summary>
-internal sealed class TeamBaseStateCommand : CommandBase
+internal sealed class TeamBaseStateCommand : PayloadCommand<TeamBaseStateData>
 {
-	private TeamBaseStateData baseState;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		baseState = data as TeamBaseStateData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		State.baseStates[baseState.team] = baseState;
+		State.baseStates[payload.team] = payload;
 	}
 }
 
 /// <summary>
 /// A team base is being captured.
 /// </summary>
-internal sealed class TeamBaseCaptureStartCommand : CommandBase
+internal sealed class TeamBaseCaptureStartCommand : PayloadCommand<TeamBaseStateData>
 {
-	private TeamBaseStateData baseState;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
 	[Inject]
 	public EntityEvents Objectives { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		baseState = data as TeamBaseStateData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		State.baseStates[baseState.team] = baseState;
-		State.capturing[baseState.team] = true;
-		Objectives.CaptureStarted(baseState.team);
+		State.baseStates[payload.team] = payload;
+		State.capturing[payload.team] = true;
+		Objectives.CaptureStarted(payload.team);
 	}
 }
 
 /// <summary>
 /// A team base's capture is undone.
 /// </summary>
-internal sealed class TeamBaseCaptureResetCommand : CommandBase
+internal sealed class TeamBaseCaptureResetCommand : PayloadCommand<TeamBaseStateData>
 {
-	private TeamBaseStateData baseState;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
 	[Inject]
 	public EntityEvents Objectives { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		baseState = data as TeamBaseStateData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		State.baseStates[baseState.team] = baseState;
-		State.capturing[baseState.team] = false;
-		Objectives.CaptureEnded(baseState.team, false);
+		State.baseStates[payload.team] = payload;
+		State.capturing[payload.team] = false;
+		Objectives.CaptureEnded(payload.team, false);
 	}
 }
 
 /// <summary>
 /// A team base's capture has stopped.
 /// </summary>
-internal sealed class TeamBaseCaptureStopCommand : CommandBase
+internal sealed class TeamBaseCaptureStopCommand : PayloadCommand<TeamBaseStateData>
 {
-	private TeamBaseStateData baseState;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		baseState = data as TeamBaseStateData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		State.baseStates[baseState.team] = baseState;
-		State.capturing[baseState.team] = false;
+		State.baseStates[payload.team] = payload;
+		State.capturing[payload.team] = false;
 	}
 }
 
 /// <summary>
 /// A section of a team base is captured.
 /// </summary>
-internal sealed class TeamBaseSectionCompleteCommand : CommandBase
+internal sealed class TeamBaseSectionCompleteCommand : PayloadCommand<TeamBaseStateData>
 {
-	private TeamBaseStateData baseState;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		baseState = data as TeamBaseStateData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		State.baseStates[baseState.team] = baseState;
+		State.baseStates[payload.team] = payload;
 	}
 }
 
 /// <summary>
 /// The last section of a team base is captured.
 /// </summary>
-internal sealed class TeamBaseFinalSectionCompleteCommand : CommandBase
+internal sealed class TeamBaseFinalSectionCompleteCommand : PayloadCommand<TeamBaseStateData>
 {
-	private TeamBaseStateData baseState;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
 	[Inject]
 	public EntityEvents Objectives { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		baseState = data as TeamBaseStateData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		State.baseStates[baseState.team] = baseState;
-		Objectives.CaptureEnded(baseState.team, true);
+		State.baseStates[payload.team] = payload;
+		Objectives.CaptureEnded(payload.team, true);
 	}
 }
 
 /// <summary>
 /// Sets a team base's capture state when the match starts.
 /// </summary>
-internal sealed class TeamBaseInitialiseCommand : CommandBase
+internal sealed class TeamBaseInitialiseCommand : PayloadCommand<TeamBaseStateData>
 {
-	private TeamBaseStateData baseState;
-
 	[Inject]
 	public MatchState State { private get; set; }
 
 	[Inject]
 	public TargetEvents Health { private get; set; }
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		baseState = data as TeamBaseStateData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		State.baseStates[baseState.team] = baseState;
-		State.capturing[baseState.team] = false;
+		State.baseStates[payload.team] = payload;
+		State.capturing[payload.team] = false;
 		// The base's health starts at its cube count.
-		Health.SetTargetHealth(new TargetLockData(baseState.team, baseState.team, false, TargetType.TeamBase, null, null), State.teamBases[baseState.team].cubeCount);
+		Health.SetTargetHealth(new TargetLockData(payload.team, payload.team, false, TargetType.TeamBase, null, null), State.teamBases[payload.team].cubeCount);
 	}
 }

@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// A team's base model: the team and the number of cubes it is built of.
 /// </summary>
-internal sealed class TeamBaseData : AttackEvent
+internal sealed class TeamBaseData : BinaryPayload
 {
 	public int team;
 	public int cubeCount;
@@ -19,18 +19,14 @@ internal sealed class TeamBaseData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
 		writer.Write(team);
 		writer.Write(cubeCount);
-		return stream.ToArray();
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
 		team = reader.ReadInt32();
 		cubeCount = reader.ReadInt32();
 	}
@@ -39,7 +35,7 @@ internal sealed class TeamBaseData : AttackEvent
 /// <summary>
 /// A fusion tower's model: the tower, its team and its number of cubes.
 /// </summary>
-internal sealed class FusionTowerData : AttackEvent
+internal sealed class FusionTowerData : BinaryPayload
 {
 	public int tower;
 	public int team;
@@ -56,19 +52,15 @@ internal sealed class FusionTowerData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
 		writer.Write(tower);
 		writer.Write(team);
 		writer.Write(cubeCount);
-		return stream.ToArray();
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
 		tower = reader.ReadInt32();
 		team = reader.ReadInt32();
 		cubeCount = reader.ReadInt32();
@@ -78,7 +70,7 @@ internal sealed class FusionTowerData : AttackEvent
 /// <summary>
 /// The fusion tower that is rebuilt.
 /// </summary>
-internal sealed class FusionTowerRespawnData : AttackEvent
+internal sealed class FusionTowerRespawnData : BinaryPayload
 {
 	public int tower;
 
@@ -91,17 +83,13 @@ internal sealed class FusionTowerRespawnData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
 		writer.Write(tower);
-		return stream.ToArray();
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
 		tower = reader.ReadInt32();
 	}
 }
@@ -109,7 +97,7 @@ internal sealed class FusionTowerRespawnData : AttackEvent
 /// <summary>
 /// Cubes destroyed on a target: the target and how many cubes it lost.
 /// </summary>
-internal sealed class CubeDestroyData : AttackEvent
+internal sealed class CubeDestroyData : BinaryPayload
 {
 	public int targetId;
 	public int cubeCount;
@@ -124,18 +112,14 @@ internal sealed class CubeDestroyData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
 		writer.Write(targetId);
 		writer.Write(cubeCount);
-		return stream.ToArray();
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
 		targetId = reader.ReadInt32();
 		cubeCount = reader.ReadInt32();
 	}
@@ -144,7 +128,7 @@ internal sealed class CubeDestroyData : AttackEvent
 /// <summary>
 /// A team base's capture state: the capture progress and the completed sections.
 /// </summary>
-internal sealed class TeamBaseStateData : AttackEvent
+internal sealed class TeamBaseStateData : BinaryPayload
 {
 	public int team;
 	public float progress;
@@ -161,19 +145,15 @@ internal sealed class TeamBaseStateData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
 		writer.Write(team);
 		writer.Write(progress);
 		writer.Write(section);
-		return stream.ToArray();
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
 		team = reader.ReadInt32();
 		progress = reader.ReadSingle();
 		section = reader.ReadInt32();
@@ -183,7 +163,7 @@ internal sealed class TeamBaseStateData : AttackEvent
 /// <summary>
 /// A player threatening a team's base.
 /// </summary>
-internal sealed class PlayerThreateningBaseData : AttackEvent
+internal sealed class PlayerThreateningBaseData : BinaryPayload
 {
 	public int playerId;
 	public int team;
@@ -198,18 +178,14 @@ internal sealed class PlayerThreateningBaseData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
 		writer.Write(playerId);
 		writer.Write(team);
-		return stream.ToArray();
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
 		playerId = reader.ReadInt32();
 		team = reader.ReadInt32();
 	}
@@ -218,7 +194,7 @@ internal sealed class PlayerThreateningBaseData : AttackEvent
 /// <summary>
 /// Where the core spawns.
 /// </summary>
-internal sealed class SpawnCoreData : AttackEvent
+internal sealed class SpawnCoreData : BinaryPayload
 {
 	public Vector3 position;
 
@@ -231,27 +207,21 @@ internal sealed class SpawnCoreData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
-		writer.Write(position.x);
-		writer.Write(position.y);
-		writer.Write(position.z);
-		return stream.ToArray();
+		WriteVector(writer, position);
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
-		position = new Vector3(reader.ReadSingle(), reader.ReadSingle(), reader.ReadSingle());
+		position = ReadVector(reader);
 	}
 }
 
 /// <summary>
 /// The player who picked up the core.
 /// </summary>
-internal sealed class PickupCoreData : AttackEvent
+internal sealed class PickupCoreData : BinaryPayload
 {
 	public int playerId;
 
@@ -264,17 +234,13 @@ internal sealed class PickupCoreData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
 		writer.Write(playerId);
-		return stream.ToArray();
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
 		playerId = reader.ReadInt32();
 	}
 }
@@ -282,7 +248,7 @@ internal sealed class PickupCoreData : AttackEvent
 /// <summary>
 /// Where the core was dropped.
 /// </summary>
-internal sealed class DropCoreData : AttackEvent
+internal sealed class DropCoreData : BinaryPayload
 {
 	public Vector3 position;
 
@@ -295,27 +261,21 @@ internal sealed class DropCoreData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
-		writer.Write(position.x);
-		writer.Write(position.y);
-		writer.Write(position.z);
-		return stream.ToArray();
+		WriteVector(writer, position);
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
-		position = new Vector3(reader.ReadSingle(), reader.ReadSingle(), reader.ReadSingle());
+		position = ReadVector(reader);
 	}
 }
 
 /// <summary>
 /// The megabot's player.
 /// </summary>
-internal sealed class MegabotData : AttackEvent
+internal sealed class MegabotData : BinaryPayload
 {
 	public int playerId;
 
@@ -328,17 +288,13 @@ internal sealed class MegabotData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
 		writer.Write(playerId);
-		return stream.ToArray();
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
 		playerId = reader.ReadInt32();
 	}
 }
@@ -346,7 +302,7 @@ internal sealed class MegabotData : AttackEvent
 /// <summary>
 /// Whether a team base's shield is up.
 /// </summary>
-internal sealed class ShieldStatesData : AttackEvent
+internal sealed class ShieldStatesData : BinaryPayload
 {
 	public int team;
 	public bool active;
@@ -361,18 +317,14 @@ internal sealed class ShieldStatesData : AttackEvent
 	{
 	}
 
-	public override byte[] Serialize()
+	protected override void Write(BinaryWriter writer)
 	{
-		MemoryStream stream = new MemoryStream();
-		BinaryWriter writer = new BinaryWriter(stream);
 		writer.Write(team);
 		writer.Write(active);
-		return stream.ToArray();
 	}
 
-	public override void Deserialize(byte[] data)
+	protected override void Read(BinaryReader reader)
 	{
-		BinaryReader reader = new BinaryReader(new MemoryStream(data));
 		team = reader.ReadInt32();
 		active = reader.ReadBoolean();
 	}

@@ -4,25 +4,17 @@ using Svelto.Factories;
 /// <summary>
 /// Shows the player the warning the server sent.
 /// </summary>
-internal sealed class WarnPlayerCommand : CommandBase
+internal sealed class WarnPlayerCommand : PayloadCommand<WarnPlayerData>
 {
 	private IGameObjectFactory gameObjectFactory;
-
-	private WarnPlayerData warning;
 
 	public WarnPlayerCommand(IGameObjectFactory gameObjectFactory)
 	{
 		this.gameObjectFactory = gameObjectFactory;
 	}
 
-	public ICommand Chain<T>(T data)
+	public override void Execute()
 	{
-		warning = data as WarnPlayerData;
-		return this;
-	}
-
-	public void Execute()
-	{
-		gameObjectFactory.Build("WarningPopup" + warning.warning);
+		gameObjectFactory.Build("WarningPopup" + payload.warning);
 	}
 }

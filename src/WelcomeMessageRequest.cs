@@ -33,13 +33,6 @@ internal sealed class WelcomeMessageRequest : BaseService, IServiceRequestAnswer
 	protected override void ParseData(Message message)
 	{
 		FriendInvite invite = new FriendInvite(message.GetBoolean(0u));
-		_onSuccessCallback = delegate
-		{
-			IServiceAnswer<FriendInvite> answer = _answer as IServiceAnswer<FriendInvite>;
-			if (answer != null && answer.succeed != null)
-			{
-				answer.succeed(invite);
-			}
-		};
+		Succeed(invite);
 	}
 }

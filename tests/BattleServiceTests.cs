@@ -7,6 +7,7 @@ using OWGameEvents;
 using Svelto.DataStructures;
 using Svelto.IoC;
 using UnityEngine;
+using Svelto.SignalChain;
 using Xunit;
 
 [Collection("World")]
@@ -99,6 +100,23 @@ public class BattleServiceTests : IDisposable
 		root.container.Build<ArmouryService>().UpdatePlayerLevel(7);
 		root.container.Build<ArmouryService>().UpdatePlayerLevel(8);
 		Assert.Equal("7", OwGameEventsDllWrapper.committedInfo.Last().Single().value);
+	}
+
+	[Fact]
+	public void LeavingTheRecordedMatchThroughThePauseMenuStopsItsOverlayEvents()
+	{
+		StartOnlineMatch("Normal", StringPool.GetString(-685586849));
+		Send(NetworkEvents.NetworkEvent.RegisterNewMachine, new MachineRegistrationData(1, 1, "local", 0));
+		Send(NetworkEvents.NetworkEvent.RegisterNewMachine, new MachineRegistrationData(2, 2, "enemy", 1));
+		int sent = OwGameEventsDllWrapper.triggeredEvents.Count;
+
+		Input.PressKey(KeyCode.Escape);
+		PlayerLoop.RunFrames(2);
+		new SignalChain(GameObject.Find("PauseMenu").transform).Send(ButtonType.Confirm);
+		PlayerLoop.RunFrames(2);
+		Send(NetworkEvents.NetworkEvent.ConfirmedKill, new ConfirmedKillData(1, 2));
+
+		Assert.Equal(sent, OwGameEventsDllWrapper.triggeredEvents.Count);
 	}
 
 	[Fact]

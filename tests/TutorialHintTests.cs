@@ -73,6 +73,39 @@ public class TutorialHintTests : IDisposable
 	}
 
 	[Fact]
+	public void JumpAndCrouchKeysReportTheirHintsOnce()
+	{
+		StartScene();
+		Press(KeyCode.Space);
+		Press(KeyCode.Space);
+		Press(KeyCode.C);
+		Press(KeyCode.LeftControl);
+		Assert.Equal(1, Reports(HintType.CharacterJump));
+		Assert.Equal(1, Reports(HintType.CharacterCrouch));
+		Assert.Equal(0, Reports(HintType.MoveMouseToLook));
+	}
+
+	[Fact]
+	public void MouseLookAndWheelReportTheirHintsAndThenTheComponentTakesNoInput()
+	{
+		StartScene();
+		Input.MoveMouse(3f, 0f, 0f);
+		PlayerLoop.RunFrames(2);
+		Assert.Equal(1, Reports(HintType.MoveMouseToLook));
+		Assert.Equal(0, Reports(HintType.RotateCube));
+		Input.MoveMouse(0f, 0f, 0.1f);
+		PlayerLoop.RunFrames(2);
+		Assert.Equal(1, Reports(HintType.RotateCube));
+
+		// Once the last input hint leaves the list, the component removes itself: the cursor key no longer reaches it.
+		Press(KeyCode.W);
+		Press(KeyCode.Space);
+		Press(KeyCode.C);
+		Press(KeyCode.LeftShift);
+		Assert.Equal(0, Reports(HintType.ShowCursorInBuildMode));
+	}
+
+	[Fact]
 	public void OpeningTheDepotReportsItsHintOnce()
 	{
 		StartScene();

@@ -25,13 +25,7 @@ namespace Svelto.SignalChain
 		/// <summary>Every IChainListener on the sending object and on each parent hears the message, up to and including the chain root.</summary>
 		public void Send<T>(T message)
 		{
-			for (Transform current = _from; current != null; current = current.parent)
-			{
-				foreach (IChainListener listener in current.GetComponents<IChainListener>())
-					listener.Listen(message);
-				if (current.GetComponent<IChainRoot>() != null)
-					break;
-			}
+			new BubbleSignal<IChainListener>(_from).TargetedDispatch(message);
 		}
 	}
 

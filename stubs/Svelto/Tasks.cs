@@ -98,13 +98,13 @@ namespace Svelto.Tasks
 
 		sealed class Routine : IEnumerator
 		{
-			readonly TaskStack _stack;
+			readonly Coroutine _coroutine;
 			internal bool paused;
 			internal bool stopped;
 
 			public Routine(IEnumerator task)
 			{
-				_stack = new TaskStack(task);
+				_coroutine = new Coroutine(task);
 			}
 
 			public object Current
@@ -118,7 +118,8 @@ namespace Svelto.Tasks
 					return false;
 				if (paused)
 					return true;
-				return _stack.Step();
+				_coroutine.Step();
+				return !_coroutine.done;
 			}
 
 			public void Reset()
@@ -130,11 +131,11 @@ namespace Svelto.Tasks
 	/// <summary>An enumerator that steps every task it holds once a step, and ends when they all have; it is empty again afterwards.</summary>
 	public class ParallelTaskCollection : IEnumerator
 	{
-		readonly List<TaskStack> _tasks = new List<TaskStack>();
+		readonly List<Coroutine> _tasks = new List<Coroutine>();
 
 		public void Add(IEnumerator task)
 		{
-			_tasks.Add(new TaskStack(task));
+			_tasks.Add(new Coroutine(task));
 		}
 
 		public object Current
@@ -144,9 +145,10 @@ namespace Svelto.Tasks
 
 		public bool MoveNext()
 		{
-			foreach (TaskStack task in _tasks.ToArray())
+			foreach (Coroutine task in _tasks.ToArray())
 			{
-				if (!task.Step())
+				task.Step();
+				if (task.done)
 					_tasks.Remove(task);
 			}
 			return _tasks.Count > 0;
@@ -154,48 +156,6 @@ namespace Svelto.Tasks
 
 		public void Reset()
 		{
-		}
-	}
-
-	/// <summary>Steps one task: nested enumerators run in place, and WaitForSeconds waits on game time.</summary>
-	sealed class TaskStack
-	{
-		readonly Stack<IEnumerator> _stack = new Stack<IEnumerator>();
-		float _waitUntil = -1f;
-
-		public TaskStack(IEnumerator task)
-		{
-			_stack.Push(task);
-		}
-
-		/// <summary>Runs the task to its next yield; false once it has ended.</summary>
-		public bool Step()
-		{
-			if (_waitUntil >= 0f)
-			{
-				if (Time.time < _waitUntil - 1E-05f)
-					return true;
-				_waitUntil = -1f;
-			}
-			while (_stack.Count > 0)
-			{
-				IEnumerator top = _stack.Peek();
-				if (!top.MoveNext())
-				{
-					_stack.Pop();
-					continue;
-				}
-				object current = top.Current;
-				if (current is IEnumerator)
-				{
-					_stack.Push((IEnumerator)current);
-					continue;
-				}
-				if (current is WaitForSeconds)
-					_waitUntil = Time.time + ((WaitForSeconds)current).seconds;
-				return true;
-			}
-			return false;
 		}
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for the game engine's Input: the keys the host or a test holds during the next frame.
+// Stand-in for the game engine's Input: the keys the host or a test holds, and the mouse and wheel it moves, during the next frame.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -9,6 +9,9 @@ namespace UnityEngine
 		static readonly HashSet<KeyCode> _held = new HashSet<KeyCode>();
 		static readonly HashSet<KeyCode> _previous = new HashSet<KeyCode>();
 
+		static Vector3 _pendingMouse;
+		static Vector3 _mouse;
+
 		public static Vector3 mousePosition;
 
 		/// <summary>Holds the key during the next frame.</summary>
@@ -17,11 +20,20 @@ namespace UnityEngine
 			_pending.Add(key);
 		}
 
+		/// <summary>Moves the mouse by the deltas and turns the wheel during the next frame.</summary>
+		public static void MoveMouse(float x, float y, float wheel)
+		{
+			_pendingMouse = new Vector3(x, y, wheel);
+		}
+
 		internal static void BeginFrame()
 		{
 			_held.Clear();
 			_held.UnionWith(_pending);
 			_pending.Clear();
+			_mouse = _pendingMouse;
+			_pendingMouse = Vector3.zero;
+			mousePosition = mousePosition + new Vector3(_mouse.x, _mouse.y, 0f);
 		}
 
 		internal static void EndFrame()
@@ -35,6 +47,9 @@ namespace UnityEngine
 			_pending.Clear();
 			_held.Clear();
 			_previous.Clear();
+			_pendingMouse = Vector3.zero;
+			_mouse = Vector3.zero;
+			mousePosition = Vector3.zero;
 		}
 
 		public static bool GetKey(KeyCode key)
@@ -80,8 +95,18 @@ namespace UnityEngine
 			return GetKeyDown(KeyCode.Mouse0 + button);
 		}
 
+		/// <summary>The mouse's deltas this frame ("Mouse X", "Mouse Y", "Mouse ScrollWheel"); other axes rest at 0.</summary>
 		public static float GetAxis(string axisName)
 		{
+			switch (axisName)
+			{
+				case "Mouse X":
+					return _mouse.x;
+				case "Mouse Y":
+					return _mouse.y;
+				case "Mouse ScrollWheel":
+					return _mouse.z;
+			}
 			return 0f;
 		}
 	}

@@ -1,9 +1,10 @@
-// Stand-in for the game engine's legacy network API (Network, NetworkPlayer, NetworkViewID, NetworkView, BitStream): a connection to this machine reaches the game-server stand-in plugged into Network.server; any other address fails.
+// Stand-in for the game engine's legacy network API (Network, NetworkPlayer, NetworkViewID, NetworkView with its remote calls, BitStream): a connection to this machine reaches the game-server stand-in plugged into Network.server and NetworkViewRPC.server; any other address fails.
 using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -214,6 +215,45 @@ namespace UnityEngine
 	public class NetworkView : Behaviour
 	{
 		public NetworkViewID viewID { get; set; }
+
+		/// <summary>The call reaches the server while this machine is connected to it.</summary>
+		public void RPC(string name, NetworkPlayer target, params object[] args)
+		{
+			if (Network.isClient && NetworkViewRPC.server != null)
+				NetworkViewRPC.server(Network.player, name, args);
+		}
+	}
+
+	/// <summary>The remote calls between this machine's client and the game-server stand-in.</summary>
+	public static class NetworkViewRPC
+	{
+		/// <summary>Set by the game-server stand-in while it listens: it receives each call a client makes to the server.</summary>
+		public static Action<NetworkPlayer, string, object[]> server;
+
+		/// <summary>The server's call: each behaviour of an active object with a NetworkView that has a method of that name runs it; an exception is logged, as the engine does.</summary>
+		public static void Deliver(string name, params object[] args)
+		{
+			const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+			foreach (GameObject go in PlayerLoop.gameObjects.ToArray())
+			{
+				if (!go.activeInHierarchy || go.GetComponent<NetworkView>() == null)
+					continue;
+				foreach (MonoBehaviour behaviour in go.GetComponents<MonoBehaviour>())
+				{
+					MethodInfo method = behaviour.GetType().GetMethod(name, flags);
+					if (method == null)
+						continue;
+					try
+					{
+						method.Invoke(behaviour, args);
+					}
+					catch (TargetInvocationException e)
+					{
+						Debug.LogException(e.InnerException);
+					}
+				}
+			}
+		}
 	}
 
 	/// <summary>The state a synchronised object writes and the other side reads back, value by value in the same order.</summary>

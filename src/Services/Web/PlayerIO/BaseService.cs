@@ -29,6 +29,22 @@ namespace Services.Web.PlayerIO
 
 		protected abstract void ParseData(Message message);
 
+		/// <summary>
+		/// Called from ParseData: the success callback hands the result to the answer's succeed
+		/// handler, if it has one.
+		/// </summary>
+		protected void Succeed<T>(T result)
+		{
+			_onSuccessCallback = delegate
+			{
+				IServiceAnswer<T> answer = _answer as IServiceAnswer<T>;
+				if (answer != null && answer.succeed != null)
+				{
+					answer.succeed(result);
+				}
+			};
+		}
+
 		public virtual void Execute()
 		{
 			Connection connection = new Connection();
