@@ -1,4 +1,4 @@
-// The scenes the host can start: each puts a GameObject with Svelto's context for one composition root into the world.
+// The scenes the host can start: each puts a GameObject with Svelto's context for one composition root into the world, beside the quit listener every scene holds.
 using System;
 using System.Collections.Generic;
 using Svelto.Context;
@@ -34,7 +34,9 @@ namespace Host
 			Action<GameObject> addContext;
 			if (!_scenes.TryGetValue(name, out addContext))
 				return false;
-			addContext(new GameObject(name));
+			GameObject scene = new GameObject(name);
+			new GameObject("QuitListener").AddComponent<QuitListener>().SetQuitHandler(new QuitHandler());
+			addContext(scene);
 			return true;
 		}
 	}

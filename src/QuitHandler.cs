@@ -1,8 +1,17 @@
 /// <summary>
-/// Shuts the game down: the first quit signal starts an orderly shutdown, the final one ends it.
+/// Shuts the game down: the first quit signal starts an orderly shutdown, which makes the next
+/// quit the final one.
 /// </summary>
-internal interface QuitHandler
+internal class QuitHandler
 {
-	void OnApplicationQuitSignal();
-	void OnFinalApplicationQuitSignal();
+	public void OnApplicationQuitSignal()
+	{
+		Utility.Console.Log("Shutting down");
+		QuitListener.finalQuit = true;
+	}
+
+	public void OnFinalApplicationQuitSignal()
+	{
+		Utility.Console.Log("Shut down");
+	}
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Fabric;
 using Svelto.Context;
 using Svelto.IoC.Extensions.Context;
@@ -171,39 +172,29 @@ public class EngineScriptTests : IDisposable
 		Assert.Equal(new[] { "PlaySound Amb_IntoPlayRegion", "StopSound Amb_MasterTracks", "PlaySound Amb_MasterTracks", "StopSound Amb_IntoPlayRegion", "StopSound Amb_OutOfPlayRegion", "PlaySound Amb_MasterTracks", "StopSound Amb_IntoPlayRegion", "StopSound Amb_OutOfPlayRegion" }, posted);
 	}
 
-	sealed class QuitRecorder : QuitHandler
+	[Fact]
+	public void TheFirstQuitStartsAnOrderlyShutdownAndMakesTheNextQuitFinal()
 	{
-		public string signal;
-
-		public void OnApplicationQuitSignal()
-		{
-			signal += "quit";
-		}
-
-		public void OnFinalApplicationQuitSignal()
-		{
-			signal += "final";
-		}
-	}
-
-	[Theory]
-	[InlineData(false, "quit")]
-	[InlineData(true, "final")]
-	public void QuitListenerSendsTheQuitSignalThatFinalQuitChooses(bool finalQuit, string expected)
-	{
-		QuitRecorder handler = new QuitRecorder();
-		new GameObject("quitListener").AddComponent<QuitListener>().SetQuitHandler(handler);
-		QuitListener.finalQuit = finalQuit;
-		PlayerLoop.RunFrames(1);
+		TextWriter console = Console.Out;
+		StringWriter log = new StringWriter();
+		Console.SetOut(log);
 		try
 		{
+			new GameObject("quitListener").AddComponent<QuitListener>().SetQuitHandler(new QuitHandler());
+			PlayerLoop.RunFrames(1);
+			PlayerLoop.Quit();
+			Assert.True(QuitListener.finalQuit);
+
+			new GameObject("quitListener").AddComponent<QuitListener>().SetQuitHandler(new QuitHandler());
+			PlayerLoop.RunFrames(1);
 			PlayerLoop.Quit();
 		}
 		finally
 		{
+			Console.SetOut(console);
 			QuitListener.finalQuit = false;
 		}
-		Assert.Equal(expected, handler.signal);
+		Assert.Equal(new[] { "Shutting down", "Shut down" }, log.ToString().Split(Environment.NewLine).Where(line => line.StartsWith("Shut")));
 	}
 
 	[Fact]
