@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// A machine entering the match: its player, its id, the player name and the team.
 /// </summary>
-internal sealed class MachineRegistrationData : BinaryPayload
+internal class MachineRegistrationData : BinaryPayload
 {
 	public int playerId;
 	public int machineId;
@@ -42,41 +42,16 @@ internal sealed class MachineRegistrationData : BinaryPayload
 }
 
 /// <summary>
-/// A machine already in the match when the client joins: its player, its id, the player name and the team.
+/// A machine already in the match when the client joins, registered as a new one is.
 /// </summary>
-internal sealed class ExistingMachineData : BinaryPayload
+internal sealed class ExistingMachineData : MachineRegistrationData
 {
-	public int playerId;
-	public int machineId;
-	public string playerName;
-	public int team;
-
-	public ExistingMachineData(int playerId, int machineId, string playerName, int team)
+	public ExistingMachineData(int playerId, int machineId, string playerName, int team) : base(playerId, machineId, playerName, team)
 	{
-		this.playerId = playerId;
-		this.machineId = machineId;
-		this.playerName = playerName;
-		this.team = team;
 	}
 
 	public ExistingMachineData(byte[] data) : base(data)
 	{
-	}
-
-	protected override void Write(BinaryWriter writer)
-	{
-		writer.Write(playerId);
-		writer.Write(machineId);
-		writer.Write(playerName);
-		writer.Write(team);
-	}
-
-	protected override void Read(BinaryReader reader)
-	{
-		playerId = reader.ReadInt32();
-		machineId = reader.ReadInt32();
-		playerName = reader.ReadString();
-		team = reader.ReadInt32();
 	}
 }
 
