@@ -106,7 +106,7 @@ internal sealed class TeamBaseLowHealthCommand : ICommand
 /// <summary>
 /// Sets a team base's capture state.
 /// </summary>
-internal sealed class TeamBaseStateCommand : PayloadCommand<TeamBaseStateData>
+internal class TeamBaseStateCommand : PayloadCommand<TeamBaseStateData>
 {
 	[Inject]
 	public MatchState State { private get; set; }
@@ -171,17 +171,10 @@ internal sealed class TeamBaseCaptureStopCommand : PayloadCommand<TeamBaseStateD
 }
 
 /// <summary>
-/// A section of a team base is captured.
+/// A section of a team base is captured: the base's capture state is set.
 /// </summary>
-internal sealed class TeamBaseSectionCompleteCommand : PayloadCommand<TeamBaseStateData>
+internal sealed class TeamBaseSectionCompleteCommand : TeamBaseStateCommand
 {
-	[Inject]
-	public MatchState State { private get; set; }
-
-	public override void Execute()
-	{
-		State.baseStates[payload.team] = payload;
-	}
 }
 
 /// <summary>
