@@ -77,9 +77,10 @@ internal sealed class ConfirmedKillCommand : PayloadCommand<ConfirmedKillData>
 
 	public override void Execute()
 	{
-		Damage.TargetKilled(payload.shooterId, payload.machineId);
-		Lives.PlayerDied(Owners.xiv(TargetType.Player, payload.machineId));
-		Factory.CreateCommand<ExplodeRobotCommand>(payload.machineId).Execute();
+		int playerId = Owners.GetOwner(TargetType.Player, payload.machineId);
+		Damage.TargetKilled(payload.shooterId, playerId);
+		Lives.PlayerDied(playerId);
+		Factory.CreateCommand<ExplodeRobotCommand>(playerId).Execute();
 	}
 }
 

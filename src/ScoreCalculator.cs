@@ -15,9 +15,17 @@ internal sealed class ScoreCalculator
 	/// <summary>
 	/// The player who owns the machine.
 	/// </summary>
-	public int xiv(TargetType type, int machineId)
+	public int GetOwner(TargetType type, int machineId)
 	{
 		return owners[new KeyValuePair<TargetType, int>(type, machineId)];
+	}
+
+	/// <summary>
+	/// The player's machine.
+	/// </summary>
+	public int xiv(TargetType type, int playerId)
+	{
+		return GetMachineId(type, playerId);
 	}
 
 	public IList<int> GetMachines(TargetType type, int playerId)
@@ -67,10 +75,10 @@ internal sealed class ScoreCalculator
 	internal CoreRegistry Teams { private get; set; }
 
 	/// <summary>
-	/// The player's team.
+	/// The team of the machine's owner.
 	/// </summary>
-	public int xit(TargetType type, int playerId)
+	public int xit(TargetType type, int machineId)
 	{
-		return Teams.GetIndexFromID(type, playerId);
+		return Teams.GetIndexFromID(type, GetOwner(type, machineId));
 	}
 }

@@ -74,8 +74,8 @@ public class BattleServiceTests : IDisposable
 	public void RecordedNormalMatchSendsOverlayEventsFromServerEventsAndThePlayerInfo()
 	{
 		MainSimulation root = StartOnlineMatch("Normal", StringPool.GetString(-685586849), "username=pilot");
-		Send(NetworkEvents.NetworkEvent.RegisterNewMachine, new MachineRegistrationData(1, 1, "local", 0));
-		Send(NetworkEvents.NetworkEvent.RegisterNewMachine, new MachineRegistrationData(2, 2, "enemy", 1));
+		Send(NetworkEvents.NetworkEvent.RegisterNewMachine, new MachineRegistrationData(1, 10, "local", 0));
+		Send(NetworkEvents.NetworkEvent.RegisterNewMachine, new MachineRegistrationData(2, 20, "enemy", 1));
 		Send(NetworkEvents.NetworkEvent.TeamBaseInitialise, new TeamBaseStateData(0, 0f, 0));
 		Send(NetworkEvents.NetworkEvent.TeamBaseInitialise, new TeamBaseStateData(1, 0f, 0));
 		Send(NetworkEvents.NetworkEvent.DestroyBaseCube, new CubeDestroyData(1, 80));
@@ -85,7 +85,7 @@ public class BattleServiceTests : IDisposable
 		Send(NetworkEvents.NetworkEvent.CurrentGameTime, new GameTimeData(60f));
 		Send(NetworkEvents.NetworkEvent.PlayerThreateningBase, new PlayerThreateningBaseData(2, 0));
 		float time = root.container.Build<GameClock>().GetTime();
-		Send(NetworkEvents.NetworkEvent.ConfirmedKill, new ConfirmedKillData(1, 2));
+		Send(NetworkEvents.NetworkEvent.ConfirmedKill, new ConfirmedKillData(1, 20));
 
 		Assert.Equal(new[] { -685578660, -685578660, -685578453, -685578316, -685578487, -685580211, -685578752 }.Select(StringPool.GetString), EventNames());
 		string death = OwGameEventsDllWrapper.triggeredEvents.Last().data;
@@ -106,15 +106,15 @@ public class BattleServiceTests : IDisposable
 	public void LeavingTheRecordedMatchThroughThePauseMenuStopsItsOverlayEvents()
 	{
 		StartOnlineMatch("Normal", StringPool.GetString(-685586849));
-		Send(NetworkEvents.NetworkEvent.RegisterNewMachine, new MachineRegistrationData(1, 1, "local", 0));
-		Send(NetworkEvents.NetworkEvent.RegisterNewMachine, new MachineRegistrationData(2, 2, "enemy", 1));
+		Send(NetworkEvents.NetworkEvent.RegisterNewMachine, new MachineRegistrationData(1, 10, "local", 0));
+		Send(NetworkEvents.NetworkEvent.RegisterNewMachine, new MachineRegistrationData(2, 20, "enemy", 1));
 		int sent = OwGameEventsDllWrapper.triggeredEvents.Count;
 
 		Input.PressKey(KeyCode.Escape);
 		PlayerLoop.RunFrames(2);
 		new SignalChain(GameObject.Find("PauseMenu").transform).Send(ButtonType.Confirm);
 		PlayerLoop.RunFrames(2);
-		Send(NetworkEvents.NetworkEvent.ConfirmedKill, new ConfirmedKillData(1, 2));
+		Send(NetworkEvents.NetworkEvent.ConfirmedKill, new ConfirmedKillData(1, 20));
 
 		Assert.Equal(sent, OwGameEventsDllWrapper.triggeredEvents.Count);
 	}
@@ -144,13 +144,13 @@ public class BattleServiceTests : IDisposable
 	public void PitPlayerDeathRunsLootRoundsUntilTheLootIsEmpty()
 	{
 		MainSimulation root = StartOnlineMatch("Pit");
-		Send(NetworkEvents.NetworkEvent.RegisterNewMachine, new MachineRegistrationData(3, 3, "victim", 2));
+		Send(NetworkEvents.NetworkEvent.RegisterNewMachine, new MachineRegistrationData(3, 30, "victim", 2));
 		Send(NetworkEvents.NetworkEvent.UpdateGameScore, new GameScoreData(2, 5));
-		Send(NetworkEvents.NetworkEvent.ConfirmedKill, new ConfirmedKillData(1, 3));
+		Send(NetworkEvents.NetworkEvent.ConfirmedKill, new ConfirmedKillData(1, 30));
 		PlayerLoop.RunFrames(3);
 
 		HealSelfResponseData reward = root.container.Build<MatchState>().healResponse;
-		Assert.Equal(3, reward.targetId);
+		Assert.Equal(30, reward.targetId);
 		Assert.False(root.container.Build<TargetQuery>().hft(TargetType.Player, 3));
 	}
 

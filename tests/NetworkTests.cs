@@ -148,13 +148,14 @@ public class NetworkTests : IDisposable
 	}
 
 	[Fact]
-	public void ConfirmedKillExplodesAndHidesTheMachine()
+	public void ConfirmedKillExplodesAndHidesOnlyTheKilledMachine()
 	{
 		StartOnlineMatch("Normal");
-		Send(NetworkEvents.NetworkEvent.RegisterNewMachine, new MachineRegistrationData(2, 2, "foe", 1));
-		GameObject machine = Get<TargetLocator>().ouu(TargetType.Player, 2);
-		Send(NetworkEvents.NetworkEvent.ConfirmedKill, new ConfirmedKillData(1, 2));
-		Assert.False(machine.activeSelf);
+		Send(NetworkEvents.NetworkEvent.RegisterNewMachine, new MachineRegistrationData(3, 30, "Cara", 1));
+		Send(NetworkEvents.NetworkEvent.RegisterNewMachine, new MachineRegistrationData(4, 40, "Dan", 1));
+		Send(NetworkEvents.NetworkEvent.ConfirmedKill, new ConfirmedKillData(1, 30));
+		Assert.Null(GameObject.Find("Cara"));
+		Assert.NotNull(GameObject.Find("Dan"));
 		Assert.NotNull(GameObject.Find("Explosion"));
 	}
 
