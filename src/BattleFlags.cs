@@ -19,11 +19,12 @@ public class BattleFlags : IDispatchWorldSwitching, Svelto.Context.IWaitForFrame
 	}
 
 	/// <summary>
-	/// Once the match's framework has started the world switches into the simulation.
+	/// The match's scenes start in the simulation: the world is marked as in it, with no switch, so
+	/// the tasks queued for the switch wait for the one out of the match.
 	/// </summary>
 	public void OnFrameworkInitialized()
 	{
-		SwitchWorld(true);
+		vri = true;
 	}
 
 	/// <summary>

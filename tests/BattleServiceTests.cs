@@ -120,7 +120,7 @@ public class BattleServiceTests : IDisposable
 	}
 
 	[Fact]
-	public void DefendTheBaseBonusRequestGoesOutWhenItsTimerRunsOut()
+	public void DefendTheBaseBonusRequestGoesOutWhenItsTimerRunsOutOrThePlayerLeaves()
 	{
 		MainSimulation root = StartOnlineMatch("Normal");
 		DefendTheBaseBonusAccumulator bonuses = root.container.Build<DefendTheBaseBonusAccumulator>();
@@ -137,6 +137,14 @@ public class BattleServiceTests : IDisposable
 		PlayerLoop.RunFrames((int)(4f / Time.fixedDeltaTime));
 		Assert.DoesNotContain("DefendTheBaseBonusRequest", server.received);
 		PlayerLoop.RunFrames((int)(1.5f / Time.fixedDeltaTime));
+		Assert.Contains("DefendTheBaseBonusRequest", server.received);
+
+		server.received.Clear();
+		bonuses.AccumulateBonuses(42, hits, false);
+		Input.PressKey(KeyCode.Escape);
+		PlayerLoop.RunFrames(2);
+		new SignalChain(GameObject.Find("PauseMenu").transform).Send(ButtonType.Confirm);
+		PlayerLoop.RunFrames(2);
 		Assert.Contains("DefendTheBaseBonusRequest", server.received);
 	}
 

@@ -52,12 +52,17 @@ public class TutorialHintTests : IDisposable
 	}
 
 	[Fact]
-	public void AlwaysHintAndEnteringTheSimulationAreReportedAtStart()
+	public void AlwaysHintIsReportedAtStartAndReturningToTheWorkshopOnLeaving()
 	{
 		StartScene();
 		Assert.Equal(1, Reports(HintType.Always));
-		Assert.Equal(1, Reports(HintType.EnterSimulation));
+		Assert.Equal(0, Reports(HintType.EnterSimulation));
 		Assert.Equal(0, Reports(HintType.ReturnToWorkshop));
+
+		Press(KeyCode.Escape);
+		new Svelto.SignalChain.SignalChain(GameObject.Find("PauseMenu").transform).Send(ButtonType.Confirm);
+		PlayerLoop.RunFrames(2);
+		Assert.Equal(1, Reports(HintType.ReturnToWorkshop));
 	}
 
 	[Fact]
