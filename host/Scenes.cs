@@ -12,16 +12,27 @@ namespace Host
 		{
 			{ "MainSimulationSinglePlayerAI", delegate(GameObject scene) { AddPauseMenu(scene); scene.AddComponent<UnityContext<MainSimulationSinglePlayerAI>>(); } },
 			{ "MainSimulationTestMode", delegate(GameObject scene) { AddPauseMenu(scene); scene.AddComponent<UnityContext<MainSimulationTestMode>>(); } },
-			{ "MainSimulationMultiplayer", delegate(GameObject scene) { GameServerStandIn.GameServer.Listen(GameServerStandIn.GameServer.DefaultPort, Enum.GetNames(typeof(NetworkEvents.NetworkEvent))); AddPauseMenu(scene); scene.AddComponent<UnityContext<MainSimulationMultiplayer>>(); } },
+			{ "MainSimulationMultiplayer", delegate(GameObject scene) { GameServerStandIn.GameServer.Listen(GameServerStandIn.GameServer.DefaultPort, Enum.GetNames(typeof(NetworkEvents.NetworkEvent))); AddPauseMenu(scene); AddTimers(scene); scene.AddComponent<UnityContext<MainSimulationMultiplayer>>(); } },
 			{ "MainHangar", delegate(GameObject scene) { scene.AddComponent<UnityContext<MainHangar>>(); } },
 		};
 
-		/// <summary>The match scenes hold the pause menu's widget under their context.</summary>
+		/// <summary>The match scenes hold the pause menu's widget under their context, the online match also the countdown to its start and its clock.</summary>
 		static void AddPauseMenu(GameObject scene)
 		{
-			GameObject pauseMenu = new GameObject("PauseMenu");
-			pauseMenu.transform.SetParent(scene.transform);
-			pauseMenu.AddComponent<PauseMenuWidgetSimulation>();
+			AddChild<PauseMenuWidgetSimulation>(scene, "PauseMenu");
+		}
+
+		static void AddTimers(GameObject scene)
+		{
+			AddChild<LobbyGameStartView>(scene, "LobbyGameStartView");
+			AddChild<GameTimer>(scene, "GameTimer");
+		}
+
+		static void AddChild<T>(GameObject scene, string name) where T : Component
+		{
+			GameObject child = new GameObject(name);
+			child.transform.SetParent(scene.transform);
+			child.AddComponent<T>();
 		}
 
 		public static IEnumerable<string> Names

@@ -223,7 +223,7 @@ internal sealed class SetSurrenderTimesCommand : PayloadCommand<SurrenderTimesDa
 }
 
 /// <summary>
-/// Sets the match clock.
+/// Closes the countdown to the match start and sets the match clock.
 /// </summary>
 internal sealed class CurrentGameTimeCommand : PayloadCommand<GameTimeData>
 {
@@ -231,10 +231,14 @@ internal sealed class CurrentGameTimeCommand : PayloadCommand<GameTimeData>
 	public GameTimerController Timer { private get; set; }
 
 	[Inject]
+	public LobbyStartTimer Countdown { private get; set; }
+
+	[Inject]
 	public CoreRegistry Teams { private get; set; }
 
 	public override void Execute()
 	{
+		Countdown.Hide();
 		Timer.ApplyTime(payload.time);
 		Teams.SetGameStarted();
 	}

@@ -51,6 +51,8 @@ public class BattleServiceTests : IDisposable
 		GameObject pauseMenu = new GameObject("PauseMenu");
 		pauseMenu.transform.SetParent(scene.transform);
 		pauseMenu.AddComponent<PauseMenuWidgetSimulation>();
+		new GameObject("LobbyGameStartView").AddComponent<LobbyGameStartView>().transform.SetParent(scene.transform);
+		new GameObject("GameTimer").AddComponent<GameTimer>().transform.SetParent(scene.transform);
 		GameObject probe = new GameObject("Probe");
 		probe.transform.SetParent(scene.transform);
 		ContextProbe contextProbe = probe.AddComponent<ContextProbe>();
@@ -146,6 +148,20 @@ public class BattleServiceTests : IDisposable
 		new SignalChain(GameObject.Find("PauseMenu").transform).Send(ButtonType.Confirm);
 		PlayerLoop.RunFrames(2);
 		Assert.Contains("DefendTheBaseBonusRequest", server.received);
+	}
+
+	[Fact]
+	public void CountdownToTheStartShowsUntilTheMatchClockStarts()
+	{
+		StartOnlineMatch("Normal", "vsd");
+		Send(NetworkEvents.NetworkEvent.TimeToGameStart, new GameTimeData(30f));
+		PlayerLoop.RunFrames(75);
+		Assert.Equal("29", GameObject.Find("LobbyGameStartView").GetComponent<LobbyGameStartView>().timerLabel.text);
+		Assert.Null(GameObject.Find("GameTimer"));
+
+		Send(NetworkEvents.NetworkEvent.CurrentGameTime, new GameTimeData(125f));
+		Assert.Null(GameObject.Find("LobbyGameStartView"));
+		Assert.Equal("2:05", GameObject.Find("GameTimer").GetComponent<GameTimer>().timeLabel.text);
 	}
 
 	[Fact]

@@ -135,19 +135,6 @@ public class MatchTests : IDisposable
 	}
 
 	[Fact]
-	public void LobbyTimerClosingShowsTheGameTimer()
-	{
-		MainSimulation root = StartScene<MainSimulationTestMode>();
-		GameTimerController timerController = root.container.Build<GameTimerController>();
-		GameTimer timer = new GameObject("GameTimer").AddComponent<GameTimer>();
-		timer.gameObject.SetActive(false);
-		timerController.SetTimer(timer);
-
-		root.container.Build<LobbyStartTimer>().Hide();
-		Assert.True(timer.gameObject.activeSelf);
-	}
-
-	[Fact]
 	public void MainThreadCallerRunsAPushedActionOnTheNextFrame()
 	{
 		StartScene<MainSimulationTestMode>();
