@@ -78,7 +78,7 @@ public class MatchTests : IDisposable
 	}
 
 	[Fact]
-	public void TestModePauseMenuOpensAndClosesAndConfirmLeavesWithKeysForbidden()
+	public void TestModePauseMenuStopsGameTimeWhileOpenAndConfirmLeavesWithKeysForbidden()
 	{
 		StartScene<MainSimulationTestMode>();
 		PlayerLoop.RunFrame();
@@ -86,10 +86,12 @@ public class MatchTests : IDisposable
 
 		Press(KeyCode.Escape);
 		Assert.NotNull(GameObject.Find("PauseMenu"));
-		Assert.Equal(0f, Time.timeScale);
+		float pausedAt = Time.time;
+		PlayerLoop.RunFrames(3);
+		Assert.Equal(pausedAt, Time.time);
 		Press(KeyCode.Escape);
 		Assert.Null(GameObject.Find("PauseMenu"));
-		Assert.Equal(1f, Time.timeScale);
+		Assert.True(Time.time > pausedAt);
 
 		Press(KeyCode.Escape);
 		new SignalChain(GameObject.Find("PauseMenu").transform).Send(ButtonType.Cancel);

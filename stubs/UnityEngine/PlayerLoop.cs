@@ -100,18 +100,20 @@ namespace UnityEngine
 		public const float step = 0.02f;
 
 		static int _frames;
+		static float _time;
 		static bool _inFixedStep;
 
 		public static float timeScale = 1f;
 
+		/// <summary>Game time: it moves at the time scale, so it stands still while the game is paused.</summary>
 		public static float time
 		{
-			get { return _frames * step; }
+			get { return _time; }
 		}
 
 		public static float deltaTime
 		{
-			get { return step; }
+			get { return step * timeScale; }
 		}
 
 		public static float unscaledDeltaTime
@@ -131,7 +133,7 @@ namespace UnityEngine
 
 		public static float realtimeSinceStartup
 		{
-			get { return time; }
+			get { return _frames * step; }
 		}
 
 		public static int frameCount
@@ -157,11 +159,13 @@ namespace UnityEngine
 		internal static void Advance()
 		{
 			_frames++;
+			_time += deltaTime;
 		}
 
 		internal static void Reset()
 		{
 			_frames = 0;
+			_time = 0f;
 			timeScale = 1f;
 		}
 	}
