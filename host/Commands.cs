@@ -20,7 +20,11 @@ namespace Host
 				case "quit":
 					return false;
 				case "frames":
-					PlayerLoop.RunFrames(words.Length > 1 ? int.Parse(words[1]) : 1);
+					int frames = 1;
+					if (words.Length < 2 || int.TryParse(words[1], out frames))
+						PlayerLoop.RunFrames(frames);
+					else
+						Console.WriteLine("usage: frames N");
 					break;
 				case "key":
 					KeyCode key;

@@ -26,8 +26,16 @@ namespace Host
 			string line;
 			while ((line = Console.ReadLine()) != null)
 			{
-				if (!Commands.Run(line))
-					break;
+				try
+				{
+					if (!Commands.Run(line))
+						break;
+				}
+				catch (Exception e)
+				{
+					// As the engine logs what a script throws and goes on, the host reads the next command.
+					Console.WriteLine(e);
+				}
 			}
 			PlayerLoop.Quit();
 			Console.WriteLine("scene " + args[0] + " ended");

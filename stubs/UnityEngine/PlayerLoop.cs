@@ -39,7 +39,16 @@ namespace UnityEngine
 			{
 				foreach (Coroutine coroutine in behaviour.coroutines.ToArray())
 				{
-					coroutine.Step();
+					// A coroutine that throws is logged and stopped; the frame goes on.
+					try
+					{
+						coroutine.Step();
+					}
+					catch (System.Exception e)
+					{
+						Debug.LogException(e);
+						coroutine.done = true;
+					}
 					if (coroutine.done)
 						behaviour.coroutines.Remove(coroutine);
 				}
