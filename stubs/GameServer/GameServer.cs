@@ -14,6 +14,7 @@ namespace GameServerStandIn
 		readonly int _port;
 		readonly string[] _events;
 		int _nextPlayerId = 1;
+		bool _clientConnected;
 
 		/// <summary>The events the server received, by name, in order.</summary>
 		public readonly List<string> received = new List<string>();
@@ -48,17 +49,24 @@ namespace GameServerStandIn
 			if (port != _port)
 				return false;
 			Console.WriteLine("game server: client connected on port " + port);
+			_clientConnected = true;
 			return true;
 		}
 
 		public void Disconnected(NetworkPlayer client)
 		{
 			Console.WriteLine("game server: client disconnected");
+			_clientConnected = false;
 		}
 
-		/// <summary>Sends the client an event with its payload's bytes.</summary>
+		/// <summary>Sends the connected client an event with its payload's bytes.</summary>
 		public void Send(string eventName, byte[] payload)
 		{
+			if (!_clientConnected)
+			{
+				Console.WriteLine("game server: no client is connected");
+				return;
+			}
 			Console.WriteLine("game server: sent " + eventName);
 			NetworkViewRPC.Deliver("ReceiveEvent", Array.IndexOf(_events, eventName), payload);
 		}
