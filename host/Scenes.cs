@@ -45,6 +45,7 @@ namespace Host
 			Action<GameObject> addContext;
 			if (!_scenes.TryGetValue(name, out addContext))
 				return false;
+			Application.loadedLevelName = name;
 			GameObject scene = new GameObject(name);
 			new GameObject("QuitListener").AddComponent<QuitListener>().SetQuitHandler(new QuitHandler());
 			addContext(scene);
