@@ -55,13 +55,6 @@ internal abstract class LocalLoadRequest<TAnswer> : IAnswerOnComplete<TAnswer>, 
 	}
 }
 
-internal sealed class LoadPlayersRequest : LocalLoadRequest<Dictionary<string, PlayerEntry>>, ILoadPlayersRequest
-{
-	public LoadPlayersRequest() : base(new Dictionary<string, PlayerEntry>())
-	{
-	}
-}
-
 internal sealed class LoadMachineRequest : LocalLoadRequest<byte[]>, ILoadMachineRequest
 {
 	public LoadMachineRequest() : base(new byte[0])

@@ -46,6 +46,7 @@ public class BattleServiceTests : IDisposable
 			values[parts[0]] = parts.Length > 1 ? parts[1] : "";
 		}
 		typeof(Config).GetField("_settings", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, values);
+		Backend.PlayerBackend.Start();
 		server = GameServer.Listen(GameServer.DefaultPort, Enum.GetNames(typeof(NetworkEvents.NetworkEvent)));
 		GameObject scene = new GameObject("MainSimulationMultiplayer");
 		GameObject pauseMenu = new GameObject("PauseMenu");
@@ -95,6 +96,11 @@ public class BattleServiceTests : IDisposable
 
 		List<OwGameEventsDllWrapper.InfoKey> info = OwGameEventsDllWrapper.committedInfo.Single();
 		Assert.Contains(info, key => key.key == "gob" && key.value == "pilot");
+		string separator = StringPool.GetString(-685632261);
+		Assert.Contains(info, key => key.key == "goi" && key.value == string.Join(separator, "c1", "w2", "h3"));
+		Assert.Contains(info, key => key.key == "goj" && key.value == string.Join(separator, "Chassis", "Wheel", "Hover"));
+		Assert.Contains(info, key => key.key == "gok" && key.value == string.Join(separator, 10, 25, 30));
+		Assert.Contains(info, key => key.key == "gol" && key.value == string.Join(separator, "NotMovement", "Wheel", "Hover"));
 		Assert.Contains(info, key => key.key == "goy" && key.value == "Normal");
 
 		root.container.Build<ArmouryService>().UpdatePlayerLevel(7);

@@ -23,6 +23,7 @@ namespace Backend
 			_messages.Add("-685558751", ApplyPromoCode);
 			_messages.Add("-685551832", RecordEnterGame);
 			_messages.Add("-685553479", LoadPremiumFactors);
+			_messages.Add("LOAD_CUBE_LIST", LoadEntries);
 			_operations.Add(13, LeavePlatoon);
 			AddGarage();
 			AddScreens();
@@ -101,6 +102,14 @@ namespace Backend
 		{
 			state.premiumFactorLoads++;
 			return Message.Create(message.Type, state.incomeFactor, state.premiumFactor, state.partyFactor);
+		}
+
+		Message LoadEntries(Message message)
+		{
+			Message reply = Message.Create(message.Type);
+			foreach (PlayerState.Entry entry in state.entries)
+				reply.Add(entry.id, entry.name, entry.values[0], entry.values[1], entry.values[2], entry.movement, entry.category);
+			return reply;
 		}
 
 		OperationResponse LeavePlatoon(OperationRequest request)

@@ -25,6 +25,18 @@ namespace Backend
 		/// <summary>The platoon the player is in on the server; null when none.</summary>
 		public string platoonId;
 
+		/// <summary>The player's build entries: id, name, three values, movement part name, category number.</summary>
+		public List<Entry> entries;
+
+		public class Entry
+		{
+			public string id;
+			public string name;
+			public uint[] values;
+			public string movement;
+			public int category;
+		}
+
 		/// <summary>Amounts by currency: empty at start, never seeded from the data file; only FillWallet adds.</summary>
 		[JsonIgnore]
 		public readonly Dictionary<string, long> wallet = new Dictionary<string, long>();
