@@ -1,14 +1,20 @@
 using System;
 using System.Collections.Generic;
+using Svelto.IoC;
+using Svelto.ServiceLayer;
 
 /// <summary>
-/// The loaded player entries: their source, and the listeners that hear each time they arrive.
+/// The loaded player entries: their source, loaded when a listener registers, and the listeners that
+/// hear each time they arrive.
 /// </summary>
 internal class LoadedItemList : ItemDataSource, ItemQueryHost, ItemRepository
 {
 	readonly List<ItemQuery> _queries = new List<ItemQuery>();
 
 	public PlayerEntry[] entries { get; private set; }
+
+	[Inject]
+	internal ConfigProvider Requests { private get; set; }
 
 	public LoadedItemList GetPlayer()
 	{
@@ -20,6 +26,7 @@ internal class LoadedItemList : ItemDataSource, ItemQueryHost, ItemRepository
 		TListener listener = Activator.CreateInstance<TListener>();
 		listener.RegisterCallback(callback);
 		_queries.Add((ItemQuery)(object)listener);
+		((IServiceRequestFactory)Requests).Create<ILoadPlayersRequest>().SetAnswer(new ServiceAnswer<Dictionary<string, PlayerEntry>>(SetEntries)).Execute();
 		return listener;
 	}
 
@@ -33,10 +40,10 @@ internal class LoadedItemList : ItemDataSource, ItemQueryHost, ItemRepository
 		_queries.Remove(listener as ItemQuery);
 	}
 
-	public void SetEntries(PlayerEntry[] loaded)
+	void SetEntries(Dictionary<string, PlayerEntry> loaded)
 	{
-		entries = loaded;
+		entries = new List<PlayerEntry>(loaded.Values).ToArray();
 		foreach (ItemQuery query in _queries.ToArray())
-			query.Send(loaded);
+			query.Send(entries);
 	}
 }

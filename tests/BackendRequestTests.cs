@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Backend;
-using Svelto.Context;
 using Svelto.ServiceLayer;
 using Xunit;
 
@@ -110,27 +109,5 @@ public class BackendRequestTests
 		Assert.Equal(BinaryAssets.abmk, copy);
 		copy[0] = 7;
 		Assert.Equal(0, BinaryAssets.abmk[0]);
-	}
-
-	sealed class ContextProbe : UnityEngine.MonoBehaviour
-	{
-		[Svelto.IoC.Inject]
-		internal IEntitySystemContext context { get; set; }
-	}
-
-	[Fact]
-	public void TheMatchsItemLoaderProcessesTheEntriesItIsSent()
-	{
-		UnityEngine.PlayerLoop.Clear();
-		UnityEngine.GameObject scene = new UnityEngine.GameObject("scene");
-		ContextProbe probe = new UnityEngine.GameObject("probe").AddComponent<ContextProbe>();
-		probe.transform.SetParent(scene.transform);
-		scene.AddComponent<UnityContext<MainSimulationTestMode>>();
-		Svelto.IoC.IContainer container = ((MainSimulation)probe.context).container;
-
-		container.Build<ItemDataSource>().GetPlayer().SetEntries(new[] { new PlayerEntry("a"), new PlayerEntry("b") });
-
-		Assert.Equal(new[] { "a", "b" }, container.Build<ItemLoaderComponent>().entriesById.Keys);
-		UnityEngine.PlayerLoop.Clear();
 	}
 }

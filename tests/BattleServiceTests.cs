@@ -109,6 +109,13 @@ public class BattleServiceTests : IDisposable
 	}
 
 	[Fact]
+	public void TheMatchsItemLoaderProcessesTheBackendsEntries()
+	{
+		MainSimulation root = StartOnlineMatch("Ranked");
+		Assert.Equal(new[] { "c1", "w2", "h3" }, root.container.Build<ItemLoaderComponent>().entriesById.Keys);
+	}
+
+	[Fact]
 	public void LeavingTheRecordedMatchThroughThePauseMenuStopsItsOverlayEvents()
 	{
 		StartOnlineMatch("Normal", StringPool.GetString(-685586849));
