@@ -1,8 +1,9 @@
 using System.Collections.Generic;
 using Svelto.ServiceLayer;
 
-// The local requests ServiceRequestRegistry maps; the loading ones answer at once with an empty
-// value, as nothing is stored locally.
+// The request contracts ServiceRequestRegistry maps, and the requests behind them that nothing in the
+// program sends (LoadPlayersRequest and ByteArrayServiceRequest have their own files): these hold
+// only what the registry's relations need, and the loading ones answer nothing.
 
 internal interface ILoadPlayersRequest : IAnswerOnComplete<Dictionary<string, PlayerEntry>>
 {
@@ -32,48 +33,24 @@ internal interface ISaveRequest
 {
 }
 
-internal abstract class LocalLoadRequest<TAnswer> : IAnswerOnComplete<TAnswer>, IServiceRequest
+internal abstract class UnsentRequest<TAnswer> : IAnswerOnComplete<TAnswer>
 {
-	readonly TAnswer _stored;
-	IServiceAnswer<TAnswer> _answer;
-
-	protected LocalLoadRequest(TAnswer stored)
-	{
-		_stored = stored;
-	}
-
 	public IServiceRequest SetAnswer(IServiceAnswer<TAnswer> answer)
 	{
-		_answer = answer;
-		return this;
-	}
-
-	public void Execute()
-	{
-		if (_answer.succeed != null)
-			_answer.succeed(_stored);
+		return null;
 	}
 }
 
-internal sealed class LoadMachineRequest : LocalLoadRequest<byte[]>, ILoadMachineRequest
+internal sealed class LoadMachineRequest : UnsentRequest<byte[]>, ILoadMachineRequest
 {
-	public LoadMachineRequest() : base(new byte[0])
-	{
-	}
 }
 
-internal sealed class LoadBlueprintRequest : LocalLoadRequest<byte[]>, ILoadBlueprintRequest
+internal sealed class LoadBlueprintRequest : UnsentRequest<byte[]>, ILoadBlueprintRequest
 {
-	public LoadBlueprintRequest() : base(new byte[0])
-	{
-	}
 }
 
-internal sealed class LoadValueRequest : LocalLoadRequest<uint>, ILoadValueRequest
+internal sealed class LoadValueRequest : UnsentRequest<uint>, ILoadValueRequest
 {
-	public LoadValueRequest() : base(0u)
-	{
-	}
 }
 
 internal sealed class LoadStatsRequest : StatsRequest
