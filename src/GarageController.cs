@@ -330,6 +330,10 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
     {
         slots[(int)PurchasedSlotIndex].canBeRewarded = canBeRewarded;
     }
+    public GarageSlotDependency GetSlot(uint slot)
+    {
+        return slots[(int)slot];
+    }
     public RobotClass GetSelectedRobotClass()
     {
         return slots[(int)PurchasedSlotIndex].roboClass;

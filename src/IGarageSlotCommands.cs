@@ -25,6 +25,10 @@ internal sealed class IGarageSlotCommands
 		{
 			view.ShowRentalGarage(slotId, Rentals.GetRecord(slotId));
 		}
+		else
+		{
+			view.SetCurrentGarageData(slotId, GarageState.GetSlot(slotId));
+		}
 	}
 
 	public void tgn(uint slot)

@@ -78,6 +78,18 @@ public class GarageTests : IDisposable
 	}
 
 	[Fact]
+	public void PickingAnOwnedBayAfterTheRentalShowsThatBayWithoutTheCountdown()
+	{
+		OpenGarage();
+		Signal("GarageView", 4u);
+		Signal("GarageView", 2u);
+		PlayerLoop.RunFrames(50);
+
+		Assert.Equal("Hammerhead", Text("currentGarageNameLabel"));
+		Assert.Equal("64", Text("currentNumberCubesLabel"));
+	}
+
+	[Fact]
 	public void ClosingTheGarageSavesAChangedSelectionAndTheHangarShowsThatRobot()
 	{
 		OpenGarage();
