@@ -84,6 +84,10 @@ public class MainHangar : ICompositionRoot, IUnityContextHierarchyChangedListene
 		AddLabel(transactionView.rentalExpiredDialog.gameObject, "rentalExpiredLabel").text = transactionView.rentalExpiredDialog.name;
 		transactionView.CloseAllDialogs();
 		_container.Inject(transactionView);
+		RobotShopDataService transactions = _container.Build<RobotShopDataService>();
+		transactions.AddDeleteCompletedListener(ReloadGarage);
+		transactions.AddPurchaseCompletedListener(delegate { ReloadGarage(); });
+		transactions.AddRentalCompletedListener(delegate { ReloadGarage(); });
 
 		RobotShopPresenter robotShop = _container.Build<RobotShopPresenter>();
 		_container.Build<BuildModePresenter>().RegisterPauseListeners(new ScoreBaseView[] { robotShop });
@@ -142,6 +146,16 @@ public class MainHangar : ICompositionRoot, IUnityContextHierarchyChangedListene
 	void BuildHangarRobot()
 	{
 		_container.Build<CommandFactory>().CreateCommand<ajm>().Execute();
+	}
+
+	/// <summary>
+	/// A deleted, bought or new rental and a bought robot change the bays: the garage loads its
+	/// data and the rentals again, then rebuilds its view.
+	/// </summary>
+	void ReloadGarage()
+	{
+		GarageController garage = _container.Build<GarageController>();
+		garage.LoadGarageDataThen(delegate { _container.Build<RobotShopTransactionService>().__n66bb1d0a63a886436e523413(garage.RefreshGarageView); });
 	}
 
 	/// <summary>

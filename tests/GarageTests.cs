@@ -106,6 +106,20 @@ public class GarageTests : IDisposable
 	}
 
 	[Fact]
+	public void ADeletedRentalLeavesTheGarageAndPickingABayThenSaves()
+	{
+		OpenGarage();
+		Signal("GarageView", 4u);
+		Signal("GarageView", ButtonType.DeleteRentalItem);
+		Signal("RobotShopTransactionView", ButtonType.Confirm);
+		Assert.DoesNotContain("Borrowed Tank", Texts("robotNameLabel"));
+
+		Signal("GarageView", 2u);
+		GameObject.Find("GarageButton").SendMessage("OnClick");
+		Assert.Equal(2u, backend.garage.selectedBay);
+	}
+
+	[Fact]
 	public void SelectingTheRobotSavesTheCubesOfTheBayLeftAndTheSelectionAndClosesTheGarage()
 	{
 		OpenGarage();
