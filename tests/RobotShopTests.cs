@@ -149,12 +149,11 @@ public class RobotShopTests : IDisposable
 	[Fact]
 	public void HoveringAListItemFadesInItsPopUp()
 	{
-		GameObject.Find("robotShopItem1").transform.position = new Vector3(0, 0, 5);
 		Input.mousePosition = new Vector3(Screen.width / 2, Screen.height / 2, 0);
 		PlayerLoop.RunFrames(30);
 		Input.mousePosition = Vector3.zero;
 
-		Assert.Contains("Crawler", Texts("title"));
+		Assert.Contains("Sparrow", Texts("title"));
 		Assert.Equal(1f, GameObject.Find("communityContentPanel").GetComponent<UIPanel>().alpha);
 		Assert.Equal(0f, GameObject.Find("fastTrackContentPanel").GetComponent<UIPanel>().alpha);
 	}

@@ -51,6 +51,8 @@ namespace Mothership
 			{
 				GameObject itemObject = new GameObject("robotShopItem" + i);
 				itemObject.transform.SetParent(transform, false);
+				// Items stand in a row in front of the UI camera, one unit apart.
+				itemObject.transform.localPosition = new Vector3(i, 0f, 10f);
 				// The hover pop-up finds the item under the mouse by its collider on the pop-up's layer.
 				itemObject.AddComponent<BoxCollider>();
 				itemObject.layer = LayerMask.NameToLayer(StringPool.GetString(-685582816));
