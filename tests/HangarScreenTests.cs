@@ -7,6 +7,7 @@ using GameServerStandIn;
 using Mothership;
 using Svelto.Context;
 using Svelto.IoC;
+using Svelto.ServiceLayer;
 using Svelto.SignalChain;
 using UnityEngine;
 using Xunit;
@@ -90,6 +91,21 @@ public class HangarScreenTests : IDisposable
 		Assert.Equal(new[] { "lockedState", "nonPremiumState", "purchasedState", "playerLevelLockedState", "nonPremiumState" }, States());
 		Click("TechTreeButton");
 		Assert.Null(GameObject.Find("TechTree"));
+	}
+
+	[Fact]
+	public void TheTechTreesOfferRunsDownAcrossLoadsToZero()
+	{
+		backend.screens.techTree[0].offerSeconds = 0.5f;
+		List<float> left = new List<float>();
+		foreach (int wait in new[] { 100, 500, 0 })
+		{
+			new HangarServiceRequestFactory().Create<LoadTechTreeRequest>().SetAnswer(new ServiceAnswer<TechTreeCubeData[]>(cubes => left.Add(cubes[0].offerSeconds))).Execute();
+			System.Threading.Thread.Sleep(wait);
+		}
+
+		Assert.InRange(left[1], 0.01f, left[0] - 0.05f);
+		Assert.Equal(0f, left[2]);
 	}
 
 	[Fact]

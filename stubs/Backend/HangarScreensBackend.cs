@@ -19,7 +19,7 @@ namespace Backend
 			public uint level;
 			/// <summary>Unlockable, Locked, NonPremium, Unlocked or PlayerLevelLocked.</summary>
 			public string state;
-			/// <summary>Seconds left on the cube's premium offer when the list is sent; 0 for none.</summary>
+			/// <summary>Seconds the cube's premium offer runs from the list's first load; 0 for none.</summary>
 			public float offerSeconds;
 		}
 
@@ -41,6 +41,8 @@ namespace Backend
 	public partial class PlayerBackend
 	{
 		public ScreensState screens;
+		/// <summary>Each cube's offer end, by cube id, set at the tech tree's first load.</summary>
+		readonly Dictionary<uint, DateTime> _offerEnds = new Dictionary<uint, DateTime>();
 
 		void AddScreens()
 		{
@@ -61,7 +63,12 @@ namespace Backend
 		{
 			Message reply = Message.Create(message.Type);
 			foreach (ScreensState.Cube cube in screens.techTree)
-				reply.Add(cube.id, cube.name, cube.sprite, cube.label, cube.tier, cube.level, cube.state, cube.offerSeconds);
+			{
+				if (!_offerEnds.ContainsKey(cube.id))
+					_offerEnds[cube.id] = DateTime.UtcNow.AddSeconds(cube.offerSeconds);
+				float left = (float)Math.Max(0, (_offerEnds[cube.id] - DateTime.UtcNow).TotalSeconds);
+				reply.Add(cube.id, cube.name, cube.sprite, cube.label, cube.tier, cube.level, cube.state, left);
+			}
 			return reply;
 		}
 
