@@ -51,6 +51,21 @@ public class BackendRequestTests
 	}
 
 	[Fact]
+	public void ARobotPurchaseIsRefusedWithTheEmptyWalletAndBuysTheRobotOnceTheCreditsCoverIt()
+	{
+		List<object> answers = new List<object>();
+		foreach (long credits in new long[] { 0, 300 })
+		{
+			PlayerBackend.Instance.FillWallet("HC", credits);
+			new HangarServiceRequestFactory().Create<PurchaseRobotRequest, uint>(101).SetAnswer(new ServiceAnswer<RobotPurchaseResult>(answers.Add, answers.Add)).Execute();
+		}
+		Assert.Equal("ROBOTSHOP_PURCHASE", ((ServiceBehaviour)answers[0]).errorTitle);
+		Assert.IsType<RobotPurchaseResult>(answers[1]);
+		Assert.Equal("Sparrow", PlayerBackend.Instance.garage.bays[3].name);
+		Assert.Equal(0, PlayerBackend.Instance.state.wallet["HC"]);
+	}
+
+	[Fact]
 	public void EnterGameSendsItsParametersInOrderAndAnswersTrue()
 	{
 		bool answer = false;

@@ -1,4 +1,4 @@
-// Part of the web backend stand-in: the robot shop's community robots, seeded from the "robotShop" section of Backend/player.json: their pages by tier, their machine data, and renting one into the garage's rentals.
+// Part of the web backend stand-in: the robot shop's community robots, seeded from the "robotShop" section of Backend/player.json: their pages by tier, their machine data, buying one into a new bay and renting one into the garage's rentals.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -37,6 +37,7 @@ namespace Backend
 			shopRobots = JsonDocument.Parse(json).RootElement.GetProperty("robotShop").Deserialize<List<ShopRobot>>(new JsonSerializerOptions { IncludeFields = true });
 			_messages.Add("ROBOTSHOP_LOADITEMLIST", LoadShopPage);
 			_messages.Add("ROBOTSHOP_LOADITEMDATA", LoadShopRobot);
+			_messages.Add("ROBOTSHOP_PURCHASE", BuyShopRobot);
 		}
 
 		/// <summary>A page of the robots of one tier: the page (from 1), the page size and the tier.</summary>
@@ -62,6 +63,20 @@ namespace Backend
 					data[i * 7 + 3 + axis] = (byte)(sbyte)robot.cubes[i][axis];
 			}
 			return Message.Create(message.Type, data);
+		}
+
+		/// <summary>Buys a shop robot by its id into a new bay; credits must cover its price.</summary>
+		Message BuyShopRobot(Message message)
+		{
+			ShopRobot robot = shopRobots.First(r => r.id == message.GetUInt(0));
+			if (Held("HC") < robot.price)
+				throw new InvalidOperationException("not enough credits");
+			state.wallet["HC"] = Held("HC") - robot.price;
+			GarageState.Bay bay = new GarageState.Bay();
+			bay.name = robot.name;
+			bay.tier = robot.tier;
+			garage.bays.Add(bay);
+			return Message.Create(message.Type);
 		}
 
 		/// <summary>
