@@ -53,7 +53,7 @@ public class GarageTests : IDisposable
 	public void TheGarageOpensWithTheBaysFromTheBackendAndItsButtonClosesIt()
 	{
 		OpenGarage();
-		Assert.Equal(new[] { "Bulwark", "Skimmer", "Hammerhead", "Borrowed Tank" }, Texts("robotNameLabel"));
+		Assert.Equal(new[] { "Bulwark", "Skimmer", "Hammerhead", "Borrowed Tank", "Rusty Walker" }, Texts("robotNameLabel"));
 		Assert.Equal("Bulwark", Text("currentGarageNameLabel"));
 		Assert.Equal("3", Text("currentRobotRatingLabel"));
 		Assert.Equal("52", Text("currentNumberCubesLabel"));
@@ -160,7 +160,7 @@ public class GarageTests : IDisposable
 		Assert.Equal(4, backend.garage.bays.Count);
 		Assert.Equal(100, backend.state.wallet["HC"]);
 		Assert.Empty(Texts("garageSlotCostLabel"));
-		Assert.Equal(new[] { "Bulwark", "Skimmer", "Hammerhead", "New Robot", "Borrowed Tank" }, Texts("robotNameLabel"));
+		Assert.Equal(new[] { "Bulwark", "Skimmer", "Hammerhead", "New Robot", "Borrowed Tank", "Rusty Walker" }, Texts("robotNameLabel"));
 	}
 
 	[Fact]

@@ -110,7 +110,7 @@ public class RobotShopTests : IDisposable
 		Signal("RobotShopTransactionView", ButtonType.Cancel);
 
 		Assert.Null(GameObject.Find("costLabel"));
-		Assert.Single(backend.garage.rentals);
+		Assert.Equal(2, backend.garage.rentals.Count);
 	}
 
 	[Fact]
@@ -143,7 +143,7 @@ public class RobotShopTests : IDisposable
 		Assert.NotNull(GameObject.Find("rentEndDateLabel"));
 		Signal("RobotShopTransactionView", ButtonType.Confirm);
 
-		Assert.Empty(backend.garage.rentals);
+		Assert.Equal(8u, backend.garage.rentals.Single().id);
 	}
 
 	[Fact]

@@ -137,6 +137,8 @@ namespace Backend
 				bay.tier = rental.tier;
 				garage.bays.Add(bay);
 				garage.rentals.Remove(rental);
+				if (garage.selectedRental == rental.id)
+					garage.rentalSelected = false;
 			}
 			return Message.Create(message.Type, 0, type);
 		}
@@ -145,6 +147,9 @@ namespace Backend
 		{
 			uint id = message.GetUInt(0);
 			garage.rentals.RemoveAll(r => r.id == id);
+			// A removed rental that was selected leaves the selection to the owned bay.
+			if (garage.selectedRental == id)
+				garage.rentalSelected = false;
 			return Message.Create(message.Type, id);
 		}
 
