@@ -81,7 +81,6 @@ public class MainHangar : ICompositionRoot, IUnityContextHierarchyChangedListene
 		RobotShopTransactionView transactionView = new GameObject("RobotShopTransactionView").AddComponent<RobotShopTransactionView>();
 		transactionView.rentalExpiredDialog.RenewBtn.AddComponent<UIButton>();
 		transactionView.rentalExpiredDialog.BuyBtn.AddComponent<UIButton>();
-		AddLabel(transactionView.rentalExpiredDialog.gameObject, "rentalExpiredLabel").text = transactionView.rentalExpiredDialog.name;
 		transactionView.CloseAllDialogs();
 		_container.Inject(transactionView);
 		RobotShopDataService transactions = _container.Build<RobotShopDataService>();

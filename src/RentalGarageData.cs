@@ -37,6 +37,11 @@ internal class RentalGarageData : RobotShopRobotData
 		return tier;
 	}
 
+	public string GetRobotName()
+	{
+		return name;
+	}
+
 	/// <summary>
 	/// The bay's number among the rentals, from 1.
 	/// </summary>
@@ -59,6 +64,11 @@ internal class RentalGarageData : RobotShopRobotData
 	public DateTime gxb()
 	{
 		return changeDeadline;
+	}
+
+	public override uint GetRentalDays()
+	{
+		return (uint)Math.Max(0, Math.Ceiling((changeDeadline - DateTime.UtcNow).TotalDays));
 	}
 
 	public bool gxd()

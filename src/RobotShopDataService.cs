@@ -150,18 +150,20 @@ internal sealed class RobotShopDataService
                 }
                 break;
 
-            // The expired dialog is shown whatever the balance, and it offers renewal and purchase
-            // as far as the rental allows them, until its deadline.
+            // The expired dialog is shown whatever the balance, and it offers renewal at the
+            // renewal price.
             case RobotShopTransactionType.RentalExpired:
+                // Renew and buy are offered as far as the rental allows them, until its deadline.
                 RentalGarageData expired = (RentalGarageData)transactionData.GetRobot();
                 view.ShowRentalExpiredDialog(expired.gxd(), expired.gxf(), expired.gxb());
+                view.ShowRentalExpiredDialog(transactionData.GetRobot().GetName(), transactionData.GetRobot().GetRentalDays(), transactionData.GetRobot().GetRenewalPrice());
                 break;
 
             case RobotShopTransactionType.DeleteRental:
                 // The cast requires DeleteRental transactions to carry a RentalGarageData. Any
                 // other robot type throws InvalidCastException.
                 RentalGarageData network = (RentalGarageData)transactionData.GetRobot();
-                view.ShowDeleteRentalDialog(network.oal());
+                view.ShowDeleteRentalDialog(network.GetRobotName());
                 break;
         }
     }

@@ -14,6 +14,11 @@ internal class RobotShopRobotData
 		return name;
 	}
 
+	public string GetName()
+	{
+		return name;
+	}
+
 	public string gwj()
 	{
 		return thumbnailKey;
@@ -38,5 +43,18 @@ internal class RobotShopRobotData
 	public uint GetRentalPrice()
 	{
 		return rentalPrice;
+	}
+
+	public uint GetRenewalPrice()
+	{
+		return rentalPrice;
+	}
+
+	/// <summary>
+	/// Whole days left to renew or buy a rental; a robot not rented has none.
+	/// </summary>
+	public virtual uint GetRentalDays()
+	{
+		return 0;
 	}
 }

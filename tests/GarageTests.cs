@@ -192,12 +192,12 @@ public class GarageTests : IDisposable
 		backend.garage.rentals[0].expiry = DateTime.UtcNow.AddSeconds(-1);
 		backend.garage.rentals[0].buyable = false;
 		OpenGarage();
-		Assert.Empty(Texts("rentalExpiredLabel"));
+		Assert.Empty(Texts("rentalNameLabel"));
 
 		PlayerLoop.RunFrames(50);
 
 		Assert.Equal(StringPool.GetString(-685581283), Text("currentNumberCubesLabel"));
-		Assert.Equal("rentalExpiredDialog", Text("rentalExpiredLabel"));
+		Assert.Equal(new[] { "Borrowed Tank", "1", "40" }, new[] { Text("rentalNameLabel"), Text("rentalDaysLabel"), Text("renewalPriceLabel") });
 		Assert.True(GameObject.Find("RenewBtn").GetComponent<UIButton>().isEnabled);
 		Assert.False(GameObject.Find("BuyBtn").GetComponent<UIButton>().isEnabled);
 	}

@@ -140,7 +140,7 @@ public class RobotShopTests : IDisposable
 		Signal("RobotShopTransactionView", ButtonType.Cancel);
 
 		Signal("GarageView", ButtonType.DeleteRentalItem);
-		Assert.NotNull(GameObject.Find("rentEndDateLabel"));
+		Assert.Equal(new[] { "Borrowed Tank" }, Texts("rentalNameLabel"));
 		Signal("RobotShopTransactionView", ButtonType.Confirm);
 
 		Assert.Equal(8u, backend.garage.rentals.Single().id);

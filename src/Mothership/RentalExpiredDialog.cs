@@ -5,6 +5,9 @@ namespace Mothership {
 public class RentalExpiredDialog : MonoBehaviour {
     public GameObject RenewBtn;
     public GameObject BuyBtn;
+    public UILabel rentalNameLabel;
+    public UILabel rentalDaysLabel;
+    public UILabel renewalPriceLabel;
 
     public RentalExpiredDialog() {
     }

@@ -90,9 +90,25 @@ namespace Mothership
 			rentalExpiredDialog.Show(showRenewOption, showReHireOption, rentEndDate);
 		}
 
+		/// <summary>
+		/// Fills the open expired-rental dialog with the rental's name, the days left to renew or buy
+		/// it and its renewal price.
+		/// </summary>
+		public void ShowRentalExpiredDialog(string robotName, uint rentalDays, uint renewalPrice)
+		{
+			rentalExpiredDialog.rentalNameLabel.text = robotName;
+			rentalExpiredDialog.rentalDaysLabel.text = rentalDays.ToString();
+			rentalExpiredDialog.renewalPriceLabel.text = renewalPrice.ToString();
+		}
+
 		public void ShowDeleteRentalDialog(DateTime rentEndDate)
 		{
 			deleteRentalDialog.Show(rentEndDate);
+		}
+
+		public void ShowDeleteRentalDialog(string robotName)
+		{
+			deleteRentalDialog.Show(robotName);
 		}
 
 		/// <summary>
