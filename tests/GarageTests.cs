@@ -53,7 +53,7 @@ public class GarageTests : IDisposable
 	public void TheGarageOpensWithTheBaysFromTheBackendAndItsButtonClosesIt()
 	{
 		OpenGarage();
-		Assert.Equal(new[] { "Bulwark", "Skimmer", "Hammerhead", "Borrowed Tank" }, Texts("robotNameLabel"));
+		Assert.Equal(new[] { "Bulwark", "Skimmer", "Hammerhead", "Borrowed Tank", "Rusty Walker" }, Texts("robotNameLabel"));
 		Assert.Equal("Bulwark", Text("currentGarageNameLabel"));
 		Assert.Equal("3", Text("currentRobotRatingLabel"));
 		Assert.Equal("52", Text("currentNumberCubesLabel"));
@@ -78,6 +78,18 @@ public class GarageTests : IDisposable
 	}
 
 	[Fact]
+	public void PickingAnOwnedBayAfterTheRentalShowsThatBayWithoutTheCountdown()
+	{
+		OpenGarage();
+		Signal("GarageView", 4u);
+		Signal("GarageView", 2u);
+		PlayerLoop.RunFrames(50);
+
+		Assert.Equal("Hammerhead", Text("currentGarageNameLabel"));
+		Assert.Equal("64", Text("currentNumberCubesLabel"));
+	}
+
+	[Fact]
 	public void ClosingTheGarageSavesAChangedSelectionAndTheHangarShowsThatRobot()
 	{
 		OpenGarage();
@@ -91,6 +103,20 @@ public class GarageTests : IDisposable
 		GameObject.Find("GarageButton").SendMessage("OnClick");
 		Assert.Equal("5", Text("currentRobotRatingLabel"));
 		Assert.Equal("64", Text("currentNumberCubesLabel"));
+	}
+
+	[Fact]
+	public void ADeletedRentalLeavesTheGarageAndPickingABayThenSaves()
+	{
+		OpenGarage();
+		Signal("GarageView", 4u);
+		Signal("GarageView", ButtonType.DeleteRentalItem);
+		Signal("RobotShopTransactionView", ButtonType.Confirm);
+		Assert.DoesNotContain("Borrowed Tank", Texts("robotNameLabel"));
+
+		Signal("GarageView", 2u);
+		GameObject.Find("GarageButton").SendMessage("OnClick");
+		Assert.Equal(2u, backend.garage.selectedBay);
 	}
 
 	[Fact]
@@ -134,7 +160,7 @@ public class GarageTests : IDisposable
 		Assert.Equal(4, backend.garage.bays.Count);
 		Assert.Equal(100, backend.state.wallet["HC"]);
 		Assert.Empty(Texts("garageSlotCostLabel"));
-		Assert.Equal(new[] { "Bulwark", "Skimmer", "Hammerhead", "New Robot", "Borrowed Tank" }, Texts("robotNameLabel"));
+		Assert.Equal(new[] { "Bulwark", "Skimmer", "Hammerhead", "New Robot", "Borrowed Tank", "Rusty Walker" }, Texts("robotNameLabel"));
 	}
 
 	[Fact]
@@ -166,12 +192,12 @@ public class GarageTests : IDisposable
 		backend.garage.rentals[0].expiry = DateTime.UtcNow.AddSeconds(-1);
 		backend.garage.rentals[0].buyable = false;
 		OpenGarage();
-		Assert.Empty(Texts("rentalExpiredLabel"));
+		Assert.Empty(Texts("rentalNameLabel"));
 
 		PlayerLoop.RunFrames(50);
 
 		Assert.Equal(StringPool.GetString(-685581283), Text("currentNumberCubesLabel"));
-		Assert.Equal("rentalExpiredDialog", Text("rentalExpiredLabel"));
+		Assert.Equal(new[] { "Borrowed Tank", "1", "40" }, new[] { Text("rentalNameLabel"), Text("rentalDaysLabel"), Text("renewalPriceLabel") });
 		Assert.True(GameObject.Find("RenewBtn").GetComponent<UIButton>().isEnabled);
 		Assert.False(GameObject.Find("BuyBtn").GetComponent<UIButton>().isEnabled);
 	}

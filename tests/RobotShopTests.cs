@@ -110,7 +110,7 @@ public class RobotShopTests : IDisposable
 		Signal("RobotShopTransactionView", ButtonType.Cancel);
 
 		Assert.Null(GameObject.Find("costLabel"));
-		Assert.Single(backend.garage.rentals);
+		Assert.Equal(2, backend.garage.rentals.Count);
 	}
 
 	[Fact]
@@ -140,21 +140,20 @@ public class RobotShopTests : IDisposable
 		Signal("RobotShopTransactionView", ButtonType.Cancel);
 
 		Signal("GarageView", ButtonType.DeleteRentalItem);
-		Assert.NotNull(GameObject.Find("rentEndDateLabel"));
+		Assert.Equal(new[] { "Borrowed Tank" }, Texts("rentalNameLabel"));
 		Signal("RobotShopTransactionView", ButtonType.Confirm);
 
-		Assert.Empty(backend.garage.rentals);
+		Assert.Equal(8u, backend.garage.rentals.Single().id);
 	}
 
 	[Fact]
 	public void HoveringAListItemFadesInItsPopUp()
 	{
-		GameObject.Find("robotShopItem1").transform.position = new Vector3(0, 0, 5);
 		Input.mousePosition = new Vector3(Screen.width / 2, Screen.height / 2, 0);
 		PlayerLoop.RunFrames(30);
 		Input.mousePosition = Vector3.zero;
 
-		Assert.Contains("Crawler", Texts("title"));
+		Assert.Contains("Sparrow", Texts("title"));
 		Assert.Equal(1f, GameObject.Find("communityContentPanel").GetComponent<UIPanel>().alpha);
 		Assert.Equal(0f, GameObject.Find("fastTrackContentPanel").GetComponent<UIPanel>().alpha);
 	}
