@@ -245,15 +245,19 @@ internal sealed class CurrentGameTimeCommand : PayloadCommand<GameTimeData>
 }
 
 /// <summary>
-/// Sets the pit match clock.
+/// Closes the countdown and sets the pit match clock.
 /// </summary>
 internal sealed class PitGameTimeCommand : PayloadCommand<GameTimeData>
 {
 	[Inject]
 	public GameTimerController Timer { private get; set; }
 
+	[Inject]
+	public LobbyStartTimer Countdown { private get; set; }
+
 	public override void Execute()
 	{
+		Countdown.Hide();
 		Timer.ApplyTime(payload.time);
 	}
 }

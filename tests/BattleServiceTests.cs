@@ -163,10 +163,12 @@ public class BattleServiceTests : IDisposable
 		Assert.Contains("DefendTheBaseBonusRequest", server.received);
 	}
 
-	[Fact]
-	public void CountdownToTheStartShowsUntilTheMatchClockStarts()
+	[Theory]
+	[InlineData("Normal")]
+	[InlineData("Pit")]
+	public void CountdownToTheStartShowsUntilTheMatchClockStarts(string mode)
 	{
-		StartOnlineMatch("Normal", "vsd");
+		StartOnlineMatch(mode, "vsd");
 		Send(NetworkEvents.NetworkEvent.TimeToGameStart, new GameTimeData(30f));
 		PlayerLoop.RunFrames(75);
 		Assert.Equal("29", GameObject.Find("LobbyGameStartView").GetComponent<LobbyGameStartView>().timerLabel.text);
