@@ -565,6 +565,20 @@ internal sealed class FetchResultsCommand : PayloadCommand<DestroyHealCubesData>
 }
 
 /// <summary>
+/// A player's megabot has spawned.
+/// </summary>
+internal sealed class SpawnMegabotCommand : PayloadCommand<MegabotData>
+{
+	[Inject]
+	public MatchState State { private get; set; }
+
+	public override void Execute()
+	{
+		State.megabotPlayerId = payload.playerId;
+	}
+}
+
+/// <summary>
 /// The megabot is gone.
 /// </summary>
 internal sealed class MegabotExpiredCommand : ICommand

@@ -147,8 +147,7 @@ internal sealed class NetworkBootstrapper : INetworkInitialisation
                 this.eventDispatcher.DispatchEvent<PickupCoreData>(NetworkEvents.NetworkEvent.PickupCore, this.commandFactory.CreateCommand<PickupCoreCommand>());
                 this.eventDispatcher.DispatchEvent<DropCoreData>(NetworkEvents.NetworkEvent.DropCore, this.commandFactory.CreateCommand<DropCoreCommand>());
                 this.eventDispatcher.DispatchEvent<ShieldStatesData>(NetworkEvents.NetworkEvent.SetShieldStates, this.commandFactory.CreateCommand<SetShieldStatesCommand>());
-                this.eventDispatcher.DispatchEvent<MegabotData>(NetworkEvents.NetworkEvent.MegabotExpired, this.commandFactory.CreateCommand<MegabotExpiredCommand>());
-                this.eventDispatcher.DispatchEvent<MegabotData>(NetworkEvents.NetworkEvent.SpawnMegabot, this.commandFactory.CreateCommand<MegabotExpiredCommand>());
+                this.eventDispatcher.DispatchEvent<MegabotData>(NetworkEvents.NetworkEvent.SpawnMegabot, this.commandFactory.CreateCommand<SpawnMegabotCommand>());
                 this.eventDispatcher.DispatchEvent<RespawnPointData>(NetworkEvents.NetworkEvent.FreeRespawnPoint, this.commandFactory.CreateCommand<FreeRespawnPointCommand>());
                 this.eventDispatcher.DispatchEvent<RespawnTimeData>(NetworkEvents.NetworkEvent.SetRespawnWaitingTime, this.commandFactory.CreateCommand<SetRespawnWaitingTimeCommand>());
                 this.eventDispatcher.DispatchEvent<RoomConnectedPayload>(NetworkEvents.NetworkEvent.GameWonBaseDestroyed, this.commandFactory.CreateCommand<GameWonBaseDestroyedCommand>());

@@ -374,8 +374,6 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
         this.CubeHolder.OnCubeSelectedChanged += new Action<CubeTypeID>(this.OnNonRotateableCubeSelected);
       if (this.Hints.wku(HintType.SelectACube) && this.CubeHolder != null)
         this.CubeHolder.OnCubeSelectedChanged += new Action<CubeTypeID>(this.OnCubeSelected);
-      // Cause damage and player shot both listen on the same damage source with separate handlers,
-      // so each hint completes independently.
       if (this.Hints.wku(HintType.CauseDamage) && this.DamageEvents != null)
         this.DamageEvents.eay(new Action<int, FasterList<Cube>, bool>(this.OnDamageCaused));
       if (this.Hints.wku(HintType.AttemptPlaceCube_NoneLeft) && this.PlacementEvents != null)
@@ -384,8 +382,8 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
         this.PlacementEvents.wtg(new Action(this.OnPlaceCubeDuplicateDrivingSeat));
       if (this.Hints.wku(HintType.AttemptPlaceCube_MultipleGunTypes) && this.PlacementEvents != null)
         this.PlacementEvents.wti(new Action(this.OnPlaceCubeMultipleGunTypes));
-      if (this.Hints.wku(HintType.PlayerIsShot) && this.DamageEvents != null)
-        this.DamageEvents.eay(new Action<int, FasterList<Cube>, bool>(this.OnPlayerShot));
+      if (this.Hints.wku(HintType.PlayerIsShot) && this.PlayerHits != null)
+        this.PlayerHits.OnPlayerHit(new Action<int, FasterList<Cube>, bool>(this.OnPlayerShot));
       if (this.Hints.wku(HintType.OpenTopBar) && this.TopBar != null)
         this.TopBar.ibm(new Action(this.OnTopBarOpened));
       if (this.Hints.wku(HintType.CloseTopBar) && this.TopBar != null)
@@ -687,7 +685,7 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
       this.Hints.wkv(HintType.PlayerIsShot, -1);
       if (!this.Hints.wkw(HintType.PlayerIsShot))
         return;
-      this.DamageEvents.eaz(new Action<int, FasterList<Cube>, bool>(this.OnPlayerShot));
+      this.PlayerHits.RemovePlayerHitListener(new Action<int, FasterList<Cube>, bool>(this.OnPlayerShot));
     }
 
     /// <summary>

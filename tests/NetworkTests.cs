@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using GameServerStandIn;
 using Svelto.Command;
 using Svelto.IoC;
@@ -75,6 +77,23 @@ public class NetworkTests : IDisposable
 		server.Send(networkEvent.ToString(), payload.Serialize());
 	}
 
+	/// <summary>What the game logs while the action runs.</summary>
+	static string Logged(Action action)
+	{
+		TextWriter console = Console.Out;
+		StringWriter log = new StringWriter();
+		Console.SetOut(log);
+		try
+		{
+			action();
+		}
+		finally
+		{
+			Console.SetOut(console);
+		}
+		return log.ToString();
+	}
+
 	[Theory]
 	[InlineData("Normal")]
 	[InlineData("Ranked")]
@@ -106,6 +125,27 @@ public class NetworkTests : IDisposable
 		Send(NetworkEvents.NetworkEvent.SpawnCore, new SpawnCoreData(new Vector3(1, 2, 3)));
 		Assert.Equal(7, Get<MatchState>().teamScores[1]);
 		Assert.Equal(new Vector3(1, 2, 3), Get<MatchState>().corePosition);
+	}
+
+	[Fact]
+	public void SpawnedMegabotIsKeptUntilItExpiresOnce()
+	{
+		StartOnlineMatch("Normal");
+		Send(NetworkEvents.NetworkEvent.SpawnMegabot, new MegabotData(3));
+		Assert.Equal(3, Get<MatchState>().megabotPlayerId);
+
+		string log = Logged(() => Send(NetworkEvents.NetworkEvent.MegabotExpired, new MegabotData(3)));
+		Assert.Equal(-1, Get<MatchState>().megabotPlayerId);
+		Assert.Single(Regex.Matches(log, "MegabotExpiredCommand"));
+	}
+
+	[Fact]
+	public void DamageDealtReportsTheCauseDamageHintButNotThePlayerShotHint()
+	{
+		StartOnlineMatch("Normal");
+		string log = Logged(() => Send(NetworkEvents.NetworkEvent.PlayerThreateningBase, new PlayerThreateningBaseData(1, 0)));
+		Assert.Contains("Hint CauseDamage reported", log);
+		Assert.DoesNotContain("Hint PlayerIsShot reported", log);
 	}
 
 	[Fact]
