@@ -643,10 +643,6 @@ public abstract class MainSimulation : IEntitySystemContext, ICompositionRoot, I
 			enginesRoot.AddComponent(container.Build<IBattleStatsModeComponent>());
 			enginesRoot.AddComponent(container.Build<ISpectatorManager>());
 			enginesRoot.AddComponent(container.Build<IModeSwitchInput>());
-			enginesRoot.AddComponent(container.Build<FirstMoveHintComponent>());
-			enginesRoot.AddComponent(container.Build<MachineFactoryBehaviour>());
-			// Online, FirstMoveHintComponent and MachineFactoryBehaviour are added here and again
-			// after the if/else. Offline they are added only once.
 			enginesRoot.AddComponent(container.Build<PlayerLifeEvents>());
 
 			_entitiesManager = container.Inject(new EntitiesManager());
