@@ -232,10 +232,16 @@ internal sealed class RobotShopCommunityController : CollectorBase
         this.PreviewRobot(this.pendingPreviewRobot);
         this.pendingPreviewRobot = (RentalSlotData) null;
       }
-      // Refreshes the open model view with the selected robot. This throws if selectedIndex is
-      // beyond a list that has shrunk after a reload.
+      // Refreshes the open model view with the selected robot. A reload starts again at page 1,
+      // so pages are loaded until the list reaches the selected index again.
       if (!((Component) this.modelView).gameObject.activeSelf)
         return;
+      if ((int) this.selectedIndex >= this.robots.Count)
+      {
+        if (!this.reachedLastPage)
+          this.LoadNextPage();
+        return;
+      }
       this.modelView.ShowCommunityRobot(this.robots[(int) this.selectedIndex]);
     }
 

@@ -130,6 +130,21 @@ public class RobotShopTests : IDisposable
 	}
 
 	[Fact]
+	public void RentingARobotPastTheFirstPageShowsItRentedAfterTheReload()
+	{
+		backend.FillWallet("SC", 5);
+		Signal("RobotShopCommunityListView", 3u);
+		Signal("showMoreButton", ButtonType.ShowMoreRobot);
+		Signal("robotShopItem100", ButtonType.PreviewRobot);
+		Click("communityHireButton");
+		Signal("RobotShopTransactionView", ButtonType.Confirm);
+
+		Assert.Equal("Drone 101", backend.garage.rentals.Single(rental => rental.id == 401).name);
+		Assert.NotNull(GameObject.Find("communityReHireButton"));
+		Assert.Null(GameObject.Find("communityHireButton"));
+	}
+
+	[Fact]
 	public void TheGaragesBuyAndDeleteRentalButtonsReachTheShopsDialogs()
 	{
 		Click("GarageButton");

@@ -21,12 +21,12 @@ namespace Backend
 			public uint price;
 			public uint rentalPrice;
 			public double rentalHours;
-			public string description;
+			public string description = "";
 			public int robotClass;
 			public string creator;
 			public string thumbnail;
 			/// <summary>Each cube: its type id, then its grid x, y and z.</summary>
-			public List<int[]> cubes;
+			public List<int[]> cubes = new List<int[]>();
 		}
 
 		public List<ShopRobot> shopRobots;
