@@ -1047,8 +1047,9 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
     }
     private void OnScreenChanged(GuiScreens screen)
     {
-        // Only the Garage screen sets the reopen flag. Close clears it after using it.
-        if (screen == GuiScreens.Garage)
+        // Only the Garage screen shown while loading sets the reopen flag. Close clears it after
+        // using it.
+        if (screen == GuiScreens.Garage && IsOpen())
         {
             reopenGarageOnClose = true;
         }
