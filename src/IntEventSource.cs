@@ -49,25 +49,28 @@ internal sealed class IntEventSource : GameEventRelay, IServiceResponseEvents
 
     public void ReportSuccess(int id)
     {
-        if (onSuccess != null)
+        Action<int> listeners = onSuccess;
+        if (listeners != null)
         {
-            onSuccess(id);
+            listeners(id);
         }
     }
 
     public void ReportFailure(int id, uint errorCode)
     {
-        if (onFailure != null)
+        Action<int, uint> listeners = onFailure;
+        if (listeners != null)
         {
-            onFailure(id, errorCode);
+            listeners(id, errorCode);
         }
     }
 
     public void ReportTimeout(int id)
     {
-        if (onTimeout != null)
+        Action<int> listeners = onTimeout;
+        if (listeners != null)
         {
-            onTimeout(id);
+            listeners(id);
         }
     }
 }

@@ -574,9 +574,8 @@ public class OWRunTimeDataCollector : CollectorBase, ITickable
         {
             if (data.TargetKind == TargetType.TeamBase)
             {
-                // The side is decided from ShooterId here, while HandleTargetHealthChanged decides
-                // it from targetID.
-                if (TeamStateSource.IsOnLocalTeam(data.TargetKind, data.ShooterId))
+                // The side is decided from the base's own id, as HandleTargetHealthChanged does.
+                if (TeamStateSource.IsOnLocalTeam(data.TargetKind, data.TargetId))
                 {
                     numberOfDroidsInPlayerStackingRange = health;
                     numberOfDroidsInPlayerStackingRangeEnemies = health / 4;

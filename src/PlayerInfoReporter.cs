@@ -232,9 +232,10 @@ internal sealed class PlayerInfoReporter : CollectorBase
         {
             for (index = 0; index < InfoKeys.gov.Length; index++)
             {
-                // The indexer throws KeyNotFoundException if a listed slot has no entries in this
-                // build.
-                SetInfoKey(InfoKeys.gou, InfoKeys.gov[index], idsBySlot[InfoKeys.gov[index]]);
+                // A listed slot with no entries in this build sends an empty list.
+                string slotIds;
+                idsBySlot.TryGetValue(InfoKeys.gov[index], out slotIds);
+                SetInfoKey(InfoKeys.gou, InfoKeys.gov[index], slotIds ?? string.Empty);
             }
         }
         SetInfoKey(InfoKeys.gox, InfoKeys.goy, gameMode.ToString());

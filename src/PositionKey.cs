@@ -46,7 +46,7 @@ internal sealed class PositionKey
 
     public static bool operator ==(PositionKey left, PositionKey right)
     {
-        return left.HasSameOrdinal(right);
+        return object.Equals(left, right);
     }
 
     public static bool operator !=(PositionKey left, PositionKey right)

@@ -139,14 +139,14 @@ internal sealed class RobotShopDataService
                 break;
 
             case RobotShopTransactionType.Renew:
-                bool notEnoughRPRenew = transactionData.GetRobot().GetRentalPrice() > cubesAmount;
+                bool notEnoughRPRenew = transactionData.GetRobot().GetRenewalPrice() > cubesAmount;
                 if (notEnoughRPRenew)
                 {
-                    view.ShowNotEnoughRPDialog(transactionData.GetRobot().GetRentalPrice());
+                    view.ShowNotEnoughRPDialog(transactionData.GetRobot().GetRenewalPrice());
                 }
                 else
                 {
-                    view.ShowRentRenewConfirmationDialog(transactionData.GetRobot().GetRentalPrice());
+                    view.ShowRentRenewConfirmationDialog(transactionData.GetRobot().GetRenewalPrice());
                 }
                 break;
 

@@ -85,6 +85,8 @@ public class SmallPartsTests
 		Assert.True(first == second);
 		Assert.Equal(first.GetHashCode(), second.GetHashCode());
 		Assert.True(first != new PositionKey(5, first.GetOwner()));
+		Assert.False(first == null);
+		Assert.True(null != first);
 	}
 
 	[Fact]
