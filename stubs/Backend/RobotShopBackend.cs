@@ -60,7 +60,7 @@ namespace Backend
 			{
 				BitConverter.GetBytes((uint)robot.cubes[i][0]).CopyTo(data, i * 7);
 				for (int axis = 1; axis < 4; axis++)
-					data[i * 7 + 3 + axis] = (byte)(sbyte)robot.cubes[i][axis];
+					data[i * 7 + 3 + axis] = (byte)robot.cubes[i][axis];
 			}
 			return Message.Create(message.Type, data);
 		}
