@@ -23,7 +23,7 @@ internal sealed class LeavePlatoonRequest : OperationRequestBase, IAnswerOnCompl
         {
             GameStateHolder.nna = new PlatoonData();
         }
-        (slq as IServiceAnswer<PlatoonData>).succeed((PlatoonData)GameStateHolder.nna.Clone());
+        (_answer as IServiceAnswer<PlatoonData>).succeed((PlatoonData)GameStateHolder.nna.Clone());
     }
     protected override ExitGames.Client.Photon.OperationRequest CreateOperationRequest()
     {
@@ -31,7 +31,7 @@ internal sealed class LeavePlatoonRequest : OperationRequestBase, IAnswerOnCompl
     }
     public IServiceRequest SetAnswer(IServiceAnswer<PlatoonData> answer)
     {
-        slq = answer;
+        _answer = answer;
         return this;
     }
 }

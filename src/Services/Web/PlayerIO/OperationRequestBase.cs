@@ -10,7 +10,7 @@ namespace Services.Web.PlayerIO
 	/// </summary>
 	internal abstract class OperationRequestBase : IPhotonPeerListener
 	{
-		protected object slq;
+		protected object _answer;
 
 		readonly PlatoonOperationCode _errorCode;
 
@@ -40,13 +40,13 @@ namespace Services.Web.PlayerIO
 			if (response.ReturnCode == 0)
 				HandleResponse(response);
 			else
-				BaseService.Fail(slq, new ServiceBehaviour(_errorCode.ToString(), response.DebugMessage));
+				BaseService.Fail(_answer, new ServiceBehaviour(_errorCode.ToString(), response.DebugMessage));
 		}
 
 		public void OnStatusChanged(StatusCode statusCode)
 		{
 			if (statusCode == StatusCode.ExceptionOnConnect)
-				BaseService.Fail(slq, new ServiceBehaviour(_errorCode.ToString(), statusCode.ToString()));
+				BaseService.Fail(_answer, new ServiceBehaviour(_errorCode.ToString(), statusCode.ToString()));
 		}
 	}
 }
