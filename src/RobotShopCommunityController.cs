@@ -219,7 +219,7 @@ internal sealed class RobotShopCommunityController : CollectorBase
           this.robots.Add(robot);
         }
       }
-      this.communityListView.agsa(this.robots, !this.reachedLastPage);
+      this.communityListView.ShowRobots(this.robots, !this.reachedLastPage);
       this.Loading.NotifyLoadingDone();
       if (this.pendingPreviewRobot != null)
       {

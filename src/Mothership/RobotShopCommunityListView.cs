@@ -40,7 +40,7 @@ namespace Mothership
 			CommunityController.BindCommunityView(this);
 		}
 
-		internal void agsa(BigList<RentalSlotData> robots, bool showMore)
+		internal void ShowRobots(BigList<RentalSlotData> robots, bool showMore)
 		{
 			for (int i = 0; i < items.Count; i++)
 			{

@@ -31,12 +31,12 @@ namespace Mothership
 		/// <summary>
 		/// The featured robot shown; the community list shows none.
 		/// </summary>
-		internal MachineSummary agtl()
+		internal MachineSummary GetFastTrackRobot()
 		{
 			return null;
 		}
 
-		internal RentalSlotData agtj()
+		internal RentalSlotData GetCommunityRobot()
 		{
 			return robot;
 		}

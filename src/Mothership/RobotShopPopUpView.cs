@@ -87,9 +87,9 @@ namespace Mothership
 				RobotShopPopUpView.PopUpPanelKind kind = RobotShopPopUpView.PopUpPanelKind.None;
 				if (robotShopListItemView != null)
 				{
-					// An item with a agtl summary counts as featured; any other hovered item
+					// An item with a fast-track robot counts as featured; any other hovered item
 					// counts as community.
-					if (robotShopListItemView.agtl() != null)
+					if (robotShopListItemView.GetFastTrackRobot() != null)
 					{
 						kind = RobotShopPopUpView.PopUpPanelKind.FastTrack;
 					}
@@ -123,11 +123,11 @@ namespace Mothership
 				{
 					if (this._popUpVisibleType == RobotShopPopUpView.PopUpPanelKind.FastTrack)
 					{
-						this.fastTrackItemView.ShowFastTrackItem(robotShopListItemView.agtl());
+						this.fastTrackItemView.ShowFastTrackItem(robotShopListItemView.GetFastTrackRobot());
 					}
 					else if (this._popUpVisibleType == RobotShopPopUpView.PopUpPanelKind.Community)
 					{
-						this.communityItemView.ShowCommunityItem(robotShopListItemView.agtj());
+						this.communityItemView.ShowCommunityItem(robotShopListItemView.GetCommunityRobot());
 					}
 				}
 				this._currentItem = robotShopListItemView;
