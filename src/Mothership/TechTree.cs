@@ -33,14 +33,14 @@ namespace Mothership
 		{
 			isShown = true;
 			base.gameObject.SetActive(true);
-			TechTreeLayout componentInChildren = base.gameObject.GetComponentInChildren<TechTreeLayout>();
-			if (componentInChildren != null)
+			TechTreeLayout layout = base.gameObject.GetComponentInChildren<TechTreeLayout>();
+			if (layout != null)
 			{
-				componentInChildren.ShowTechTree();
+				layout.ShowTechTree();
 				// Runs a refresh that was asked for before the layout could be found.
 				if (pendingTechTreeUpdate)
 				{
-					componentInChildren.agyl();
+					layout.RefreshLayout();
 					pendingTechTreeUpdate = false;
 				}
 			}
@@ -63,10 +63,10 @@ namespace Mothership
 		/// </summary>
 		internal void RefreshLayout()
 		{
-			TechTreeLayout componentInChildren = base.gameObject.GetComponentInChildren<TechTreeLayout>();
-			if (componentInChildren != null)
+			TechTreeLayout layout = base.gameObject.GetComponentInChildren<TechTreeLayout>();
+			if (layout != null)
 			{
-				componentInChildren.agyl();
+				layout.RefreshLayout();
 			}
 			else
 			{

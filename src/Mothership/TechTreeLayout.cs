@@ -34,7 +34,7 @@ namespace Mothership
 		/// Puts each cube's button in the state the backend gave; an offer's deadline is counted
 		/// from now.
 		/// </summary>
-		internal void agyl()
+		internal void RefreshLayout()
 		{
 			for (int i = 0; i < _cubes.Length; i++)
 			{
@@ -90,7 +90,7 @@ namespace Mothership
 				button.SetActive(true);
 				_buttons.Add(button.GetComponent<TechTreeCubeButton>());
 			}
-			agyl();
+			RefreshLayout();
 		}
 	}
 }
