@@ -30,7 +30,7 @@ namespace Mothership
 
 		public UISprite fastTrackThumbnail;
 
-		private object _image;
+		private object _shownItem;
 
 		private Regex _framePrefixTrim = new Regex(StringPool.GetString(-685582667), RegexOptions.IgnorePatternWhitespace);
 
@@ -43,9 +43,9 @@ namespace Mothership
 
 		internal void ShowFastTrackItem(MachineSummary fastTrackRobot)
 		{
-			// _image records the robot now shown, so a thumbnail that arrives late for another
+			// _shownItem records the robot now shown, so a thumbnail that arrives late for another
 			// robot is ignored.
-			this._image = fastTrackRobot;
+			this._shownItem = fastTrackRobot;
 			this.title.text = fastTrackRobot.GetName();
 			this.tier.text = fastTrackRobot.GetCost().ToString();
 			this.description.text = fastTrackRobot.GetAuthor();
@@ -63,7 +63,7 @@ namespace Mothership
 			RobotShopPopUpItemView.ItemThumbnailContext context = new RobotShopPopUpItemView.ItemThumbnailContext();
 			context.item = community;
 			context.owner = this;
-			this._image = context.item;
+			this._shownItem = context.item;
 			this.title.text = context.item.gwf();
 			this.tier.text = context.item.gwl().ToString();
 			this.robotClass.text = this._framePrefixTrim.Replace(((RobotClass)context.item.gwp()).ToString(), StringPool.GetString(-685625722));
@@ -80,9 +80,9 @@ namespace Mothership
 		/// Drops images for items that are no longer displayed, since the pointer may have moved on
 		/// before loading finished.
 		/// </summary>
-		private void OnImageLoaded(object deferredImage, Texture2D image)
+		private void OnImageLoaded(object requestedItem, Texture2D image)
 		{
-			if (deferredImage != this._image)
+			if (requestedItem != this._shownItem)
 			{
 				return;
 			}

@@ -51,14 +51,8 @@ namespace Mothership
 		private void Start()
 		{
 			this._uiCamera = UICamera.mainCamera;
-			UIPanel uIPanel = this.fastTrackContentPanel;
-			float num = 0f;
-			this.fastTrackArrowPanel.alpha = num;
-			uIPanel.alpha = num;
-			UIPanel uIPanel2 = this.communityContentPanel;
-			num = 0f;
-			this.communityArrowPanel.alpha = num;
-			uIPanel2.alpha = num;
+			this.fastTrackContentPanel.alpha = this.fastTrackArrowPanel.alpha = 0f;
+			this.communityContentPanel.alpha = this.communityArrowPanel.alpha = 0f;
 			this.fastTrackContentPanel.gameObject.SetActive(true);
 			this.fastTrackArrowPanel.gameObject.SetActive(true);
 			this.communityContentPanel.gameObject.SetActive(true);
@@ -155,18 +149,12 @@ namespace Mothership
 			if (transitionState.isAnimating)
 			{
 				float alpha = contentPanel.alpha;
-				float num = Mathf.MoveTowards(alpha, transitionState.targetAlpha, Time.deltaTime * 3f);
-				UIPanel uIPanel = contentPanel;
-				float alpha2 = num;
-				arrowPanel.alpha = alpha2;
-				uIPanel.alpha = alpha2;
-				transitionState.isAnimating = (0.01f < Mathf.Abs(num - alpha));
+				float newAlpha = Mathf.MoveTowards(alpha, transitionState.targetAlpha, Time.deltaTime * 3f);
+				contentPanel.alpha = arrowPanel.alpha = newAlpha;
+				transitionState.isAnimating = (0.01f < Mathf.Abs(newAlpha - alpha));
 				if (!transitionState.isAnimating)
 				{
-					UIPanel uIPanel2 = contentPanel;
-					alpha2 = transitionState.targetAlpha;
-					arrowPanel.alpha = alpha2;
-					uIPanel2.alpha = alpha2;
+					contentPanel.alpha = arrowPanel.alpha = transitionState.targetAlpha;
 				}
 			}
 		}
@@ -178,45 +166,44 @@ namespace Mothership
 		private void updatePopUp(UIPanel contentPanel, UIPanel arrowPanel, UISprite contentMask, UISprite arrowMask)
 		{
 			// Example: on a 1920x1080 screen, a mouse at (1500, 300) gives (540, -240).
-			Vector3 vector = new Vector3(Input.mousePosition.x - Screen.width / 2, Input.mousePosition.y - Screen.height / 2, arrowPanel.transform.localPosition.z);
-			bool flag = Input.mousePosition.x <= Screen.width / 2;
-			bool flag2 = Input.mousePosition.y <= Screen.height / 2;
-			Vector3 position = vector;
-			float y = position.y;
+			Vector3 fromCentre = new Vector3(Input.mousePosition.x - Screen.width / 2, Input.mousePosition.y - Screen.height / 2, arrowPanel.transform.localPosition.z);
+			bool leftHalf = Input.mousePosition.x <= Screen.width / 2;
+			bool lowerHalf = Input.mousePosition.y <= Screen.height / 2;
+			Vector3 position = fromCentre;
 			float height;
-			if (flag2)
+			if (lowerHalf)
 			{
 				// The arrow is offset half its height toward the pop-up and turned 180 degrees
 				// when the cursor is in the lower half, so it points down at the cursor.
-				height = (float)arrowMask.height * 0.5f;
+				height = arrowMask.height * 0.5f;
 			}
 			else
 			{
-				height = -(float)arrowMask.height * 0.5f;
+				height = -arrowMask.height * 0.5f;
 			}
-			position.y = y + height;
+			position.y += height;
 			arrowPanel.transform.localPosition = position;
-			if (flag && flag2)
+			if (leftHalf && lowerHalf)
 			{
 				arrowPanel.transform.localEulerAngles = new Vector3(0f, 0f, 180f);
 				// In the lower half the content sits above the cursor, raised by its own height.
 				// The horizontal offset is mirrored so the content stays toward the screen centre.
-				contentPanel.transform.localPosition = vector + new Vector3(this.panelOffsetAbove.x, (float)contentMask.height + this.panelOffsetAbove.y, 0f);
+				contentPanel.transform.localPosition = fromCentre + new Vector3(this.panelOffsetAbove.x, contentMask.height + this.panelOffsetAbove.y, 0f);
 			}
-			if (!flag && flag2)
+			if (!leftHalf && lowerHalf)
 			{
 				arrowPanel.transform.localEulerAngles = new Vector3(0f, 0f, 180f);
-				contentPanel.transform.localPosition = vector + new Vector3(-this.panelOffsetAbove.x, (float)contentMask.height + this.panelOffsetAbove.y, 0f);
+				contentPanel.transform.localPosition = fromCentre + new Vector3(-this.panelOffsetAbove.x, contentMask.height + this.panelOffsetAbove.y, 0f);
 			}
-			if (flag && !flag2)
+			if (leftHalf && !lowerHalf)
 			{
 				arrowPanel.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
-				contentPanel.transform.localPosition = vector + new Vector3(this.panelOffsetBelow.x, -this.panelOffsetBelow.y, 0f);
+				contentPanel.transform.localPosition = fromCentre + new Vector3(this.panelOffsetBelow.x, -this.panelOffsetBelow.y, 0f);
 			}
-			if (!flag && !flag2)
+			if (!leftHalf && !lowerHalf)
 			{
 				arrowPanel.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
-				contentPanel.transform.localPosition = vector + new Vector3(-this.panelOffsetBelow.x, -this.panelOffsetBelow.y, 0f);
+				contentPanel.transform.localPosition = fromCentre + new Vector3(-this.panelOffsetBelow.x, -this.panelOffsetBelow.y, 0f);
 			}
 		}
 
