@@ -119,8 +119,7 @@ namespace Mothership
 			fastTrackPanel.SetActive(true);
 			fastTrackTopLeftAnchor.SetActive(true);
 			communityPanel.SetActive(false);
-			bool flag = !string.IsNullOrEmpty(fastTrackRobot.GetCreator());
-			if (flag)
+			if (!string.IsNullOrEmpty(fastTrackRobot.GetCreator()))
 			{
 				fastTrackBuyButton.gameObject.GetComponent<UIGenericButtonBroadcaster>().buttonType = ButtonType.SelectFeature;
 				fastTrackRobotGC.text = string.Empty;

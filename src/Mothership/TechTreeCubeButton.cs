@@ -159,8 +159,7 @@ namespace Mothership
 			if (state != TechTreeCubeButton.CubeVisualState.Unlockable)
 			{
 				createAndAttachItemState(unlockableState);
-				UIGenericButtonBroadcaster uIGenericButtonBroadcaster = createdState.GetComponent<UIGenericButtonBroadcaster>();
-				uIGenericButtonBroadcaster.listener = base.transform;
+				createdState.GetComponent<UIGenericButtonBroadcaster>().listener = base.transform;
 				state = TechTreeCubeButton.CubeVisualState.Unlockable;
 			}
 		}
@@ -216,14 +215,14 @@ namespace Mothership
 		/// </summary>
 		private void updatePremiumCountdown(double secondsInterval)
 		{
-			int num = (int)secondsInterval / 3600;
-			int num2 = (int)secondsInterval / 60;
-			int num3 = (int)secondsInterval;
-			int num4 = num2 - num * 60;
-			int num5 = num3 - num2 * 60;
+			int hours = (int)secondsInterval / 3600;
+			int totalMinutes = (int)secondsInterval / 60;
+			int totalSeconds = (int)secondsInterval;
+			int minutes = totalMinutes - hours * 60;
+			int seconds = totalSeconds - totalMinutes * 60;
 			if (createdState != null && createdState.premiumCountdown != null)
 			{
-				createdState.premiumCountdown.text = num.ToString(StringPool.GetString(-685582760)) + StringPool.GetString(-685616991) + num4.ToString(StringPool.GetString(-685582760)) + StringPool.GetString(-685616991) + num5.ToString(StringPool.GetString(-685582760));
+				createdState.premiumCountdown.text = hours.ToString(StringPool.GetString(-685582760)) + StringPool.GetString(-685616991) + minutes.ToString(StringPool.GetString(-685582760)) + StringPool.GetString(-685616991) + seconds.ToString(StringPool.GetString(-685582760));
 			}
 		}
 
@@ -237,8 +236,7 @@ namespace Mothership
 			{
 				UnityEngine.Object.Destroy(createdState.gameObject);
 			}
-			GameObject gameObject = GameObjectFactory.Build(prefab);
-			createdState = gameObject.GetComponent<TechTreeItemState>();
+			createdState = GameObjectFactory.Build(prefab).GetComponent<TechTreeItemState>();
 			createdState.transform.parent = base.transform;
 			createdState.transform.localScale = Vector3.one;
 			createdState.transform.localPosition = Vector3.zero;
