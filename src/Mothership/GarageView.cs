@@ -147,8 +147,7 @@ namespace Mothership
         public void OnDependenciesInjected()
         {
             this.GarageController.SetGarageView(this);
-            UIEventListener component = this.robotNameInput.GetComponent<UIEventListener>();
-            component.onSelect = new UIEventListener.BoolDelegate(this.GarageController.SetNameInputFocus);
+            this.robotNameInput.GetComponent<UIEventListener>().onSelect = new UIEventListener.BoolDelegate(this.GarageController.SetNameInputFocus);
             this.countdownTask = TaskRunner.Instance.CreateTask(this.CountdownRoutine());
             this.countdownTask.Start();
             // Tier rankings replace the default bounds once loaded. Tier numbers are 1-based, so
@@ -299,7 +298,7 @@ namespace Mothership
                     for (uint slotId = 0; slotId < this.ownedSlotCount; slotId++)
                     {
                         int index = (int) slotId;
-                        GameObject slotObject = UnityEngine.Object.Instantiate(this.garageSlotObject) as GameObject;
+                        GameObject slotObject = UnityEngine.Object.Instantiate(this.garageSlotObject);
                         slotObject.transform.parent = this.garageSlotObject.transform.parent;
                         GarageSlot component = slotObject.GetComponent<GarageSlot>();
                         slotObject.transform.localPosition = localPosition;
@@ -341,7 +340,7 @@ namespace Mothership
                     // Selection is deferred to LateUpdate so the new toggle buttons exist before
                     // the group selects one; it is applied only once slotToSelect is non-null.
                     this.selectPending = true;
-                    GameObject newSlotObject = UnityEngine.Object.Instantiate(this.buyNewGarageSlotObject) as GameObject;
+                    GameObject newSlotObject = UnityEngine.Object.Instantiate(this.buyNewGarageSlotObject);
                     newSlotObject.transform.parent = this.buyNewGarageSlotObject.transform.parent;
                     this.newGarageButton = newSlotObject.GetComponent<NewGarageButton>();
                     this.SetNewGarageSlotPrice(newSlotPrice);
@@ -356,7 +355,7 @@ namespace Mothership
                         // button index equals ownedSlotCount while its slots index is one higher.
                         int buttonIndex = ((int) this.ownedSlotCount) + rentalNumber;
                         rentalNumber++;
-                        GameObject rentalObject = UnityEngine.Object.Instantiate(this.rentalSlotObject) as GameObject;
+                        GameObject rentalObject = UnityEngine.Object.Instantiate(this.rentalSlotObject);
                         rentalObject.transform.parent = this.garageSlotObject.transform.parent;
                         GarageSlot rentalSlot = rentalObject.GetComponent<GarageSlot>();
                         rentalObject.transform.localPosition = localPosition;
@@ -396,7 +395,7 @@ namespace Mothership
                             }
                         }
                     }
-                    GameObject buyRentalObject = UnityEngine.Object.Instantiate(this.buyRentalSlotObject) as GameObject;
+                    GameObject buyRentalObject = UnityEngine.Object.Instantiate(this.buyRentalSlotObject);
                     buyRentalObject.SetActive(false);
                     buyRentalObject.transform.parent = this.buyRentalSlotObject.transform.parent;
                     buyRentalObject.transform.localPosition = localPosition;
@@ -424,8 +423,7 @@ namespace Mothership
                     }
                     else
                     {
-                        int currentIndex = (int) selectedSlot;
-                        this.SetCurrentGarageData(selectedSlot, ownedSlots[currentIndex]);
+                        this.SetCurrentGarageData(selectedSlot, ownedSlots[(int) selectedSlot]);
                     }
                 }
             }
