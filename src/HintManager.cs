@@ -8,21 +8,21 @@ using Svelto.Ticker;
 /// </summary>
 internal sealed class HintManager : ITickable
 {
-	public readonly List<Hint> wjp = new List<Hint>();
+	public readonly List<Hint> hints = new List<Hint>();
 
 	public HintManager()
 	{
 		foreach (HintType type in System.Enum.GetValues(typeof(HintType)))
-			wjp.Add(new Hint(type, type));
-		wjp[0].IsActive = true;
+			hints.Add(new Hint(type, type));
+		hints[0].IsActive = true;
 	}
 
 	/// <summary>
 	/// Whether a hint still waits on the event.
 	/// </summary>
-	public bool wku(HintType type)
+	public bool IsPending(HintType type)
 	{
-		foreach (Hint hint in wjp)
+		foreach (Hint hint in hints)
 		{
 			if (!hint.IsDone && hint.IsOfType(type))
 				return true;
@@ -33,17 +33,17 @@ internal sealed class HintManager : ITickable
 	/// <summary>
 	/// Whether no hint waits on the event any more.
 	/// </summary>
-	public bool wkw(HintType type)
+	public bool IsCompleted(HintType type)
 	{
-		return !wku(type);
+		return !IsPending(type);
 	}
 
 	/// <summary>
 	/// Reports the event: the hints waiting on it are done.
 	/// </summary>
-	public void wkv(HintType type, int value)
+	public void Report(HintType type, int value)
 	{
-		foreach (Hint hint in wjp)
+		foreach (Hint hint in hints)
 		{
 			if (!hint.IsDone && hint.IsOfType(type))
 			{
@@ -56,8 +56,8 @@ internal sealed class HintManager : ITickable
 
 	public void Tick(float deltaSec)
 	{
-		wjp.RemoveAll(delegate(Hint hint) { return hint.IsDone; });
-		if (wjp.Count > 0)
-			wjp[0].IsActive = true;
+		hints.RemoveAll(delegate(Hint hint) { return hint.IsDone; });
+		if (hints.Count > 0)
+			hints[0].IsActive = true;
 	}
 }

@@ -7,7 +7,7 @@ internal sealed class HintTypeEvents
 {
 	Action<HintType> _onHintType = delegate { };
 
-	public void hkn(Action<HintType> listener)
+	public void AddListener(Action<HintType> listener)
 	{
 		_onHintType += listener;
 	}

@@ -339,62 +339,62 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
     public void OnDependenciesInjected()
     {
       // Hints of type Always are advanced once at start-up, before any listener is attached.
-      this.Hints.wkv(HintType.Always, -1);
+      this.Hints.Report(HintType.Always, -1);
       // Each subscription is guarded both by whether the hint is still pending and by whether its
       // source was injected, so a missing presenter just leaves that hint untracked.
-      if (this.Hints.wku(HintType.EnterSimulation) && this.WorldSwitch != null)
+      if (this.Hints.IsPending(HintType.EnterSimulation) && this.WorldSwitch != null)
         this.WorldSwitch.OnWorldIsSwitching.Add((System.Collections.IEnumerator) this.WaitForEnterSimulation());
-      if (this.Hints.wku(HintType.ReturnToWorkshop) && this.WorldSwitch != null)
+      if (this.Hints.IsPending(HintType.ReturnToWorkshop) && this.WorldSwitch != null)
         this.WorldSwitch.OnWorldIsSwitching.Add((System.Collections.IEnumerator) this.WaitForReturnToWorkshop());
-      if (this.Hints.wku(HintType.DriverSeatIsPlaced) && this.CubeEvents != null)
+      if (this.Hints.IsPending(HintType.DriverSeatIsPlaced) && this.CubeEvents != null)
         this.CubeEvents.SubscribeCubeChanged(new Action<Cube>(this.OnDriverSeatPlaced));
-      if (this.Hints.wku(HintType.DriverSeatIsDeleted) && this.CubeEvents != null)
+      if (this.Hints.IsPending(HintType.DriverSeatIsDeleted) && this.CubeEvents != null)
         this.CubeEvents.SubscribeCubeSelected(new Action<Cube>(this.OnDriverSeatDeleted));
       // Placement events get a second listener here, separate from the driver seat one, so each
       // can unsubscribe on its own.
-      if (this.Hints.wku(HintType.PlaceAnyCube) && this.CubeEvents != null)
+      if (this.Hints.IsPending(HintType.PlaceAnyCube) && this.CubeEvents != null)
         this.CubeEvents.SubscribeCubeChanged(new Action<Cube>(this.OnCubePlaced));
-      if (this.Hints.wku(HintType.DeleteAnyCube) && this.CubeEvents != null)
+      if (this.Hints.IsPending(HintType.DeleteAnyCube) && this.CubeEvents != null)
         this.CubeEvents.SubscribeCubeSelected(new Action<Cube>(this.OnCubeDeleted));
-      if (this.Hints.wku(HintType.OpenCubeSelector) && this.CubeSelector != null)
+      if (this.Hints.IsPending(HintType.OpenCubeSelector) && this.CubeSelector != null)
         this.CubeSelector.jka(new Action(this.OnCubeSelectorOpened));
-      if (this.Hints.wku(HintType.OpenDepot) && this.Depot != null)
+      if (this.Hints.IsPending(HintType.OpenDepot) && this.Depot != null)
         this.Depot.rqz(new Action(this.OnDepotOpened));
-      if (this.Hints.wku(HintType.OpenTechTree) && this.TechTree != null)
+      if (this.Hints.IsPending(HintType.OpenTechTree) && this.TechTree != null)
         this.TechTree.obd(new Action(this.OnTechTreeOpened));
-      if (this.Hints.wku(HintType.OpenGarage) && this.Garage != null)
+      if (this.Hints.IsPending(HintType.OpenGarage) && this.Garage != null)
         this.Garage.abgt(new Action(this.OnGarageOpened));
-      if (this.Hints.wku(HintType.OpenGalaxyShop) && this.GalaxyShop != null)
+      if (this.Hints.IsPending(HintType.OpenGalaxyShop) && this.GalaxyShop != null)
         this.GalaxyShop.AddPurchaseSuccessListener(new Action(this.OnGalaxyShopOpened));
-      if (this.Hints.wku(HintType.PurchaseCube) && this.CubePurchase != null)
+      if (this.Hints.IsPending(HintType.PurchaseCube) && this.CubePurchase != null)
         this.CubePurchase.cid(new Action(this.OnCubePurchased));
-      if (this.Hints.wku(HintType.SelectRotateableCube) && this.CubeHolder != null)
+      if (this.Hints.IsPending(HintType.SelectRotateableCube) && this.CubeHolder != null)
         this.CubeHolder.OnCubeSelectedChanged += new Action<CubeTypeID>(this.OnRotateableCubeSelected);
-      if (this.Hints.wku(HintType.SelectNonRotateableCube) && this.CubeHolder != null)
+      if (this.Hints.IsPending(HintType.SelectNonRotateableCube) && this.CubeHolder != null)
         this.CubeHolder.OnCubeSelectedChanged += new Action<CubeTypeID>(this.OnNonRotateableCubeSelected);
-      if (this.Hints.wku(HintType.SelectACube) && this.CubeHolder != null)
+      if (this.Hints.IsPending(HintType.SelectACube) && this.CubeHolder != null)
         this.CubeHolder.OnCubeSelectedChanged += new Action<CubeTypeID>(this.OnCubeSelected);
-      if (this.Hints.wku(HintType.CauseDamage) && this.DamageEvents != null)
+      if (this.Hints.IsPending(HintType.CauseDamage) && this.DamageEvents != null)
         this.DamageEvents.eay(new Action<int, FasterList<Cube>, bool>(this.OnDamageCaused));
-      if (this.Hints.wku(HintType.AttemptPlaceCube_NoneLeft) && this.PlacementEvents != null)
+      if (this.Hints.IsPending(HintType.AttemptPlaceCube_NoneLeft) && this.PlacementEvents != null)
         this.PlacementEvents.wtc(new Action<CubeTypeID>(this.OnPlaceCubeNoneLeft));
-      if (this.Hints.wku(HintType.AttemptPlaceCube_DuplicateDrivingSeat) && this.PlacementEvents != null)
+      if (this.Hints.IsPending(HintType.AttemptPlaceCube_DuplicateDrivingSeat) && this.PlacementEvents != null)
         this.PlacementEvents.wtg(new Action(this.OnPlaceCubeDuplicateDrivingSeat));
-      if (this.Hints.wku(HintType.AttemptPlaceCube_MultipleGunTypes) && this.PlacementEvents != null)
+      if (this.Hints.IsPending(HintType.AttemptPlaceCube_MultipleGunTypes) && this.PlacementEvents != null)
         this.PlacementEvents.wti(new Action(this.OnPlaceCubeMultipleGunTypes));
-      if (this.Hints.wku(HintType.PlayerIsShot) && this.PlayerHits != null)
+      if (this.Hints.IsPending(HintType.PlayerIsShot) && this.PlayerHits != null)
         this.PlayerHits.OnPlayerHit(new Action<int, FasterList<Cube>, bool>(this.OnPlayerShot));
-      if (this.Hints.wku(HintType.OpenTopBar) && this.TopBar != null)
+      if (this.Hints.IsPending(HintType.OpenTopBar) && this.TopBar != null)
         this.TopBar.ibm(new Action(this.OnTopBarOpened));
-      if (this.Hints.wku(HintType.CloseTopBar) && this.TopBar != null)
+      if (this.Hints.IsPending(HintType.CloseTopBar) && this.TopBar != null)
         this.TopBar.ibo(new Action(this.OnTopBarClosed));
       // Unlike the other subscriptions, this one has no null check on BuildMode.
-      if (this.Hints.wku(HintType.EnterBuildMode))
+      if (this.Hints.IsPending(HintType.EnterBuildMode))
         this.BuildMode.AddScreenChangedListener(new Action(this.OnBuildModeEntered));
       // Hint types raised directly by other code are forwarded without any pending check.
       if (this.HintTypes == null)
         return;
-      this.HintTypes.hkn(new Action<HintType>(this.OnHintTypeTriggered));
+      this.HintTypes.AddListener(new Action<HintType>(this.OnHintTypeTriggered));
     }
 
     /// <summary>
@@ -403,7 +403,7 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
     /// </summary>
     public void TrackWeaponShots(BaseWeapon[] weapons)
     {
-      if (!this.Hints.wku(HintType.ShootWeapon))
+      if (!this.Hints.IsPending(HintType.ShootWeapon))
         return;
       for (int index = 0; index < weapons.Length; ++index)
         weapons[index].__n4d99b9c3aae23d2cc9eda73d().ktp(new Action<int>(this.OnWeaponShot));
@@ -415,10 +415,10 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
     /// </summary>
     public void RefreshSelfShownHints(int value)
     {
-      foreach (Hint hint in this.Hints.wjp)
+      foreach (Hint hint in this.Hints.hints)
       {
         if (hint.IsActive && (hint.DisplayUntilEvent == HintType.SelfShown || hint.PauseAfterEvent == HintType.SelfShown))
-          this.Hints.wkv(HintType.SelfShown, value);
+          this.Hints.Report(HintType.SelfShown, value);
       }
     }
 
@@ -429,10 +429,10 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
     public void HandleEditingInput(InputEditingData a)
     {
       if ((double) a[EditingInputAxis.MULTIPLIER_AND_TOGGLE_CURSOR] != 0.0)
-        this.Hints.wkv(HintType.ShowCursorInBuildMode, -1);
-      for (int index = 0; index < this.Hints.wjp.Count; ++index)
+        this.Hints.Report(HintType.ShowCursorInBuildMode, -1);
+      for (int index = 0; index < this.Hints.hints.Count; ++index)
       {
-        if (this.Hints.wjp[index].IsOfType(HintType.ShowCursorInBuildMode))
+        if (this.Hints.hints[index].IsOfType(HintType.ShowCursorInBuildMode))
           return;
       }
       this.EntityContext.RemoveComponent(this);
@@ -442,22 +442,22 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
     {
       if ((double) a[CharacterInputAxis.HORIZONTAL] != 0.0 || (double) a[CharacterInputAxis.VERTICAL] != 0.0)
       {
-        this.Hints.wkv(HintType.CharacterMove, -1);
-        this.Hints.wkv(HintType.MachineMove, -1);
+        this.Hints.Report(HintType.CharacterMove, -1);
+        this.Hints.Report(HintType.MachineMove, -1);
       }
       if ((double) a[CharacterInputAxis.JUMP] != 0.0)
-        this.Hints.wkv(HintType.CharacterJump, -1);
+        this.Hints.Report(HintType.CharacterJump, -1);
       if ((double) a[CharacterInputAxis.CROUCH] != 0.0)
-        this.Hints.wkv(HintType.CharacterCrouch, -1);
+        this.Hints.Report(HintType.CharacterCrouch, -1);
       if ((double) a[CharacterInputAxis.MOUSE_X] != 0.0 || (double) a[CharacterInputAxis.MOUSE_Y] != 0.0)
-        this.Hints.wkv(HintType.MoveMouseToLook, -1);
+        this.Hints.Report(HintType.MoveMouseToLook, -1);
       // The component stays registered while any movement, look or rotate hint is still listed.
       // Once all are gone it removes itself.
-      if (this.Hints.wjp == null)
+      if (this.Hints.hints == null)
         return;
-      for (int index = 0; index < this.Hints.wjp.Count; ++index)
+      for (int index = 0; index < this.Hints.hints.Count; ++index)
       {
-        if (this.Hints.wjp[index].IsOfType(HintType.CharacterMove) || this.Hints.wjp[index].IsOfType(HintType.MachineMove) || (this.Hints.wjp[index].IsOfType(HintType.CharacterJump) || this.Hints.wjp[index].IsOfType(HintType.CharacterCrouch)) || (this.Hints.wjp[index].IsOfType(HintType.MoveMouseToLook) || this.Hints.wjp[index].IsOfType(HintType.RotateCube)))
+        if (this.Hints.hints[index].IsOfType(HintType.CharacterMove) || this.Hints.hints[index].IsOfType(HintType.MachineMove) || (this.Hints.hints[index].IsOfType(HintType.CharacterJump) || this.Hints.hints[index].IsOfType(HintType.CharacterCrouch)) || (this.Hints.hints[index].IsOfType(HintType.MoveMouseToLook) || this.Hints.hints[index].IsOfType(HintType.RotateCube)))
           return;
       }
       this.EntityContext.RemoveComponent(this);
@@ -468,7 +468,7 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
       // Only a nonzero wheel delta counts as rotating a cube.
       if ((double) a == 0.0)
         return;
-      this.Hints.wkv(HintType.RotateCube, -1);
+      this.Hints.Report(HintType.RotateCube, -1);
     }
 
     /// <summary>
@@ -478,14 +478,14 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
     public IEnumerator WaitForEnterSimulation()
     {
       if (BattleFlags.vri)
-        this.Hints.wkv(HintType.EnterSimulation, -1);
+        this.Hints.Report(HintType.EnterSimulation, -1);
       yield return null;
     }
 
     public IEnumerator WaitForReturnToWorkshop()
     {
       if (!BattleFlags.vri)
-        this.Hints.wkv(HintType.ReturnToWorkshop, -1);
+        this.Hints.Report(HintType.ReturnToWorkshop, -1);
       yield return null;
     }
 
@@ -497,8 +497,8 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
     {
       if (!this.CubeRules.aaaa(cube.zgg().cubeType))
         return;
-      this.Hints.wkv(HintType.DriverSeatIsPlaced, -1);
-      if (!this.Hints.wkw(HintType.DriverSeatIsPlaced))
+      this.Hints.Report(HintType.DriverSeatIsPlaced, -1);
+      if (!this.Hints.IsCompleted(HintType.DriverSeatIsPlaced))
         return;
       this.CubeEvents.UnsubscribeCubeChanged(new Action<Cube>(this.OnDriverSeatPlaced));
     }
@@ -507,8 +507,8 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
     {
       if (!this.CubeRules.aaaa(cube.zgg().cubeType))
         return;
-      this.Hints.wkv(HintType.DriverSeatIsDeleted, -1);
-      if (!this.Hints.wkw(HintType.DriverSeatIsDeleted))
+      this.Hints.Report(HintType.DriverSeatIsDeleted, -1);
+      if (!this.Hints.IsCompleted(HintType.DriverSeatIsDeleted))
         return;
       this.CubeEvents.UnsubscribeCubeSelected(new Action<Cube>(this.OnDriverSeatDeleted));
     }
@@ -519,80 +519,80 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
     /// </summary>
     public void OnCubePlaced(Cube cube)
     {
-      this.Hints.wkv(HintType.PlaceAnyCube, -1);
-      if (!this.Hints.wkw(HintType.PlaceAnyCube))
+      this.Hints.Report(HintType.PlaceAnyCube, -1);
+      if (!this.Hints.IsCompleted(HintType.PlaceAnyCube))
         return;
       this.CubeEvents.UnsubscribeCubeChanged(new Action<Cube>(this.OnCubePlaced));
     }
 
     public void OnCubeDeleted(Cube cube)
     {
-      this.Hints.wkv(HintType.DeleteAnyCube, -1);
-      if (!this.Hints.wkw(HintType.DeleteAnyCube))
+      this.Hints.Report(HintType.DeleteAnyCube, -1);
+      if (!this.Hints.IsCompleted(HintType.DeleteAnyCube))
         return;
       this.CubeEvents.UnsubscribeCubeSelected(new Action<Cube>(this.OnCubeDeleted));
     }
 
     public void OnCubeSelectorOpened()
     {
-      this.Hints.wkv(HintType.OpenCubeSelector, -1);
-      if (!this.Hints.wkw(HintType.OpenCubeSelector))
+      this.Hints.Report(HintType.OpenCubeSelector, -1);
+      if (!this.Hints.IsCompleted(HintType.OpenCubeSelector))
         return;
       this.CubeSelector.jkb(new Action(this.OnCubeSelectorOpened));
     }
 
     public void OnDepotOpened()
     {
-      this.Hints.wkv(HintType.OpenDepot, -1);
-      if (!this.Hints.wkw(HintType.OpenDepot))
+      this.Hints.Report(HintType.OpenDepot, -1);
+      if (!this.Hints.IsCompleted(HintType.OpenDepot))
         return;
       this.Depot.rra(new Action(this.OnDepotOpened));
     }
 
     public void OnTechTreeOpened()
     {
-      this.Hints.wkv(HintType.OpenTechTree, -1);
-      if (!this.Hints.wkw(HintType.OpenTechTree))
+      this.Hints.Report(HintType.OpenTechTree, -1);
+      if (!this.Hints.IsCompleted(HintType.OpenTechTree))
         return;
       this.TechTree.obe(new Action(this.OnTechTreeOpened));
     }
 
     public void OnGarageOpened()
     {
-      this.Hints.wkv(HintType.OpenGarage, -1);
-      if (!this.Hints.wkw(HintType.OpenGarage))
+      this.Hints.Report(HintType.OpenGarage, -1);
+      if (!this.Hints.IsCompleted(HintType.OpenGarage))
         return;
       this.Garage.abgu(new Action(this.OnGarageOpened));
     }
 
     public void OnTopBarOpened()
     {
-      this.Hints.wkv(HintType.OpenTopBar, -1);
-      if (!this.Hints.wkw(HintType.OpenTopBar))
+      this.Hints.Report(HintType.OpenTopBar, -1);
+      if (!this.Hints.IsCompleted(HintType.OpenTopBar))
         return;
       this.TopBar.ibn(new Action(this.OnTopBarOpened));
     }
 
     public void OnTopBarClosed()
     {
-      this.Hints.wkv(HintType.CloseTopBar, -1);
-      if (!this.Hints.wkw(HintType.CloseTopBar))
+      this.Hints.Report(HintType.CloseTopBar, -1);
+      if (!this.Hints.IsCompleted(HintType.CloseTopBar))
         return;
       this.TopBar.ibp(new Action(this.OnTopBarClosed));
     }
 
     public void OnGalaxyShopOpened()
     {
-      this.Hints.wkv(HintType.OpenGalaxyShop, -1);
-      if (!this.Hints.wkw(HintType.OpenGalaxyShop))
+      this.Hints.Report(HintType.OpenGalaxyShop, -1);
+      if (!this.Hints.IsCompleted(HintType.OpenGalaxyShop))
         return;
       this.GalaxyShop.AddPurchaseFailureListener(new Action(this.OnGalaxyShopOpened));
     }
 
     public void OnCubePurchased()
     {
-      this.Hints.wkv(HintType.PurchaseCube, -1);
-      if (!this.Hints.wkw(HintType.PurchaseCube))
+      this.Hints.Report(HintType.PurchaseCube, -1);
+      if (!this.Hints.IsCompleted(HintType.PurchaseCube))
         return;
       this.CubePurchase.cie(new Action(this.OnCubePurchased));
     }
@@ -605,8 +605,8 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
     {
       if (!this.CubeCatalog.CubeTypeDataOf(cubeType).cubeData.canRotate)
         return;
-      this.Hints.wkv(HintType.SelectRotateableCube, -1);
-      if (!this.Hints.wkw(HintType.SelectRotateableCube))
+      this.Hints.Report(HintType.SelectRotateableCube, -1);
+      if (!this.Hints.IsCompleted(HintType.SelectRotateableCube))
         return;
       // Removing with a new delegate works because delegates bound to the same instance and method
       // compare equal.
@@ -617,16 +617,16 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
     {
       if (this.CubeCatalog.CubeTypeDataOf(cubeType).cubeData.canRotate)
         return;
-      this.Hints.wkv(HintType.SelectNonRotateableCube, -1);
-      if (!this.Hints.wkw(HintType.SelectNonRotateableCube))
+      this.Hints.Report(HintType.SelectNonRotateableCube, -1);
+      if (!this.Hints.IsCompleted(HintType.SelectNonRotateableCube))
         return;
       this.CubeHolder.OnCubeSelectedChanged -= new Action<CubeTypeID>(this.OnNonRotateableCubeSelected);
     }
 
     public void OnCubeSelected(CubeTypeID cubeType)
     {
-      this.Hints.wkv(HintType.SelectACube, -1);
-      if (!this.Hints.wkw(HintType.SelectACube))
+      this.Hints.Report(HintType.SelectACube, -1);
+      if (!this.Hints.IsCompleted(HintType.SelectACube))
         return;
       this.CubeHolder.OnCubeSelectedChanged -= new Action<CubeTypeID>(this.OnCubeSelected);
     }
@@ -638,8 +638,8 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
     {
       if (!this.ShootTriggers.vlb(shooterId))
         return;
-      this.Hints.wkv(HintType.ShootWeapon, -1);
-      if (!this.Hints.wkw(HintType.ShootWeapon))
+      this.Hints.Report(HintType.ShootWeapon, -1);
+      if (!this.Hints.IsCompleted(HintType.ShootWeapon))
         return;
       // After completion, every weapon under the shooter's player machine is unhooked, not just
       // the one that fired.
@@ -650,40 +650,40 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
 
     public void OnDamageCaused(int shooterId, FasterList<Cube> cubes, bool isLocal)
     {
-      this.Hints.wkv(HintType.CauseDamage, -1);
-      if (!this.Hints.wkw(HintType.CauseDamage))
+      this.Hints.Report(HintType.CauseDamage, -1);
+      if (!this.Hints.IsCompleted(HintType.CauseDamage))
         return;
       this.DamageEvents.eaz(new Action<int, FasterList<Cube>, bool>(this.OnDamageCaused));
     }
 
     public void OnPlaceCubeNoneLeft(CubeTypeID cubeType)
     {
-      this.Hints.wkv(HintType.AttemptPlaceCube_NoneLeft, -1);
-      if (!this.Hints.wkw(HintType.AttemptPlaceCube_NoneLeft))
+      this.Hints.Report(HintType.AttemptPlaceCube_NoneLeft, -1);
+      if (!this.Hints.IsCompleted(HintType.AttemptPlaceCube_NoneLeft))
         return;
       this.PlacementEvents.wtd(new Action<CubeTypeID>(this.OnPlaceCubeNoneLeft));
     }
 
     public void OnPlaceCubeDuplicateDrivingSeat()
     {
-      this.Hints.wkv(HintType.AttemptPlaceCube_DuplicateDrivingSeat, -1);
-      if (!this.Hints.wkw(HintType.AttemptPlaceCube_DuplicateDrivingSeat))
+      this.Hints.Report(HintType.AttemptPlaceCube_DuplicateDrivingSeat, -1);
+      if (!this.Hints.IsCompleted(HintType.AttemptPlaceCube_DuplicateDrivingSeat))
         return;
       this.PlacementEvents.wth(new Action(this.OnPlaceCubeDuplicateDrivingSeat));
     }
 
     public void OnPlaceCubeMultipleGunTypes()
     {
-      this.Hints.wkv(HintType.AttemptPlaceCube_MultipleGunTypes, -1);
-      if (!this.Hints.wkw(HintType.AttemptPlaceCube_MultipleGunTypes))
+      this.Hints.Report(HintType.AttemptPlaceCube_MultipleGunTypes, -1);
+      if (!this.Hints.IsCompleted(HintType.AttemptPlaceCube_MultipleGunTypes))
         return;
       this.PlacementEvents.wtj(new Action(this.OnPlaceCubeMultipleGunTypes));
     }
 
     public void OnPlayerShot(int shooterId, FasterList<Cube> cubes, bool isLocal)
     {
-      this.Hints.wkv(HintType.PlayerIsShot, -1);
-      if (!this.Hints.wkw(HintType.PlayerIsShot))
+      this.Hints.Report(HintType.PlayerIsShot, -1);
+      if (!this.Hints.IsCompleted(HintType.PlayerIsShot))
         return;
       this.PlayerHits.RemovePlayerHitListener(new Action<int, FasterList<Cube>, bool>(this.OnPlayerShot));
     }
@@ -695,14 +695,14 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
     {
       if (this.BuildMode.GetCurrentScreen() != GuiScreens.None)
         return;
-      this.Hints.wkv(HintType.EnterBuildMode, -1);
-      if (!this.Hints.wkw(HintType.EnterBuildMode))
+      this.Hints.Report(HintType.EnterBuildMode, -1);
+      if (!this.Hints.IsCompleted(HintType.EnterBuildMode))
         return;
       this.BuildMode.RemoveScreenChangedListener(new Action(this.OnBuildModeEntered));
     }
 
     private void OnHintTypeTriggered(HintType hintType)
     {
-      this.Hints.wkv(hintType, -1);
+      this.Hints.Report(hintType, -1);
     }
   }

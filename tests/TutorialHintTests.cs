@@ -136,32 +136,32 @@ public class TutorialHintTests : IDisposable
 	public void ReportedHintStaysListedUntilTheNextTickAndIsThenNoLongerPending()
 	{
 		HintManager hints = new HintManager();
-		int listed = hints.wjp.Count;
-		Assert.True(hints.wku(HintType.OpenDepot));
+		int listed = hints.hints.Count;
+		Assert.True(hints.IsPending(HintType.OpenDepot));
 
-		hints.wkv(HintType.OpenDepot, -1);
-		Assert.True(hints.wkw(HintType.OpenDepot));
-		Assert.Equal(listed, hints.wjp.Count);
+		hints.Report(HintType.OpenDepot, -1);
+		Assert.True(hints.IsCompleted(HintType.OpenDepot));
+		Assert.Equal(listed, hints.hints.Count);
 
 		hints.Tick(0f);
-		Assert.Equal(listed - 1, hints.wjp.Count);
-		Assert.DoesNotContain(hints.wjp, hint => hint.IsOfType(HintType.OpenDepot));
+		Assert.Equal(listed - 1, hints.hints.Count);
+		Assert.DoesNotContain(hints.hints, hint => hint.IsOfType(HintType.OpenDepot));
 	}
 
 	[Fact]
 	public void ShownSelfShownHintIsReportedWhileTheHintsAreWalked()
 	{
 		HintManager hints = new HintManager();
-		while (!hints.wjp[0].IsOfType(HintType.SelfShown))
+		while (!hints.hints[0].IsOfType(HintType.SelfShown))
 		{
-			hints.wkv(hints.wjp[0].DisplayUntilEvent, -1);
+			hints.Report(hints.hints[0].DisplayUntilEvent, -1);
 			hints.Tick(0f);
 		}
 		TutorialHintComponent component = new TutorialHintComponent();
 		component.Hints = hints;
 
 		component.RefreshSelfShownHints(7);
-		Assert.True(hints.wkw(HintType.SelfShown));
+		Assert.True(hints.IsCompleted(HintType.SelfShown));
 		Assert.Equal(1, Reports(HintType.SelfShown));
 	}
 }
