@@ -803,7 +803,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
     }
     public void RentSlotAgain()
     {
-        slotCommands.tgn(PurchasedSlotIndex);
+        slotCommands.ResetSlot(PurchasedSlotIndex);
         UpdateCurrentSlot();
     }
     public void AddGarageSlot(GarageSlotDependency slot)

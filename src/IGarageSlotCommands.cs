@@ -17,7 +17,7 @@ internal sealed class IGarageSlotCommands
 		container.Inject(this);
 	}
 
-	public void tgm(uint slotId, bool isOwned)
+	public void PickSlot(uint slotId, bool isOwned)
 	{
 		GarageState.CurrentSlotIndex = slotId;
 		GarageState.IsSlotRentalPending = !isOwned;
@@ -31,12 +31,12 @@ internal sealed class IGarageSlotCommands
 		}
 	}
 
-	public void tgn(uint slot)
+	public void ResetSlot(uint slot)
 	{
 		GarageState.ResetSlot(slot);
 	}
 
-	public void tgo(string name)
+	public void SetSlotName(string name)
 	{
 		GarageState.SetSlotName(name);
 	}

@@ -3,10 +3,10 @@
 /// </summary>
 internal interface IInteractionBlocker
 {
-	void ibr(bool editable);
+	void SetRobotEditable(bool editable);
 	void SetTopBarStyle(TopBarStyle style);
-	void ibm(System.Action onOpened);
-	void ibn(System.Action onOpened);
-	void ibo(System.Action onClosed);
-	void ibp(System.Action onClosed);
+	void AddOpenedListener(System.Action onOpened);
+	void RemoveOpenedListener(System.Action onOpened);
+	void AddClosedListener(System.Action onClosed);
+	void RemoveClosedListener(System.Action onClosed);
 }

@@ -6,5 +6,5 @@ using UnityEngine;
 /// </summary>
 internal interface IThumbnailLoader
 {
-	void lqo(string key, Action<Texture2D> onLoaded);
+	void LoadThumbnail(string key, Action<Texture2D> onLoaded);
 }

@@ -5,12 +5,12 @@ internal sealed class IdentityProvider
 {
 	static readonly IdentityProvider _instance = new IdentityProvider();
 
-	public static IdentityProvider qdh()
+	public static IdentityProvider GetInstance()
 	{
 		return _instance;
 	}
 
-	public string qdf()
+	public string GetUserName()
 	{
 		return Config.GetValue("username") ?? string.Empty;
 	}

@@ -8,7 +8,7 @@ internal sealed class InteractionBlocker : IInteractionBlocker
 	System.Action onOpened = delegate { };
 	System.Action onClosed = delegate { };
 
-	public void ibr(bool editable)
+	public void SetRobotEditable(bool editable)
 	{
 		robotEditable = editable;
 	}
@@ -18,22 +18,22 @@ internal sealed class InteractionBlocker : IInteractionBlocker
 		topBarStyle = style;
 	}
 
-	public void ibm(System.Action listener)
+	public void AddOpenedListener(System.Action listener)
 	{
 		onOpened += listener;
 	}
 
-	public void ibn(System.Action listener)
+	public void RemoveOpenedListener(System.Action listener)
 	{
 		onOpened -= listener;
 	}
 
-	public void ibo(System.Action listener)
+	public void AddClosedListener(System.Action listener)
 	{
 		onClosed += listener;
 	}
 
-	public void ibp(System.Action listener)
+	public void RemoveClosedListener(System.Action listener)
 	{
 		onClosed -= listener;
 	}

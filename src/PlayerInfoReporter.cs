@@ -221,7 +221,7 @@ internal sealed class PlayerInfoReporter : CollectorBase
         GameModeType gameMode = BattleFlags.GetGameModeType();
         // All keys set between begin and commit are sent as one info transaction.
         OwGameEventsDllWrapper.owgame_events_begin_info_transaction(InfoKeys.gnz);
-        SetInfoKey(InfoKeys.goh, InfoKeys.gob, IdentityProvider.qdh().qdf());
+        SetInfoKey(InfoKeys.goh, InfoKeys.gob, IdentityProvider.GetInstance().GetUserName());
         SetInfoKey(InfoKeys.goh, InfoKeys.goi, ids);
         SetInfoKey(InfoKeys.goh, InfoKeys.goj, names);
         SetInfoKey(InfoKeys.goh, InfoKeys.gok, firstValues);

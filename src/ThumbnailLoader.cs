@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 internal sealed class ThumbnailLoader : IThumbnailLoader
 {
-	public void lqo(string key, Action<Texture2D> onLoaded)
+	public void LoadThumbnail(string key, Action<Texture2D> onLoaded)
 	{
 		onLoaded(Resources.Load<Texture2D>(key));
 	}

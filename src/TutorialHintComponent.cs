@@ -385,9 +385,9 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
       if (this.Hints.IsPending(HintType.PlayerIsShot) && this.PlayerHits != null)
         this.PlayerHits.OnPlayerHit(new Action<int, FasterList<Cube>, bool>(this.OnPlayerShot));
       if (this.Hints.IsPending(HintType.OpenTopBar) && this.TopBar != null)
-        this.TopBar.ibm(new Action(this.OnTopBarOpened));
+        this.TopBar.AddOpenedListener(new Action(this.OnTopBarOpened));
       if (this.Hints.IsPending(HintType.CloseTopBar) && this.TopBar != null)
-        this.TopBar.ibo(new Action(this.OnTopBarClosed));
+        this.TopBar.AddClosedListener(new Action(this.OnTopBarClosed));
       // Unlike the other subscriptions, this one has no null check on BuildMode.
       if (this.Hints.IsPending(HintType.EnterBuildMode))
         this.BuildMode.AddScreenChangedListener(new Action(this.OnBuildModeEntered));
@@ -570,7 +570,7 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
       this.Hints.Report(HintType.OpenTopBar, -1);
       if (!this.Hints.IsCompleted(HintType.OpenTopBar))
         return;
-      this.TopBar.ibn(new Action(this.OnTopBarOpened));
+      this.TopBar.RemoveOpenedListener(new Action(this.OnTopBarOpened));
     }
 
     public void OnTopBarClosed()
@@ -578,7 +578,7 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
       this.Hints.Report(HintType.CloseTopBar, -1);
       if (!this.Hints.IsCompleted(HintType.CloseTopBar))
         return;
-      this.TopBar.ibp(new Action(this.OnTopBarClosed));
+      this.TopBar.RemoveClosedListener(new Action(this.OnTopBarClosed));
     }
 
     public void OnGalaxyShopOpened()

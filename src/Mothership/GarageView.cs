@@ -233,7 +233,7 @@ namespace Mothership
                 GarageSlot component = slotObject.GetComponent<GarageSlot>();
                 if (component != null)
                 {
-                    this.GetSlotCommands().tgm(component.slotId, component.isOwned);
+                    this.GetSlotCommands().PickSlot(component.slotId, component.isOwned);
                 }
             }
         }
@@ -375,7 +375,7 @@ namespace Mothership
                         rentalSlot.robotRatingLabel.text = this.thumbnailTierText + RobotDataRules.kno(pair.Value.gwl());
                         rentalSlot.bigx2Label.enabled = false;
                         rentalSlot.smallx2Label.enabled = false;
-                        this.ThumbnailLoader.lqo(pair.Value.gwj(), new Action<Texture2D>(rentalSlot.ShowThumbnail));
+                        this.ThumbnailLoader.LoadThumbnail(pair.Value.gwj(), new Action<Texture2D>(rentalSlot.ShowThumbnail));
                         localPosition.x += this.slotSpacing;
                         UIToggleButtonBroadcaster rentalBroadcaster = MachineRootFinder.psm<UIToggleButtonBroadcaster>(rentalObject);
                         if (rentalBroadcaster != null)
@@ -451,7 +451,7 @@ namespace Mothership
                     }
                     component.nameLabel.text = rentalSlotData.gwf();
                     component.id = rentalSlotData.gwd();
-                    this.ThumbnailLoader.lqo(rentalSlotData.gwj(), new Action<Texture2D>(component.ShowThumbnail));
+                    this.ThumbnailLoader.LoadThumbnail(rentalSlotData.gwj(), new Action<Texture2D>(component.ShowThumbnail));
                 }
             }
             else
@@ -586,7 +586,7 @@ namespace Mothership
             this.buyRobotBtn.SetActive(false);
             this.deleteRentalBtn.SetActive(false);
             // The blocker flag is true for owned bays and false for rentals.
-            this.InteractionBlocker.ibr(true);
+            this.InteractionBlocker.SetRobotEditable(true);
         }
 
         internal void ShowRentalGarage(uint rentalId, RentalGarageData rental)
@@ -618,7 +618,7 @@ namespace Mothership
             {
                 buyButton.isEnabled = rental.gxf() && (rental.gxb() > DateTime.UtcNow);
             }
-            this.InteractionBlocker.ibr(false);
+            this.InteractionBlocker.SetRobotEditable(false);
         }
 
         public void ForceUpdateCurrentSlot(int index)
@@ -667,7 +667,7 @@ namespace Mothership
         {
             string name = UIInput.current.value;
             name = this.SanitizeRobotName(name);
-            this.GetSlotCommands().tgo(name);
+            this.GetSlotCommands().SetSlotName(name);
             // Drops focus so the input does not stay in edit mode after the name is sent.
             this.robotNameInput.isSelected = false;
         }

@@ -73,7 +73,7 @@ namespace Mothership
 			this.lockedRoot.SetActive(!context.item.uac());
 			this.levelRequired.text = string.Format(StringPool.GetString(-685582649), context.item.gwx());
 			this.promoRoot.SetActive(false);
-			this.ThumbnailLoader.lqo(context.item.gwj(), new Action<Texture2D>(context.OnThumbnailLoaded));
+			this.ThumbnailLoader.LoadThumbnail(context.item.gwj(), new Action<Texture2D>(context.OnThumbnailLoaded));
 		}
 
 		/// <summary>
