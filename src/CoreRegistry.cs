@@ -20,17 +20,17 @@ internal sealed class CoreRegistry : TargetTable<int>
 
 	public bool HasLocalPlayerIDBeenAssigned()
 	{
-		return MovementIds.gsv() != -1;
+		return MovementIds.GetLocalPlayerId() != -1;
 	}
 
 	public int GetLocalPlayerID()
 	{
-		return MovementIds.gsv();
+		return MovementIds.GetLocalPlayerId();
 	}
 
 	public bool IsLocalPlayer(int playerId)
 	{
-		return playerId == MovementIds.gsv();
+		return playerId == MovementIds.GetLocalPlayerId();
 	}
 
 	public bool IsPlayerActive(int playerId)
@@ -56,7 +56,7 @@ internal sealed class CoreRegistry : TargetTable<int>
 
 	public bool IsOnLocalTeam(TargetType type, int id)
 	{
-		return Get(type, id) == Get(TargetType.Player, MovementIds.gsv());
+		return Get(type, id) == Get(TargetType.Player, MovementIds.GetLocalPlayerId());
 	}
 
 	/// <summary>

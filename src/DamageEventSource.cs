@@ -47,7 +47,7 @@ internal sealed class DamageEventSource
 		if (_onCubesDamaged != null)
 			_onCubesDamaged(attackerId, targetId, cubes);
 		if (_onDamage != null)
-			_onDamage(attackerId, cubes, attackerId == MovementIds.gsv());
+			_onDamage(attackerId, cubes, attackerId == MovementIds.GetLocalPlayerId());
 	}
 
 	public void CubesDestroyed(int attackerId, int targetId, FasterList<Cube> cubes, bool isDestroyed)

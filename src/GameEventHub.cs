@@ -7,6 +7,6 @@ internal sealed class GameEventHub
 	{
 		INetworkConnectionClient connection = ServiceLocator.jrf().jrd<NetworkDisconnectionOnDestroyClient>().networkConnection;
 		connection.Disconnect();
-		connection.Connect(MovementIds.grr, MovementIds.grs);
+		connection.Connect(MovementIds.serverAddress, MovementIds.serverPort);
 	}
 }

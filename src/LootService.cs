@@ -12,7 +12,7 @@ internal sealed class LootService
 	/// <summary>
 	/// The first round of a death starts the loot at the score; each round takes what is left.
 	/// </summary>
-	public void jle(TargetType type, int playerId, int score, ref Dictionary<Cube, int> cubeCounts)
+	public void CollectLoot(TargetType type, int playerId, int score, ref Dictionary<Cube, int> cubeCounts)
 	{
 		if (!_remaining.ContainsKey(playerId))
 			_remaining[playerId] = score;
@@ -24,7 +24,7 @@ internal sealed class LootService
 	/// <summary>
 	/// An empty round ends the loot of this death.
 	/// </summary>
-	public DamageResult jld(int playerId, Dictionary<Cube, int> cubeCounts)
+	public DamageResult BuildLootResult(int playerId, Dictionary<Cube, int> cubeCounts)
 	{
 		DamageResult result = new DamageResult();
 		foreach (KeyValuePair<Cube, int> count in cubeCounts)
@@ -34,7 +34,7 @@ internal sealed class LootService
 		return result;
 	}
 
-	public void jlg(int playerId, DamageResult loot, List<DamageMessage> messages)
+	public void AddLootMessages(int playerId, DamageResult loot, List<DamageMessage> messages)
 	{
 		for (int i = 0; i < loot.ehi.Count; i++)
 			messages.Add(new DamageMessage());

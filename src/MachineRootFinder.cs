@@ -14,16 +14,16 @@ internal static class MachineRootFinder
 	/// <summary>
 	/// The first T on the object or its children, active or not.
 	/// </summary>
-	public static T psm<T>(GameObject root)
+	public static T FindInChildren<T>(GameObject root)
 	{
-		T[] found = psn<T>(root);
+		T[] found = FindAllInChildren<T>(root);
 		return found.Length > 0 ? found[0] : default(T);
 	}
 
 	/// <summary>
 	/// Every T on the object and its children, active or not.
 	/// </summary>
-	public static T[] psn<T>(GameObject root)
+	public static T[] FindAllInChildren<T>(GameObject root)
 	{
 		return root.GetComponentsInChildren<T>(true);
 	}
@@ -31,7 +31,7 @@ internal static class MachineRootFinder
 	/// <summary>
 	/// A robot ranking as shown: whole, with thousands separated.
 	/// </summary>
-	public static string psq(float ranking)
+	public static string FormatRanking(float ranking)
 	{
 		return ranking.ToString("N0");
 	}
@@ -47,7 +47,7 @@ internal static class MachineRootFinder
 	/// <summary>
 	/// An info value as it reads back from 8-bit characters.
 	/// </summary>
-	public static string pta(string value)
+	public static string EncodeInfoValue(string value)
 	{
 		return Encoding.UTF8.GetString(String2Char8(value));
 	}

@@ -4,13 +4,13 @@
 /// </summary>
 internal static class MovementIds
 {
-	public static string grr = Config.GetValue("serverIP") ?? "127.0.0.1";
+	public static string serverAddress = Config.GetValue("serverIP") ?? "127.0.0.1";
 
-	public static int grs = int.Parse(Config.GetValue("serverPort") ?? "25000");
+	public static int serverPort = int.Parse(Config.GetValue("serverPort") ?? "25000");
 
 	internal static int localPlayerId = -1;
 
-	public static int gsv()
+	public static int GetLocalPlayerId()
 	{
 		return localPlayerId;
 	}
@@ -18,7 +18,7 @@ internal static class MovementIds
 	/// <summary>
 	/// The slot of entries that belong to no category.
 	/// </summary>
-	public static CubeCategory gsp()
+	public static CubeCategory NoCategory()
 	{
 		return CubeCategory.None;
 	}

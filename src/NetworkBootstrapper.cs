@@ -50,7 +50,7 @@ internal sealed class NetworkBootstrapper : INetworkInitialisation
         UnityEngine.Application.runInBackground = true;
         // Every handler is registered before this call. Connecting can raise connection and room
         // events straight away, and an event with no registered command would have no effect.
-        this.connectionClient.Connect(MovementIds.grr, MovementIds.grs);
+        this.connectionClient.Connect(MovementIds.serverAddress, MovementIds.serverPort);
     }
 
     /// <summary>

@@ -231,15 +231,15 @@ internal sealed class PlayerDeathHandler : CollectorBase, Svelto.Context.IWaitFo
 
         int teamId = this.ScoreService.xit(TargetType.Player, targetId);
 
-        this.LootService.jle(TargetType.Player, targetId, (int)this.TeamService.qqo(teamId), ref cubeCounts);
+        this.LootService.CollectLoot(TargetType.Player, targetId, (int)this.TeamService.qqo(teamId), ref cubeCounts);
 
-        DamageResult loot = this.LootService.jld(targetId, cubeCounts);
+        DamageResult loot = this.LootService.BuildLootResult(targetId, cubeCounts);
 
         if ((loot.ehi.Count > 0))
 
         {
 
-            this.LootService.jlg(targetId, loot, messages);
+            this.LootService.AddLootMessages(targetId, loot, messages);
 
             HealSelfResponseData pendingReward = new HealSelfResponseData(targetId, messages, targetKind);
 

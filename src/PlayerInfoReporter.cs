@@ -180,7 +180,7 @@ internal sealed class PlayerInfoReporter : CollectorBase
             }
             movementTypes += category.ToString();
             // Entries in the excluded slot are left out of the per-slot id lists.
-            if (entry.wrw != MovementIds.gsp())
+            if (entry.wrw != MovementIds.NoCategory())
             {
                 if (!idsBySlot.ContainsKey(entry.wrw.ToString()))
                 {
@@ -260,7 +260,7 @@ internal sealed class PlayerInfoReporter : CollectorBase
     {
         // The value is encoded first, and the length passed is that of the encoded string, not the
         // original.
-        string encodedValue = MachineRootFinder.pta(value);
+        string encodedValue = MachineRootFinder.EncodeInfoValue(value);
         uint length = (uint)encodedValue.Length;
         OwGameEventsDllWrapper.owgame_events_set_info_key(InfoKeys.gnz, category, key, length, encodedValue);
     }

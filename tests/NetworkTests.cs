@@ -47,7 +47,7 @@ public class NetworkTests : IDisposable
 		PlayerLoop.Clear();
 		GameServer.Close();
 		MovementIds.localPlayerId = -1;
-		MovementIds.grs = GameServer.DefaultPort;
+		MovementIds.serverPort = GameServer.DefaultPort;
 		typeof(Config).GetField("_settings", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 	}
 
@@ -104,7 +104,7 @@ public class NetworkTests : IDisposable
 	{
 		StartOnlineMatch(mode);
 		Assert.Equal("OnConnectingToRoom", server.received[0]);
-		Assert.Equal(1, MovementIds.gsv());
+		Assert.Equal(1, MovementIds.GetLocalPlayerId());
 		Assert.True(Get<MatchState>().inRoom);
 	}
 
@@ -172,7 +172,7 @@ public class NetworkTests : IDisposable
 		StartOnlineMatch("Normal");
 		Send(NetworkEvents.NetworkEvent.CoreExpired, new AttackEvent());
 		Assert.Equal(2, server.received.FindAll(e => e == "OnConnectingToRoom").Count);
-		Assert.Equal(2, MovementIds.gsv());
+		Assert.Equal(2, MovementIds.GetLocalPlayerId());
 	}
 
 	[Fact]
@@ -210,7 +210,7 @@ public class NetworkTests : IDisposable
 	[Fact]
 	public void ClosedPortReportsTheFailureThroughFailedToConnectCommand()
 	{
-		MovementIds.grs = GameServer.DefaultPort + 1;
+		MovementIds.serverPort = GameServer.DefaultPort + 1;
 		StartOnlineMatch("Normal");
 		Assert.NotNull(GameObject.Find("FailedToConnectDialog"));
 		Assert.Empty(server.received);
@@ -223,7 +223,7 @@ public class NetworkTests : IDisposable
 		Network.LoseConnection();
 		Assert.NotNull(GameObject.Find("ConnectionLostDialog"));
 		Assert.False(Get<MatchState>().inRoom);
-		Assert.Equal(-1, MovementIds.gsv());
+		Assert.Equal(-1, MovementIds.GetLocalPlayerId());
 	}
 
 	[Fact]

@@ -319,10 +319,10 @@ namespace Mothership
                         component.robotRankingLabel.text = rankingText;
                         component.robotRankingRolloverLabel.text = rankingText;
                         localPosition.x += this.slotSpacing;
-                        UIToggleButtonBroadcaster broadcaster = MachineRootFinder.psm<UIToggleButtonBroadcaster>(slotObject);
+                        UIToggleButtonBroadcaster broadcaster = MachineRootFinder.FindInChildren<UIToggleButtonBroadcaster>(slotObject);
                         if (broadcaster != null)
                         {
-                            UIButton[] buttons = MachineRootFinder.psn<UIButton>(broadcaster.gameObject);
+                            UIButton[] buttons = MachineRootFinder.FindAllInChildren<UIButton>(broadcaster.gameObject);
                             foreach (UIButton button in buttons)
                             {
                                 if (broadcaster.toggleObject == button.tweenTarget.gameObject)
@@ -377,10 +377,10 @@ namespace Mothership
                         rentalSlot.smallx2Label.enabled = false;
                         this.ThumbnailLoader.LoadThumbnail(pair.Value.gwj(), new Action<Texture2D>(rentalSlot.ShowThumbnail));
                         localPosition.x += this.slotSpacing;
-                        UIToggleButtonBroadcaster rentalBroadcaster = MachineRootFinder.psm<UIToggleButtonBroadcaster>(rentalObject);
+                        UIToggleButtonBroadcaster rentalBroadcaster = MachineRootFinder.FindInChildren<UIToggleButtonBroadcaster>(rentalObject);
                         if (rentalBroadcaster != null)
                         {
-                            UIButton[] rentalButtons = MachineRootFinder.psn<UIButton>(rentalBroadcaster.gameObject);
+                            UIButton[] rentalButtons = MachineRootFinder.FindAllInChildren<UIButton>(rentalBroadcaster.gameObject);
                             foreach (UIButton rentalButton in rentalButtons)
                             {
                                 if (rentalBroadcaster.toggleObject == rentalButton.tweenTarget.gameObject)
@@ -694,10 +694,10 @@ namespace Mothership
                 // Mega-seat robots are clamped into the mega band and all others into 0 to
                 // regularMaxRanking, so the displayed ranking always stays inside its own band.
                 ranking = Mathf.Clamp(slotData.robotRanking, this.megaMinRanking, this.megaMaxRanking);
-                return MachineRootFinder.psq(ranking);
+                return MachineRootFinder.FormatRanking(ranking);
             }
             ranking = Mathf.Clamp(slotData.robotRanking, 0f, this.regularMaxRanking);
-            return MachineRootFinder.psq(ranking);
+            return MachineRootFinder.FormatRanking(ranking);
         }
     }
 }
