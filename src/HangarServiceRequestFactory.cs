@@ -19,7 +19,7 @@ internal sealed class HangarServiceRequestFactory : ServiceRequestFactory
 		AddRelation<LoadPlayerRentalsRequest, LoadPlayerRentalsRequest, Dictionary<uint, RentalGarageData>>();
 		AddRelation<LoadTierDataRequest, LoadTierDataRequest, LoadTierDataRequest>();
 		AddRelation<LoadTechTreeRequest, LoadTechTreeRequest, TechTreeCubeData[]>();
-		AddRelation<IServiceRequestAnswerOne, WelcomeMessageRequest, FriendInvite>();
+		AddRelation<IWelcomeMessageRequest, WelcomeMessageRequest, FriendInvite>();
 		AddRelation<ScoreRequest, LoadLastResultsRequest, BattleScoreData>();
 		AddRelation<ExecuteTransactionRequest, ExecuteTransactionRequest, RobotLevelInfo>();
 		AddRelation<ExpireRentalRequest, ExpireRentalRequest, uint>();

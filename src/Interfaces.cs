@@ -58,7 +58,7 @@ internal interface IGenericProvider<T0> : IProviderBase
   IValueSource<T0> GetDataHandle();
 }
 
-internal interface IServiceRequestAnswerOne : IAnswerOnComplete<FriendInvite>, IServiceRequest
+internal interface IWelcomeMessageRequest : IAnswerOnComplete<FriendInvite>, IServiceRequest
 {
   void OnRequestComplete();
 }
@@ -92,7 +92,7 @@ internal interface IFriendActionsComponent : Svelto.ES.IComponent
   void SetFriendMenuEnabled(bool p0);
 }
 
-internal interface IServiceRequestAnswerTwo : IAnswerOnComplete<PlatoonInvite>, IServiceRequest
+internal interface IPlatoonInviteRequest : IAnswerOnComplete<PlatoonInvite>, IServiceRequest
 {
   void OnRequestComplete();
 }
@@ -160,7 +160,7 @@ internal interface IGarageDataStore
   void SubscribeResult(uint p0, System.Action<bool> p1);
 }
 
-internal interface IServiceRequestAnswerThree : IAnswerOnComplete<System.Collections.Generic.IList<FriendEntry>>, IServiceRequest
+internal interface IFriendEntriesRequest : IAnswerOnComplete<System.Collections.Generic.IList<FriendEntry>>, IServiceRequest
 {
   void OnRequestComplete();
 }
@@ -176,7 +176,7 @@ internal interface ObjectEvents
   void SetIntPair(int p0, int p1);
 }
 
-internal interface IContextProvider2
+internal interface IListenerRegistryContextProvider
 {
   IListenerRegistryExtended GetContext();
 }
@@ -352,7 +352,7 @@ internal interface IFloatEventSource
   void RemoveUintListener(System.Action<uint> p0);
 }
 
-internal interface ICharacterInput2 : IInputHandler, IInputComponent, Svelto.ES.IComponent
+internal interface ICharacterInputListeners : IInputHandler, IInputComponent, Svelto.ES.IComponent
 {
   void AddCharacterInputListener(System.Action<InputCharacterData> p0);
   void RemoveCharacterInputListener(System.Action<InputCharacterData> p0);
@@ -388,7 +388,7 @@ internal interface ISpatialNode
   void SetDirty(bool p0);
 }
 
-internal interface IServiceRequestAnswerFive : IAnswerOnComplete<TimeSpan>, IServiceRequest
+internal interface ITimeSpanRequest : IAnswerOnComplete<TimeSpan>, IServiceRequest
 {
   void OnRequestComplete();
 }
@@ -400,7 +400,7 @@ internal interface IValueMarker
   void Unload();
 }
 
-internal interface IModeSwitchInput2 : IInputComponent, Svelto.ES.IComponent
+internal interface IBattleStatsModeSwitchInput : IInputComponent, Svelto.ES.IComponent
 {
   /// <summary>
   /// Only the implementing type can raise OnSwitch; outside code can only subscribe or unsubscribe.
@@ -409,7 +409,7 @@ internal interface IModeSwitchInput2 : IInputComponent, Svelto.ES.IComponent
   void SwitchMode(BSMode p0);
 }
 
-internal interface IServiceRequestAnswerSix : IAnswerOnComplete<string[]>, IServiceRequest
+internal interface IStringArrayRequest : IAnswerOnComplete<string[]>, IServiceRequest
 {
   void OnRequestComplete();
 }

@@ -6,7 +6,7 @@ using Svelto.ServiceLayer;
 /// Asks the backend whether to welcome the player; the reply carries the flag. The session's
 /// first request says so.
 /// </summary>
-internal sealed class WelcomeMessageRequest : BaseService, IServiceRequestAnswerOne
+internal sealed class WelcomeMessageRequest : BaseService, IWelcomeMessageRequest
 {
 	bool _initialRequest;
 

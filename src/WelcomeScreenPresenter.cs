@@ -184,7 +184,7 @@ internal sealed class WelcomeScreenPresenter : CollectorBase, ScoreBaseView, IWa
 
 	void RequestWelcomeMessage(bool initialRequest)
 	{
-		IServiceRequestAnswerOne requestWelcomeMessage = Requests.Create<IServiceRequestAnswerOne>();
+		IWelcomeMessageRequest requestWelcomeMessage = Requests.Create<IWelcomeMessageRequest>();
 		requestWelcomeMessage.SetAnswer(new ServiceAnswer<FriendInvite>(OnWelcomeMessage, OnWelcomeMessageError));
 
 		if (initialRequest)

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// Cube inventory lookups that return VoxelNode entries: all of them, those in a CubeCategory, or
 /// one by CubeTypeID.
 /// </summary>
-internal interface ICubeInventory2
+internal interface ICubeDataInventory
 {
     Svelto.ServiceLayer.IServiceRequest CreateCubeRequest();
     List<VoxelNode> GetAllCubes();
