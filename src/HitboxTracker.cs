@@ -97,7 +97,7 @@ internal sealed class HitboxTracker
         for (int index = 0; index < this.Bodies.Count; index++)
         {
 
-            if (( (!((this.Bodies[index].iry == null))) && this.Bodies[index].iry.gameObject.activeInHierarchy))
+            if (this.Bodies[index].iry != null && this.Bodies[index].iry.gameObject.activeInHierarchy)
             {
 
                 this.activeBody = this.Bodies[index].iry;

@@ -35,7 +35,7 @@ internal sealed partial class ItemLoaderComponent : CollectorBase
     }
     private void RequestItems()
     {
-        ((ItemQueryHost)loadedItems).RegisterListener<ItemQuery, PlayerEntry[]>(OnItemsLoaded);
+        loadedItems.RegisterListener<ItemQuery, PlayerEntry[]>(OnItemsLoaded);
     }
     /// <summary>
     /// The loaded array is ignored here; processing relies on the state held by the component.

@@ -172,7 +172,7 @@ internal sealed class LastBattleScoreView : ScoreBaseView, Svelto.ES.IComponent
 
         // Shows the screen only for a positive ryu and a ryz above zero and below ryx, for example
         // ryz 3 and ryx 5.
-        if ((((( (!((this.RangeWidget == null))) && (this.scoreData.ryu > 0u)) && (this.scoreData.ryx > this.scoreData.ryz)) && (this.scoreData.ryz > 0u))))
+        if (this.RangeWidget != null && this.scoreData.ryu > 0u && this.scoreData.ryx > this.scoreData.ryz && this.scoreData.ryz > 0u)
 
         {
 
@@ -215,7 +215,7 @@ internal sealed class LastBattleScoreView : ScoreBaseView, Svelto.ES.IComponent
 
     {
 
-        return ((( (!((this.RangeWidget == null))) && this.RangeWidget.IsActive())));
+        return this.RangeWidget != null && this.RangeWidget.IsActive();
 
     }
 

@@ -23,7 +23,7 @@ internal sealed class LeavePlatoonRequest : OperationRequestBase, IAnswerOnCompl
         {
             GameStateHolder.nna = new PlatoonData();
         }
-        (_answer as IServiceAnswer<PlatoonData>).succeed((PlatoonData)GameStateHolder.nna.Clone());
+        (_answer as IServiceAnswer<PlatoonData>).succeed(GameStateHolder.nna.Clone());
     }
     protected override ExitGames.Client.Photon.OperationRequest CreateOperationRequest()
     {

@@ -87,13 +87,11 @@ internal sealed class LobbyStartTimer : Svelto.Ticker.ITickable
     {
 
         // Ticks only with a bound view, a started timer, and while not hidden.
-        if ((((( (!((this.view == null))) && this.running)) && !this.IsHidden())))
+        if (this.view != null && this.running && !this.IsHidden())
 
         {
 
-            float realtimeSinceStartup = Time.realtimeSinceStartup;
-
-            float elapsed = realtimeSinceStartup - this.lastTickTime;
+            float elapsed = Time.realtimeSinceStartup - this.lastTickTime;
 
             // Subtracts the real time since the previous tick and clamps at zero: 5.0s left with
             // 0.3s elapsed leaves 4.7s.
@@ -115,7 +113,7 @@ internal sealed class LobbyStartTimer : Svelto.Ticker.ITickable
 
     {
 
-        if ((this.view != null))
+        if (this.view != null)
 
         {
 
@@ -146,7 +144,7 @@ internal sealed class LobbyStartTimer : Svelto.Ticker.ITickable
 
     {
 
-        if ((this.view != null))
+        if (this.view != null)
 
         {
 

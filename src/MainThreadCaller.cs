@@ -25,7 +25,7 @@ public sealed class MainThreadCaller
         }
 		// Reuses an existing MainThreadBehaviour if there is one, so repeated Init calls never add
 		// a second component.
-		if (((_instance._mainThreadBehaviour = go.GetComponent<MainThreadBehaviour>()) == null))
+		if ((_instance._mainThreadBehaviour = go.GetComponent<MainThreadBehaviour>()) == null)
         {
             _instance._mainThreadBehaviour = go.AddComponent<MainThreadBehaviour>();
         }

@@ -24,18 +24,16 @@ public sealed class MaintenanceDialog : MonoBehaviour, IChainListener
 		bodyText.text = bodyContent;
 	}
 
-	public void Listen<T>(T arg1)
+	public void Listen<T>(T message)
 	{
-		OnObject(arg1);
+		OnObject(message);
 	}
 	
-	private void OnObject(object arg1)
+	private void OnObject(object message)
 	{   
-		if (arg1 is ButtonType)
+		if (message is ButtonType)
 		{    
-			// ButtonType is an enum, so Convert.ToInt32 turns the boxed value back into its number
-			// before it is cast.
-			ButtonType button = (ButtonType)Convert.ToInt32(arg1);
+			ButtonType button = (ButtonType)message;
 
 			if (button == ButtonType.QuitGame)
 			{
