@@ -485,8 +485,7 @@ public abstract class MainSimulation : IEntitySystemContext, ICompositionRoot, I
 			}
 		}
 
-		var playerLifeEvents = container.Build<PlayerLifeEvents>();
-		_simulationEntitiesTicker.Add(playerLifeEvents);
+		_simulationEntitiesTicker.Add(container.Build<PlayerLifeEvents>());
 
 		var machinesHeightObserver = container.Build<MachinesHeightObserver>();
 		// MachinesHeightObserver is added to the physics tick here and to the normal tick in
@@ -720,8 +719,7 @@ public abstract class MainSimulation : IEntitySystemContext, ICompositionRoot, I
 		enginesRoot.AddEngine(serviceRequestFlow);
 		_simulationEntitiesTicker.AddPhysic(serviceRequestFlow);
 
-		var collisionTrigger = container.Inject(new CollisionTrigger());
-		enginesRoot.AddEngine(collisionTrigger);
+		enginesRoot.AddEngine(container.Inject(new CollisionTrigger()));
 	}
 	
 	void MainSimulationAfterContextDefaults()
