@@ -6,22 +6,22 @@ using UnityEngine;
 
 internal interface ILabelRoutineProvider
 {
-  IEnumerator RunLabelRoutine(GameObject p0, UILabel p1);
+  IEnumerator RunLabelRoutine(GameObject target, UILabel label);
 }
 
 internal interface IToggleState
 {
-  void SetToggled(bool p0);
+  void SetToggled(bool toggled);
 }
 
 internal interface ComponentBase : IInputComponent, Svelto.ES.IComponent
 {
-  void HandleEditingInput(InputEditingData p0);
+  void HandleEditingInput(InputEditingData editingData);
 }
 
 internal interface CommandBase : Svelto.Command.IInjectableCommand
 {
-  Svelto.Command.ICommand Chain<T>(T p0);
+  Svelto.Command.ICommand Chain<T>(T data);
 }
 
 internal interface IMothershipPropControl
@@ -29,7 +29,7 @@ internal interface IMothershipPropControl
   bool IsPropActive();
   AnimationHandle GetPropState();
   bool IsPropReady();
-  void SetActivator(Mothership.MothershipPropActivator p0);
+  void SetActivator(Mothership.MothershipPropActivator activator);
   void ActivateProp();
   void DeactivateProp();
 }
@@ -40,8 +40,8 @@ internal interface IIndexedToggleEvents
   /// Add and Remove come in pairs; pass Remove the same delegate instance given to Add, as a fresh
   /// lambda is a distinct delegate that may not match.
   /// </summary>
-  void AddToggleListener(System.Action<int, bool> p0);
-  void RemoveToggleListener(System.Action<int, bool> p0);
+  void AddToggleListener(System.Action<int, bool> listener);
+  void RemoveToggleListener(System.Action<int, bool> listener);
 }
 
 internal interface CollectorBase : Svelto.IoC.IInitialize
@@ -77,19 +77,19 @@ internal struct IndexQuad
 
 internal interface IPingPrefabProvider : Svelto.ES.IComponent
 {
-  GameObject GetPingPrefabOfType(Simulation.PingType p0);
+  GameObject GetPingPrefabOfType(Simulation.PingType type);
   GameObject GetPingParent();
 }
 
 internal interface IFriendActionsComponent : Svelto.ES.IComponent
 {
-  void AddAcceptListener(System.Action p0);
-  void RemoveAcceptListener(System.Action p0);
-  void AddDeclineListener(System.Action p0);
-  void RemoveDeclineListener(System.Action p0);
+  void AddAcceptListener(System.Action listener);
+  void RemoveAcceptListener(System.Action listener);
+  void AddDeclineListener(System.Action listener);
+  void RemoveDeclineListener(System.Action listener);
   void ShowFriendMenu();
   void HideFriendMenu();
-  void SetFriendMenuEnabled(bool p0);
+  void SetFriendMenuEnabled(bool enabled);
 }
 
 internal interface IPlatoonInviteRequest : IAnswerOnComplete<PlatoonInvite>, IServiceRequest
@@ -99,7 +99,7 @@ internal interface IPlatoonInviteRequest : IAnswerOnComplete<PlatoonInvite>, ISe
 
 internal interface IInputToggle : IInputComponent, Svelto.ES.IComponent
 {
-  void SetInputEnabled(bool p0);
+  void SetInputEnabled(bool enabled);
 }
 
 /// <summary>
@@ -134,7 +134,7 @@ internal interface IRecordStore
 
 internal interface IArgumentCommand : Svelto.Command.ICommand
 {
-  Svelto.Command.ICommand ChainWithArguments(object[] p0);
+  Svelto.Command.ICommand ChainWithArguments(object[] arguments);
 }
 
 internal interface IPingView : Svelto.ES.IComponent
@@ -150,13 +150,13 @@ internal interface IPingView : Svelto.ES.IComponent
 
 internal interface IGarageDataStore
 {
-  void AddCubeListener(System.Action<UInt32> p0);
-  void RemoveCubeListener(System.Action<UInt32> p0);
+  void AddCubeListener(System.Action<UInt32> listener);
+  void RemoveCubeListener(System.Action<UInt32> listener);
   void RequestCubeUnlock(CubeTypeID p0, System.Action<bool> p1);
-  void SubscribeStatusChanged(System.Action<bool, bool> p0);
+  void SubscribeStatusChanged(System.Action<bool, bool> listener);
   bool IsReady();
   UInt32 GetCubeCount();
-  void SubscribeResult(System.Action<bool> p0);
+  void SubscribeResult(System.Action<bool> listener);
   void SubscribeResult(uint p0, System.Action<bool> p1);
 }
 
@@ -167,13 +167,13 @@ internal interface IFriendEntriesRequest : IAnswerOnComplete<System.Collections.
 
 internal interface ObjectEvents
 {
-  void AddIntListener(System.Action<int> p0);
-  void RemoveIntListener(System.Action<int> p0);
-  void AddIntStringListener(System.Action<int, string> p0);
-  void RemoveIntStringListener(System.Action<int, string> p0);
-  void AddIntPairListener(System.Action<int, int> p0);
-  void RemoveIntPairListener(System.Action<int, int> p0);
-  void SetIntPair(int p0, int p1);
+  void AddIntListener(System.Action<int> listener);
+  void RemoveIntListener(System.Action<int> listener);
+  void AddIntStringListener(System.Action<int, string> listener);
+  void RemoveIntStringListener(System.Action<int, string> listener);
+  void AddIntPairListener(System.Action<int, int> listener);
+  void RemoveIntPairListener(System.Action<int, int> listener);
+  void SetIntPair(int first, int second);
 }
 
 internal interface IListenerRegistryContextProvider
@@ -233,8 +233,8 @@ internal interface ItemQueryHost
   /// Keep the returned listener, because RemoveListener takes that handle, not the delegate passed
   /// in here.
   /// </summary>
-  TListener RegisterListener<TListener, T>(System.Action<T> p0) where TListener : IValueHandler<T>;
-  void RemoveListener(ICallbackBase p0);
+  TListener RegisterListener<TListener, T>(System.Action<T> callback) where TListener : IValueHandler<T>;
+  void RemoveListener(ICallbackBase listener);
 }
 
 internal interface IMapPingView : Svelto.ES.IComponent
@@ -244,9 +244,9 @@ internal interface IMapPingView : Svelto.ES.IComponent
   float GetCameraDistance();
   float GetDecresingColorPercentage();
   float GetScalingUpPercentage();
-  void SetMapPingScale(Vector3 p0);
+  void SetMapPingScale(Vector3 scale);
   void SetMapPingColor(Color p0, Color p1);
-  void SetMapPingLabel(string p0);
+  void SetMapPingLabel(string label);
 }
 
 internal interface IResettable
@@ -261,13 +261,13 @@ internal interface ICallbackRegistry
   /// The caller picks Handler, and the constraint ties it to the callback's argument types, so a
   /// mismatched handler fails at compile time.
   /// </summary>
-  Handler RegisterCallback<Handler, CallBackArg>(System.Action<CallBackArg> p0) where Handler : IValueHandler<CallBackArg>;
-  Handler RegisterCallback<Handler, CallBackArg1, CallbackArg2>(System.Action<CallBackArg1, CallbackArg2> p0) where Handler : IDualArgCallback<CallBackArg1, CallbackArg2>;
+  Handler RegisterCallback<Handler, CallBackArg>(System.Action<CallBackArg> callback) where Handler : IValueHandler<CallBackArg>;
+  Handler RegisterCallback<Handler, CallBackArg1, CallbackArg2>(System.Action<CallBackArg1, CallbackArg2> callback) where Handler : IDualArgCallback<CallBackArg1, CallbackArg2>;
   /// <summary>
   /// Overload for callbacks without arguments, where Handler only needs to implement
   /// IActionRegistrar.
   /// </summary>
-  Handler RegisterCallback<Handler>(System.Action p0) where Handler : IActionRegistrar;
+  Handler RegisterCallback<Handler>(System.Action callback) where Handler : IActionRegistrar;
 }
 
 internal interface IProviderBase
@@ -300,7 +300,7 @@ internal interface PlacementFlags
   bool IsFalling();
   Int3 GetCurrentCell();
   bool IsBlocked();
-  void SetBlocked(bool p0);
+  void SetBlocked(bool blocked);
   void SetMovementFlags(bool p0, bool p1, bool p2);
 }
 
@@ -346,16 +346,16 @@ internal interface IValueBase
 
 internal interface IFloatEventSource
 {
-  void AddUintFloatListener(System.Action<uint, float> p0);
-  void AddUintListener(System.Action<uint> p0);
-  void RemoveUintFloatListener(System.Action<uint, float> p0);
-  void RemoveUintListener(System.Action<uint> p0);
+  void AddUintFloatListener(System.Action<uint, float> listener);
+  void AddUintListener(System.Action<uint> listener);
+  void RemoveUintFloatListener(System.Action<uint, float> listener);
+  void RemoveUintListener(System.Action<uint> listener);
 }
 
 internal interface ICharacterInputListeners : IInputHandler, IInputComponent, Svelto.ES.IComponent
 {
-  void AddCharacterInputListener(System.Action<InputCharacterData> p0);
-  void RemoveCharacterInputListener(System.Action<InputCharacterData> p0);
+  void AddCharacterInputListener(System.Action<InputCharacterData> listener);
+  void RemoveCharacterInputListener(System.Action<InputCharacterData> listener);
 }
 
 internal enum RegistrationState
@@ -374,7 +374,7 @@ internal interface ISpatialNode
   double GetWeight();
   Bounds GetBounds();
   ISpatialNode GetParent();
-  void SetParent(ISpatialNode p0);
+  void SetParent(ISpatialNode parent);
   bool IsVisible();
   bool IsActive();
   System.Collections.Generic.List<SceneNode> GetChildren();
@@ -385,7 +385,7 @@ internal interface ISpatialNode
   ISpatialNode Merge(ISpatialNode p0);
   ISpatialNode Split(ISpatialNode p0);
   bool IsDirty();
-  void SetDirty(bool p0);
+  void SetDirty(bool dirty);
 }
 
 internal interface ITimeSpanRequest : IAnswerOnComplete<TimeSpan>, IServiceRequest
@@ -406,7 +406,7 @@ internal interface IBattleStatsModeSwitchInput : IInputComponent, Svelto.ES.ICom
   /// Only the implementing type can raise OnSwitch; outside code can only subscribe or unsubscribe.
   /// </summary>
   event System.Action<BSMode> OnSwitch;
-  void SwitchMode(BSMode p0);
+  void SwitchMode(BSMode mode);
 }
 
 internal interface IStringArrayRequest : IAnswerOnComplete<string[]>, IServiceRequest
@@ -419,8 +419,8 @@ internal interface IListenerRegistryExtended : ItemQueryHost
   /// <summary>
   /// Returns nothing, so there is no handle for removing a listener registered this way.
   /// </summary>
-  void RegisterSimpleListener(System.Action p0);
-  TListener RegisterListener<TListener, T1, T2>(System.Action<T1, T2> p0) where TListener : IDualArgCallback<T1, T2>;
+  void RegisterSimpleListener(System.Action listener);
+  TListener RegisterListener<TListener, T1, T2>(System.Action<T1, T2> callback) where TListener : IDualArgCallback<T1, T2>;
 }
 
 internal interface IConfirmInput : IInputComponent, Svelto.ES.IComponent
@@ -464,8 +464,8 @@ internal enum ConnectionError
 
 internal interface IOwnerIdentity
 {
-  void SetOwnerId(UInt32 p0);
-  void AddOwnerIdListener(System.Action<UInt32> p0);
+  void SetOwnerId(UInt32 ownerId);
+  void AddOwnerIdListener(System.Action<UInt32> listener);
   void ResetListeners();
 }
 
