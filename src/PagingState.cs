@@ -12,17 +12,17 @@ internal sealed class PagingState
 		this.tier = tier;
 	}
 
-	public void feh(int page)
+	public void SetPage(int page)
 	{
 		this.page = page;
 	}
 
-	public int feg()
+	public int GetPage()
 	{
 		return page;
 	}
 
-	public void fej(int pageSize)
+	public void SetPageSize(int pageSize)
 	{
 		this.pageSize = pageSize;
 	}
@@ -32,12 +32,12 @@ internal sealed class PagingState
 		return pageSize;
 	}
 
-	public void fel(int tier)
+	public void SetTier(int tier)
 	{
 		this.tier = tier;
 	}
 
-	public int fek()
+	public int GetTier()
 	{
 		return tier;
 	}

@@ -9,32 +9,32 @@ internal sealed class PlacementAttemptEvents
 	Action _onDuplicateDrivingSeat = delegate { };
 	Action _onMultipleGunTypes = delegate { };
 
-	public void wtc(Action<CubeTypeID> listener)
+	public void AddNoneLeftListener(Action<CubeTypeID> listener)
 	{
 		_onNoneLeft += listener;
 	}
 
-	public void wtd(Action<CubeTypeID> listener)
+	public void RemoveNoneLeftListener(Action<CubeTypeID> listener)
 	{
 		_onNoneLeft -= listener;
 	}
 
-	public void wtg(Action listener)
+	public void AddDuplicateDrivingSeatListener(Action listener)
 	{
 		_onDuplicateDrivingSeat += listener;
 	}
 
-	public void wth(Action listener)
+	public void RemoveDuplicateDrivingSeatListener(Action listener)
 	{
 		_onDuplicateDrivingSeat -= listener;
 	}
 
-	public void wti(Action listener)
+	public void AddMultipleGunTypesListener(Action listener)
 	{
 		_onMultipleGunTypes += listener;
 	}
 
-	public void wtj(Action listener)
+	public void RemoveMultipleGunTypesListener(Action listener)
 	{
 		_onMultipleGunTypes -= listener;
 	}

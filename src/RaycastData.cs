@@ -5,8 +5,8 @@ using UnityEngine;
 /// </summary>
 internal class RaycastData
 {
-	public Vector3 gja;
-	public Vector3 gjb;
-	public bool gjc;
-	public Rigidbody gjd;
+	public Vector3 targetPoint;
+	public Vector3 aimPoint;
+	public bool hitSomething;
+	public Rigidbody targetRigidbody;
 }

@@ -178,8 +178,8 @@ internal sealed class RobotShopCommunityController : CollectorBase
       this.robots = new BigList<RentalSlotData>();
       this.loadedRobotIds = new Set<uint>();
       this.reachedLastPage = false;
-      this.paging.feh(1);
-      this.paging.fej(100);
+      this.paging.SetPage(1);
+      this.paging.SetPageSize(100);
       this.RequestPage();
     }
 
@@ -187,7 +187,7 @@ internal sealed class RobotShopCommunityController : CollectorBase
     {
       // This does not check reachedLastPage. The view hides its show-more control using the flag
       // passed to it.
-      this.paging.feh(this.paging.feg() + 1);
+      this.paging.SetPage(this.paging.GetPage() + 1);
       this.Loading.NotifyLoading();
       this.RequestPage();
     }
@@ -278,9 +278,9 @@ internal sealed class RobotShopCommunityController : CollectorBase
     private void OnTierChanged(int tier)
     {
       // Reloads only when the tier actually changes, and then restarts from page 1.
-      if (tier == this.paging.fek())
+      if (tier == this.paging.GetTier())
         return;
-      this.paging.fel(tier);
+      this.paging.SetTier(tier);
       this.Reload();
     }
 

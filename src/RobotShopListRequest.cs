@@ -28,7 +28,7 @@ internal sealed class RobotShopListRequest : BaseService, IServiceRequest<Paging
 
 	protected override Message SetupMessage()
 	{
-		return Message.Create(ServiceOperationCode.ROBOTSHOP_LOADITEMLIST.ToString(), paging.feg(), paging.GetPageSize(), paging.fek());
+		return Message.Create(ServiceOperationCode.ROBOTSHOP_LOADITEMLIST.ToString(), paging.GetPage(), paging.GetPageSize(), paging.GetTier());
 	}
 
 	protected override void ParseData(Message message)

@@ -377,11 +377,11 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
       if (this.Hints.IsPending(HintType.CauseDamage) && this.DamageEvents != null)
         this.DamageEvents.eay(new Action<int, FasterList<Cube>, bool>(this.OnDamageCaused));
       if (this.Hints.IsPending(HintType.AttemptPlaceCube_NoneLeft) && this.PlacementEvents != null)
-        this.PlacementEvents.wtc(new Action<CubeTypeID>(this.OnPlaceCubeNoneLeft));
+        this.PlacementEvents.AddNoneLeftListener(new Action<CubeTypeID>(this.OnPlaceCubeNoneLeft));
       if (this.Hints.IsPending(HintType.AttemptPlaceCube_DuplicateDrivingSeat) && this.PlacementEvents != null)
-        this.PlacementEvents.wtg(new Action(this.OnPlaceCubeDuplicateDrivingSeat));
+        this.PlacementEvents.AddDuplicateDrivingSeatListener(new Action(this.OnPlaceCubeDuplicateDrivingSeat));
       if (this.Hints.IsPending(HintType.AttemptPlaceCube_MultipleGunTypes) && this.PlacementEvents != null)
-        this.PlacementEvents.wti(new Action(this.OnPlaceCubeMultipleGunTypes));
+        this.PlacementEvents.AddMultipleGunTypesListener(new Action(this.OnPlaceCubeMultipleGunTypes));
       if (this.Hints.IsPending(HintType.PlayerIsShot) && this.PlayerHits != null)
         this.PlayerHits.OnPlayerHit(new Action<int, FasterList<Cube>, bool>(this.OnPlayerShot));
       if (this.Hints.IsPending(HintType.OpenTopBar) && this.TopBar != null)
@@ -661,7 +661,7 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
       this.Hints.Report(HintType.AttemptPlaceCube_NoneLeft, -1);
       if (!this.Hints.IsCompleted(HintType.AttemptPlaceCube_NoneLeft))
         return;
-      this.PlacementEvents.wtd(new Action<CubeTypeID>(this.OnPlaceCubeNoneLeft));
+      this.PlacementEvents.RemoveNoneLeftListener(new Action<CubeTypeID>(this.OnPlaceCubeNoneLeft));
     }
 
     public void OnPlaceCubeDuplicateDrivingSeat()
@@ -669,7 +669,7 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
       this.Hints.Report(HintType.AttemptPlaceCube_DuplicateDrivingSeat, -1);
       if (!this.Hints.IsCompleted(HintType.AttemptPlaceCube_DuplicateDrivingSeat))
         return;
-      this.PlacementEvents.wth(new Action(this.OnPlaceCubeDuplicateDrivingSeat));
+      this.PlacementEvents.RemoveDuplicateDrivingSeatListener(new Action(this.OnPlaceCubeDuplicateDrivingSeat));
     }
 
     public void OnPlaceCubeMultipleGunTypes()
@@ -677,7 +677,7 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
       this.Hints.Report(HintType.AttemptPlaceCube_MultipleGunTypes, -1);
       if (!this.Hints.IsCompleted(HintType.AttemptPlaceCube_MultipleGunTypes))
         return;
-      this.PlacementEvents.wtj(new Action(this.OnPlaceCubeMultipleGunTypes));
+      this.PlacementEvents.RemoveMultipleGunTypesListener(new Action(this.OnPlaceCubeMultipleGunTypes));
     }
 
     public void OnPlayerShot(int shooterId, FasterList<Cube> cubes, bool isLocal)

@@ -14,11 +14,11 @@ public class WeaponRaycast : MonoBehaviour
 	{
 		get
 		{
-			return raycastData.gja;
+			return raycastData.targetPoint;
 		}
 		set
 		{
-			raycastData.gja = value;
+			raycastData.targetPoint = value;
 		}
 	}
 
@@ -26,11 +26,11 @@ public class WeaponRaycast : MonoBehaviour
 	{
 		get
 		{
-			return raycastData.gjb;
+			return raycastData.aimPoint;
 		}
 		set
 		{
-			raycastData.gjb = value;
+			raycastData.aimPoint = value;
 		}
 	}
 
@@ -38,11 +38,11 @@ public class WeaponRaycast : MonoBehaviour
 	{
 		get
 		{
-			return raycastData.gjc;
+			return raycastData.hitSomething;
 		}
 		set
 		{
-			raycastData.gjc = value;
+			raycastData.hitSomething = value;
 		}
 	}
 
@@ -50,11 +50,11 @@ public class WeaponRaycast : MonoBehaviour
 	{
 		get
 		{
-			return raycastData.gjd;
+			return raycastData.targetRigidbody;
 		}
 		set
 		{
-			raycastData.gjd = value;
+			raycastData.targetRigidbody = value;
 		}
 	}
 	#endregion
