@@ -11,6 +11,6 @@ internal sealed partial class ItemLoaderComponent
 	{
 		entriesById.Clear();
 		foreach (PlayerEntry entry in loadedItems.entries)
-			entriesById[entry.wsk()] = entry;
+			entriesById[entry.GetId()] = entry;
 	}
 }

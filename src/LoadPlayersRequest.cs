@@ -30,13 +30,13 @@ internal sealed class LoadPlayersRequest : BaseService, IServiceRequest, ILoadPl
 		for (uint i = 0; i < message.Count; i += 7)
 		{
 			PlayerEntry entry = new PlayerEntry(message.GetString(i));
-			entry.wrq = message.GetString(i + 1);
+			entry.name = message.GetString(i + 1);
 			entry.wrx = message.GetUInt(i + 2);
 			entry.wry = message.GetUInt(i + 3);
 			entry.wru = message.GetUInt(i + 4);
-			entry.wrz = message.GetString(i + 5);
-			entry.wrw = (CubeCategory)message.GetInt(i + 6);
-			entries.Add(entry.wsk(), entry);
+			entry.movementName = message.GetString(i + 5);
+			entry.category = (CubeCategory)message.GetInt(i + 6);
+			entries.Add(entry.GetId(), entry);
 		}
 		Succeed(entries);
 	}

@@ -4,19 +4,19 @@
 internal class PlayerEntry
 {
 	readonly string _id;
-	public string wrq;
+	public string name;
 	public uint wrx;
 	public uint wry;
 	public uint wru;
-	public string wrz;
-	public CubeCategory wrw;
+	public string movementName;
+	public CubeCategory category;
 
 	public PlayerEntry(string id)
 	{
 		_id = id;
 	}
 
-	public string wsk()
+	public string GetId()
 	{
 		return _id;
 	}

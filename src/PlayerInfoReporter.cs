@@ -99,13 +99,13 @@ internal sealed class PlayerInfoReporter : CollectorBase
         // position N in every string refers to the same entry.
         foreach (PlayerEntry entry in partEntries)
         {
-            ids += entry.wsk();
-            names += entry.wrq;
+            ids += entry.GetId();
+            names += entry.name;
             firstValues += entry.wrx.ToString();
             secondValues += entry.wry.ToString();
             thirdValues += entry.wru.ToString();
             MovementCategory category = MovementCategory.NotMovement;
-            string movementName = entry.wrz.ToString();
+            string movementName = entry.movementName.ToString();
             // ToString never returns null here, so the lookup always runs; names absent from the
             // table stay NotMovement.
             if (movementName != null)
@@ -180,29 +180,29 @@ internal sealed class PlayerInfoReporter : CollectorBase
             }
             movementTypes += category.ToString();
             // Entries in the excluded slot are left out of the per-slot id lists.
-            if (entry.wrw != MovementIds.NoCategory())
+            if (entry.category != MovementIds.NoCategory())
             {
-                if (!idsBySlot.ContainsKey(entry.wrw.ToString()))
+                if (!idsBySlot.ContainsKey(entry.category.ToString()))
                 {
-                    idsBySlot.Add(entry.wrw.ToString(), entry.wsk());
+                    idsBySlot.Add(entry.category.ToString(), entry.GetId());
                 }
                 else
                 {
-                    idsBySlot[entry.wrw.ToString()] = idsBySlot[entry.wrw.ToString()] + entry.wsk();
+                    idsBySlot[entry.category.ToString()] = idsBySlot[entry.category.ToString()] + entry.GetId();
                 }
-                if (!countBySlot.ContainsKey(entry.wrw.ToString()))
+                if (!countBySlot.ContainsKey(entry.category.ToString()))
                 {
-                    countBySlot.Add(entry.wrw.ToString(), 1);
+                    countBySlot.Add(entry.category.ToString(), 1);
                 }
                 else
                 {
-                    countBySlot[entry.wrw.ToString()]++;
+                    countBySlot[entry.category.ToString()]++;
                 }
                 // The separator goes after only the first three ids in a slot, so ids past the
                 // fourth are joined without one.
-                if (countBySlot[entry.wrw.ToString()] < 4)
+                if (countBySlot[entry.category.ToString()] < 4)
                 {
-                    idsBySlot[entry.wrw.ToString()] = idsBySlot[entry.wrw.ToString()] + StringPool.GetString(-685632261);
+                    idsBySlot[entry.category.ToString()] = idsBySlot[entry.category.ToString()] + StringPool.GetString(-685632261);
                 }
             }
             // The separator is left off after the last entry, so three entries give "a,b,c" when
