@@ -872,7 +872,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
             GetGarageView().ShowRentalGarage(RentalSlotIndex, RentalRepository.GetRecord(RentalSlotIndex));
             // Rental bays are numbered after all owned slots. For example, with 3 owned slots and
             // a rental bay number of 1, the view index is 4.
-            slotToShow = slots.Count + (int)RentalRepository.GetRecord(RentalSlotIndex).oap();
+            slotToShow = slots.Count + (int)RentalRepository.GetRecord(RentalSlotIndex).GetBayNumber();
         }
         GetGarageView().ForceUpdateCurrentSlot(slotToShow);
         SaveSlotName();
@@ -887,7 +887,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
         // PurchasedSlotIndex.
         if (IsRentalMode)
         {
-            RentalRepository.GetRecord(RentalSlotIndex).gwe(name);
+            RentalRepository.GetRecord(RentalSlotIndex).SetName(name);
             GetGarageView().ShowRentalGarage(RentalSlotIndex, RentalRepository.GetRecord(RentalSlotIndex));
         }
         else
@@ -1058,7 +1058,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
     {
         if (IsRentalMode)
         {
-            return RentalRepository.GetRecord(RentalSlotIndex).gwf();
+            return RentalRepository.GetRecord(RentalSlotIndex).GetDisplayName();
         }
         return slots[(int)PurchasedSlotIndex].name;
     }
@@ -1066,7 +1066,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
     {
         if (IsRentalMode)
         {
-            return RentalRepository.GetRecord(RentalSlotIndex).oap();
+            return RentalRepository.GetRecord(RentalSlotIndex).GetBayNumber();
         }
         return PurchasedSlotIndex;
     }

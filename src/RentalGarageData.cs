@@ -27,12 +27,12 @@ internal class RentalGarageData : RobotShopRobotData
 		this.rentalPrice = rentalPrice;
 	}
 
-	public void gwe(string name)
+	public void SetName(string name)
 	{
 		this.name = name;
 	}
 
-	public uint gwl()
+	public uint GetTier()
 	{
 		return tier;
 	}
@@ -45,7 +45,7 @@ internal class RentalGarageData : RobotShopRobotData
 	/// <summary>
 	/// The bay's number among the rentals, from 1.
 	/// </summary>
-	public uint oap()
+	public uint GetBayNumber()
 	{
 		return bayNumber;
 	}

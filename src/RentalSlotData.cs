@@ -31,7 +31,7 @@ internal class RentalSlotData : RobotShopRobotData
 		this.thumbnailKey = thumbnailKey;
 	}
 
-	public uint gwd()
+	public uint GetRobotId()
 	{
 		return itemId;
 	}
@@ -44,7 +44,7 @@ internal class RentalSlotData : RobotShopRobotData
 		return rentalPrice;
 	}
 
-	public uint gwl()
+	public uint GetTier()
 	{
 		return tier;
 	}
@@ -57,17 +57,17 @@ internal class RentalSlotData : RobotShopRobotData
 		return level;
 	}
 
-	public int gwp()
+	public int GetRobotClass()
 	{
 		return robotClass;
 	}
 
-	public string gwh()
+	public string GetDescription()
 	{
 		return description;
 	}
 
-	public string tzr()
+	public string GetCreator()
 	{
 		return creator;
 	}
@@ -95,7 +95,7 @@ internal class RentalSlotData : RobotShopRobotData
 	/// <summary>
 	/// The list item showing this robot, while the shop's list shows it.
 	/// </summary>
-	public Mothership.RobotShopListItemView uag()
+	public Mothership.RobotShopListItemView GetListItem()
 	{
 		return listItem;
 	}

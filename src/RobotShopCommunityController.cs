@@ -201,7 +201,7 @@ internal sealed class RobotShopCommunityController : CollectorBase
 
     private void OnPageLoaded(RobotShopListResponse response)
     {
-      List<RentalSlotData> page = response.kqy;
+      List<RentalSlotData> page = response.robots;
       // A page shorter than the page size of 100 marks the end. A full final page causes one more,
       // empty request.
       if (page.Count < 100)
@@ -209,13 +209,13 @@ internal sealed class RobotShopCommunityController : CollectorBase
       for (int index = 0; index < page.Count; ++index)
       {
         RentalSlotData robot = page[index];
-        if (!this.loadedRobotIds.Contains(robot.gwd()))
+        if (!this.loadedRobotIds.Contains(robot.GetRobotId()))
         {
-          robot.uaf(this.Transactions.__n54d96d200128c24db0f95487(robot.gwd(), out robot.tzf));
+          robot.uaf(this.Transactions.__n54d96d200128c24db0f95487(robot.GetRobotId(), out robot.tzf));
           // Rentable only when the robot's required level is at most the last level reported. That
           // is 0 until a level change arrives.
           robot.uad(robot.gwx() <= this.currentPlayerLevel);
-          this.loadedRobotIds.Add(robot.gwd());
+          this.loadedRobotIds.Add(robot.GetRobotId());
           this.robots.Add(robot);
         }
       }
@@ -226,7 +226,7 @@ internal sealed class RobotShopCommunityController : CollectorBase
         // The robot previewed becomes the selected one, so the model view's rent button rents it.
         for (int index = 0; index < this.robots.Count; ++index)
         {
-          if (this.robots[index].gwd() == this.pendingPreviewRobot.gwd())
+          if (this.robots[index].GetRobotId() == this.pendingPreviewRobot.GetRobotId())
             this.selectedIndex = (uint) index;
         }
         this.PreviewRobot(this.pendingPreviewRobot);
@@ -249,13 +249,13 @@ internal sealed class RobotShopCommunityController : CollectorBase
     {
       if (robot == null)
         return;
-      robot.uag().DisplayTexture(texture);
+      robot.GetListItem().DisplayTexture(texture);
     }
 
     private void PreviewRobot(RentalSlotData robot)
     {
       this.Loading.NotifyLoading();
-      RobotPreviewRequest request = this.RequestFactory.Create<RobotPreviewRequest, uint>(robot.gwd());
+      RobotPreviewRequest request = this.RequestFactory.Create<RobotPreviewRequest, uint>(robot.GetRobotId());
       request.SetAnswer(new ServiceAnswer<RawDataHolder>((Action<RawDataHolder>) (data => this.ShowRobotPreview(robot, data)), new Action<ServiceBehaviour>(this.OnServiceError)));
       request.Execute();
     }
@@ -270,7 +270,7 @@ internal sealed class RobotShopCommunityController : CollectorBase
 
     private void ShowRobotPreview(RentalSlotData robot, RawDataHolder data)
     {
-      this.RentService.xib(data.data, robot.gwf(), RobotDataRules.kno(robot.gwl()));
+      this.RentService.xib(data.data, robot.GetDisplayName(), RobotDataRules.kno(robot.GetTier()));
       this.modelView.ShowCommunityRobot(robot);
       this.Loading.NotifyLoadingDone();
     }

@@ -36,7 +36,7 @@ internal sealed class RobotShopListRequest : BaseService, IServiceRequest<Paging
 		RobotShopListResponse response = new RobotShopListResponse();
 		for (uint i = 0; i + 9 < message.Count; i += 10)
 		{
-			response.kqy.Add(new RentalSlotData(message.GetUInt(i), message.GetString(i + 1), message.GetUInt(i + 2), message.GetUInt(i + 3), message.GetUInt(i + 4), message.GetUInt(i + 5), message.GetString(i + 6), message.GetInt(i + 7), message.GetString(i + 8), message.GetString(i + 9)));
+			response.robots.Add(new RentalSlotData(message.GetUInt(i), message.GetString(i + 1), message.GetUInt(i + 2), message.GetUInt(i + 3), message.GetUInt(i + 4), message.GetUInt(i + 5), message.GetString(i + 6), message.GetInt(i + 7), message.GetString(i + 8), message.GetString(i + 9)));
 		}
 		Succeed(response);
 	}

@@ -5,5 +5,5 @@ using System.Collections.Generic;
 /// </summary>
 internal sealed class RobotShopListResponse
 {
-	public List<RentalSlotData> kqy = new List<RentalSlotData>();
+	public List<RentalSlotData> robots = new List<RentalSlotData>();
 }

@@ -9,7 +9,7 @@ internal class RobotShopRobotData
 	protected uint price;
 	protected uint rentalPrice;
 
-	public string gwf()
+	public string GetDisplayName()
 	{
 		return name;
 	}
@@ -19,7 +19,7 @@ internal class RobotShopRobotData
 		return name;
 	}
 
-	public string gwj()
+	public string GetThumbnailKey()
 	{
 		return thumbnailKey;
 	}

@@ -371,11 +371,11 @@ namespace Mothership
                         rentalSlot.smallLabel.text = rentalNumber.ToString(this.numberFormat);
                         rentalSlot.bigLabelTitle.text = rentalNumber.ToString(this.numberFormat);
                         rentalSlot.smallLabelTitle.text = rentalNumber.ToString(this.numberFormat);
-                        rentalSlot.robotNameLabel.text = pair.Value.gwf();
-                        rentalSlot.robotRatingLabel.text = this.thumbnailTierText + RobotDataRules.kno(pair.Value.gwl());
+                        rentalSlot.robotNameLabel.text = pair.Value.GetDisplayName();
+                        rentalSlot.robotRatingLabel.text = this.thumbnailTierText + RobotDataRules.kno(pair.Value.GetTier());
                         rentalSlot.bigx2Label.enabled = false;
                         rentalSlot.smallx2Label.enabled = false;
-                        this.ThumbnailLoader.LoadThumbnail(pair.Value.gwj(), new Action<Texture2D>(rentalSlot.ShowThumbnail));
+                        this.ThumbnailLoader.LoadThumbnail(pair.Value.GetThumbnailKey(), new Action<Texture2D>(rentalSlot.ShowThumbnail));
                         localPosition.x += this.slotSpacing;
                         UIToggleButtonBroadcaster rentalBroadcaster = MachineRootFinder.FindInChildren<UIToggleButtonBroadcaster>(rentalObject);
                         if (rentalBroadcaster != null)
@@ -439,7 +439,7 @@ namespace Mothership
             // BuildSlots sets it.
             GameObject slotObject = this.slots[this.buyRentalSlotIndex];
             // An empty name means there is no rental to offer, so the slot stays hidden.
-            if (rentalSlotData.gwf().Length > 0)
+            if (rentalSlotData.GetDisplayName().Length > 0)
             {
                 slotObject.SetActive(true);
                 RandomRentalSlot component = slotObject.GetComponent<RandomRentalSlot>();
@@ -449,9 +449,9 @@ namespace Mothership
                     {
                         component.rentalPriceLabels[i].text = rentalSlotData.gwt().ToString();
                     }
-                    component.nameLabel.text = rentalSlotData.gwf();
-                    component.id = rentalSlotData.gwd();
-                    this.ThumbnailLoader.LoadThumbnail(rentalSlotData.gwj(), new Action<Texture2D>(component.ShowThumbnail));
+                    component.nameLabel.text = rentalSlotData.GetDisplayName();
+                    component.id = rentalSlotData.GetRobotId();
+                    this.ThumbnailLoader.LoadThumbnail(rentalSlotData.GetThumbnailKey(), new Action<Texture2D>(component.ShowThumbnail));
                 }
             }
             else
@@ -591,11 +591,11 @@ namespace Mothership
 
         internal void ShowRentalGarage(uint rentalId, RentalGarageData rental)
         {
-            string name = rental.gwf();
-            string tierText = RobotDataRules.kno(rental.gwl());
+            string name = rental.GetDisplayName();
+            string tierText = RobotDataRules.kno(rental.GetTier());
             this.currentGarageNameLabel.text = name;
             this.currentRobotRatingLabel.text = tierText;
-            this.bayNumberLabel.text = rental.oap().ToString(StringPool.GetString(-685615363));
+            this.bayNumberLabel.text = rental.GetBayNumber().ToString(StringPool.GetString(-685615363));
             this.rentalExpiry = rental.oal();
             this.isRentalShown = true;
             if (this.isActive)

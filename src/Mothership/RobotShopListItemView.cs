@@ -25,7 +25,7 @@ namespace Mothership
 			this.index = index;
 			this.robot = robot;
 			robot.SetListItem(this);
-			robotShopItemLabel.text = robot.gwf();
+			robotShopItemLabel.text = robot.GetDisplayName();
 		}
 
 		/// <summary>

@@ -157,7 +157,7 @@ namespace Mothership
 			fastTrackPanel.SetActive(false);
 			fastTrackTopLeftAnchor.SetActive(false);
 			communityPanel.SetActive(true);
-			communityDescription.text = communityRobot.gwh().Replace('&', '\n');
+			communityDescription.text = communityRobot.GetDescription().Replace('&', '\n');
 			communityRP.text = communityRobot.gwt().ToString();
 			if (communityRobot.uae())
 			{

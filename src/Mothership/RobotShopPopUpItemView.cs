@@ -64,16 +64,16 @@ namespace Mothership
 			context.item = community;
 			context.owner = this;
 			this._shownItem = context.item;
-			this.title.text = context.item.gwf();
-			this.tier.text = context.item.gwl().ToString();
-			this.robotClass.text = this._framePrefixTrim.Replace(((RobotClass)context.item.gwp()).ToString(), StringPool.GetString(-685625722));
-			this.description.text = context.item.gwh();
-			this.creator.text = context.item.tzr();
+			this.title.text = context.item.GetDisplayName();
+			this.tier.text = context.item.GetTier().ToString();
+			this.robotClass.text = this._framePrefixTrim.Replace(((RobotClass)context.item.GetRobotClass()).ToString(), StringPool.GetString(-685625722));
+			this.description.text = context.item.GetDescription();
+			this.creator.text = context.item.GetCreator();
 			// The locked overlay shows when uac is false, with the required level filled in.
 			this.lockedRoot.SetActive(!context.item.uac());
 			this.levelRequired.text = string.Format(StringPool.GetString(-685582649), context.item.gwx());
 			this.promoRoot.SetActive(false);
-			this.ThumbnailLoader.LoadThumbnail(context.item.gwj(), new Action<Texture2D>(context.OnThumbnailLoaded));
+			this.ThumbnailLoader.LoadThumbnail(context.item.GetThumbnailKey(), new Action<Texture2D>(context.OnThumbnailLoaded));
 		}
 
 		/// <summary>
