@@ -154,7 +154,7 @@ public class MainHangar : ICompositionRoot, IUnityContextHierarchyChangedListene
 	void ReloadGarage()
 	{
 		GarageController garage = _container.Build<GarageController>();
-		garage.LoadGarageDataThen(delegate { _container.Build<RobotShopTransactionService>().__n66bb1d0a63a886436e523413(garage.RefreshGarageView); });
+		garage.LoadGarageDataThen(delegate { _container.Build<RobotShopTransactionService>().ReloadRentals(garage.RefreshGarageView); });
 	}
 
 	/// <summary>

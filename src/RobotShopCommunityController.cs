@@ -30,7 +30,7 @@ internal sealed class RobotShopCommunityController : CollectorBase
     private RobotShopTransactionService transactions;
     private RobotRentService rentService;
     private Mothership.RobotShopLoadingPresenter loading;
-    private IThumbnailLoader events;
+    private IThumbnailLoader thumbnailLoader;
     private PagingState paging = new PagingState(1);
 
     [Svelto.IoC.Inject]
@@ -112,15 +112,15 @@ internal sealed class RobotShopCommunityController : CollectorBase
     }
 
     [Svelto.IoC.Inject]
-    internal IThumbnailLoader Events
+    internal IThumbnailLoader ThumbnailLoader
     {
       private get
       {
-        return this.events;
+        return this.thumbnailLoader;
       }
       set
       {
-        this.events = value;
+        this.thumbnailLoader = value;
       }
     }
 
@@ -132,7 +132,7 @@ internal sealed class RobotShopCommunityController : CollectorBase
       this.RentService.xhz((Action<RentalSlotData>) (robot => this.pendingPreviewRobot = robot));
       // After a robot is bought or rented, the list reloads once the transaction service calls
       // back.
-      this.RobotData.AddRentalCompletedListener((Action<RobotShopRobotData, RobotLevelInfo>) ((robot, level) => this.Transactions.__n66bb1d0a63a886436e523413(new Action(this.Reload))));
+      this.RobotData.AddRentalCompletedListener((Action<RobotShopRobotData, RobotLevelInfo>) ((robot, level) => this.Transactions.ReloadRentals(new Action(this.Reload))));
     }
 
     public void BindCommunityView(Mothership.RobotShopCommunityListView view)
@@ -161,8 +161,8 @@ internal sealed class RobotShopCommunityController : CollectorBase
       this.Loading.NotifyLoading();
       // The list is first reset and loaded when the transaction service calls back, not right
       // away.
-      this.Transactions.__n67be955c15b3594aad3d0937(new Action(this.ResetAndLoad));
-      this.Transactions.__n1c03060ebb7af3ef938dacd5();
+      this.Transactions.AddRentalsLoadedListener(new Action(this.ResetAndLoad));
+      this.Transactions.LoadRentals();
     }
 
     private void OnServiceError(ServiceBehaviour behaviour)
@@ -211,7 +211,7 @@ internal sealed class RobotShopCommunityController : CollectorBase
         RentalSlotData robot = page[index];
         if (!this.loadedRobotIds.Contains(robot.GetRobotId()))
         {
-          robot.uaf(this.Transactions.__n54d96d200128c24db0f95487(robot.GetRobotId(), out robot.tzf));
+          robot.uaf(this.Transactions.IsRented(robot.GetRobotId(), out robot.tzf));
           // Rentable only when the robot's required level is at most the last level reported. That
           // is 0 until a level change arrives.
           robot.uad(robot.gwx() <= this.currentPlayerLevel);

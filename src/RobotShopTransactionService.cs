@@ -10,22 +10,22 @@ internal sealed class RobotShopTransactionService
 {
 	[Inject] internal IRecordStore Rentals { private get; set; }
 
-	public void __n67be955c15b3594aad3d0937(Action onLoaded)
+	public void AddRentalsLoadedListener(Action onLoaded)
 	{
 		Rentals.AddOnLoaded(onLoaded);
 	}
 
-	public void __n1c03060ebb7af3ef938dacd5()
+	public void LoadRentals()
 	{
 		Rentals.LoadRecords();
 	}
 
-	public bool __n54d96d200128c24db0f95487(uint itemId, out DateTime rentalEnd)
+	public bool IsRented(uint itemId, out DateTime rentalEnd)
 	{
 		return Rentals.TryGetTimestamp(itemId, out rentalEnd);
 	}
 
-	public void __n66bb1d0a63a886436e523413(Action onReloaded)
+	public void ReloadRentals(Action onReloaded)
 	{
 		Action once = null;
 		once = delegate
