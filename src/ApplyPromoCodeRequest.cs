@@ -32,8 +32,8 @@ internal sealed class ApplyPromoCodeRequest : BaseService, IServiceRequest<strin
                 string text = message.GetString(1u);
                 (_answer as IServiceAnswer<PromoCodeResult>).succeed(new PromoCodeResult
                 {
-                    oeh = success,
-                    oej = text
+                    success = success,
+                    text = text
                 });
             }
         };

@@ -19,7 +19,7 @@ internal sealed class LeavePlatoonRequest : OperationRequestBase, IAnswerOnCompl
         string platoonId = (string)response.Parameters[16];
         // The shared platoon data is reset only when the response names the platoon held locally,
         // so a reply for another platoon leaves it as it was.
-        if (GameStateHolder.nna.dsz() && GameStateHolder.nna.dst() == platoonId)
+        if (GameStateHolder.nna.IsInPlatoon() && GameStateHolder.nna.GetPlatoonId() == platoonId)
         {
             GameStateHolder.nna = new PlatoonData();
         }

@@ -14,12 +14,12 @@ internal class PlatoonData
 		_platoonId = platoonId;
 	}
 
-	public bool dsz()
+	public bool IsInPlatoon()
 	{
 		return _platoonId != null;
 	}
 
-	public string dst()
+	public string GetPlatoonId()
 	{
 		return _platoonId;
 	}

@@ -3,6 +3,6 @@
 /// </summary>
 internal class PromoCodeResult
 {
-	public bool oeh;
-	public string oej;
+	public bool success;
+	public string text;
 }

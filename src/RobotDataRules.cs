@@ -6,7 +6,7 @@ internal static class RobotDataRules
 	/// <summary>
 	/// The tier as shown to the player.
 	/// </summary>
-	public static string kno(uint tier)
+	public static string GetTierText(uint tier)
 	{
 		return tier.ToString();
 	}

@@ -270,7 +270,7 @@ internal sealed class RobotShopCommunityController : CollectorBase
 
     private void ShowRobotPreview(RentalSlotData robot, RawDataHolder data)
     {
-      this.RentService.xib(data.data, robot.GetDisplayName(), RobotDataRules.kno(robot.GetTier()));
+      this.RentService.xib(data.data, robot.GetDisplayName(), RobotDataRules.GetTierText(robot.GetTier()));
       this.modelView.ShowCommunityRobot(robot);
       this.Loading.NotifyLoadingDone();
     }

@@ -20,11 +20,11 @@ public class BackendRequestTests
 		List<PromoCodeResult> results = new List<PromoCodeResult>();
 		foreach (string code in new[] { "SPRING", "SPRING", "NOPE" })
 			factory.Create<IPromoCodeRequest, string>(code).SetAnswer(new ServiceAnswer<PromoCodeResult>(results.Add)).Execute();
-		Assert.True(results[0].oeh);
-		Assert.Equal("Spring crate unlocked", results[0].oej);
-		Assert.False(results[1].oeh);
-		Assert.False(results[2].oeh);
-		Assert.Equal("Unknown or used code", results[2].oej);
+		Assert.True(results[0].success);
+		Assert.Equal("Spring crate unlocked", results[0].text);
+		Assert.False(results[1].success);
+		Assert.False(results[2].success);
+		Assert.Equal("Unknown or used code", results[2].text);
 	}
 
 	[Fact]
@@ -94,13 +94,13 @@ public class BackendRequestTests
 		PlatoonData answer = null;
 		GameStateHolder.nna = new PlatoonData("platoon-7");
 		new OnlineServiceRequestFactory().Create<ILeavePlatoonRequest>().SetAnswer(new ServiceAnswer<PlatoonData>(d => answer = d)).Execute();
-		Assert.False(answer.dsz());
-		Assert.False(GameStateHolder.nna.dsz());
+		Assert.False(answer.IsInPlatoon());
+		Assert.False(GameStateHolder.nna.IsInPlatoon());
 
 		PlayerBackend.Start();
 		GameStateHolder.nna = new PlatoonData("platoon-9");
 		new OnlineServiceRequestFactory().Create<ILeavePlatoonRequest>().SetAnswer(new ServiceAnswer<PlatoonData>(d => answer = d)).Execute();
-		Assert.Equal("platoon-9", answer.dst());
+		Assert.Equal("platoon-9", answer.GetPlatoonId());
 		Assert.NotSame(GameStateHolder.nna, answer);
 		Assert.Null(PlayerBackend.Instance.state.platoonId);
 	}

@@ -372,7 +372,7 @@ namespace Mothership
                         rentalSlot.bigLabelTitle.text = rentalNumber.ToString(this.numberFormat);
                         rentalSlot.smallLabelTitle.text = rentalNumber.ToString(this.numberFormat);
                         rentalSlot.robotNameLabel.text = pair.Value.GetDisplayName();
-                        rentalSlot.robotRatingLabel.text = this.thumbnailTierText + RobotDataRules.kno(pair.Value.GetTier());
+                        rentalSlot.robotRatingLabel.text = this.thumbnailTierText + RobotDataRules.GetTierText(pair.Value.GetTier());
                         rentalSlot.bigx2Label.enabled = false;
                         rentalSlot.smallx2Label.enabled = false;
                         this.ThumbnailLoader.LoadThumbnail(pair.Value.GetThumbnailKey(), new Action<Texture2D>(rentalSlot.ShowThumbnail));
@@ -565,7 +565,7 @@ namespace Mothership
             this.currentNumberCubesLabel.color = Color.white;
             this.countdownState = CountdownState.WHITE;
             string name = slotData.name;
-            string tierText = RobotDataRules.kno(slotData.robotTier);
+            string tierText = RobotDataRules.GetTierText(slotData.robotTier);
             string cubesText = slotData.numberCubes.ToString();
             this.currentGarageNameLabel.text = name;
             this.currentRobotRatingLabel.text = tierText;
@@ -592,7 +592,7 @@ namespace Mothership
         internal void ShowRentalGarage(uint rentalId, RentalGarageData rental)
         {
             string name = rental.GetDisplayName();
-            string tierText = RobotDataRules.kno(rental.GetTier());
+            string tierText = RobotDataRules.GetTierText(rental.GetTier());
             this.currentGarageNameLabel.text = name;
             this.currentRobotRatingLabel.text = tierText;
             this.bayNumberLabel.text = rental.GetBayNumber().ToString(StringPool.GetString(-685615363));
