@@ -7,13 +7,13 @@ using Svelto.IoC;
 /// </summary>
 internal sealed class NoOpCommand : CommandBase, ICommand {
   [Inject]
-  public ExplosionEffectService NetworkClient { private get; set; }
+  public ExplosionEffectService ExplosionEffects { private get; set; }
 
   [Inject]
-  public ExplosionDataProvider PlayerState { private get; set; }
+  public ExplosionDataProvider Grids { private get; set; }
 
   [Inject]
-  public CommandFactory TimeService { private get; set; }
+  public CommandFactory CommandFactory { private get; set; }
 
   public ICommand Chain<T>(T aParameter) {
     return this;

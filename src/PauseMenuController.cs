@@ -41,13 +41,13 @@ internal sealed class PauseMenuController : ScoreBaseView, IPauseMenuController,
   public BuildModePresenter ScreenController { private get; set; }
 
   [Inject]
-  public ExplosionDataProvider SessionState { private get; set; }
+  public ExplosionDataProvider Grids { private get; set; }
 
   [Inject]
-  public TargetQuery ModalState { private get; set; }
+  public TargetQuery Targets { private get; set; }
 
   [Inject]
-  public CoreRegistry PlayerProvider { private get; set; }
+  public CoreRegistry Teams { private get; set; }
 
   [Inject]
   public ITeleportCooldownController TeleportCooldown { private get; set; }

@@ -14,20 +14,20 @@ internal sealed class RemovePlayerCommand : ICommand
         this.playerId = playerId;
     }
 
-    [Inject] public ScoreCalculator Targets { private get; set; }
-    [Inject] public TransformProvider Ownership { private get; set; }
+    [Inject] public ScoreCalculator Owners { private get; set; }
+    [Inject] public TransformProvider Transforms { private get; set; }
     [Inject] public ProgressionTracker Progression { private get; set; }
-    [Inject] public PlayerIdentity Bindings { private get; set; }
-    [Inject] public TargetQuery Inventory { private get; set; }
-    [Inject] public CoreLocator Stats { private get; set; }
+    [Inject] public PlayerIdentity Players { private get; set; }
+    [Inject] public TargetQuery Targets { private get; set; }
+    [Inject] public CoreLocator Bodies { private get; set; }
     [Inject] public MachineEffectsService Effects { private get; set; }
-    [Inject] public TargetLocator WeaponSlots { private get; set; }
-    [Inject] public NestedLookupStore Raycasts { private get; set; }
+    [Inject] public TargetLocator Locator { private get; set; }
+    [Inject] public NestedLookupStore LookupTables { private get; set; }
     [Inject] public WeaponRaycastContainer WeaponRaycasts { private get; set; }
-    [Inject] public CoreRegistry Loadouts { private get; set; }
-    [Inject] public ExplosionDataProvider Cooldowns { private get; set; }
+    [Inject] public CoreRegistry Teams { private get; set; }
+    [Inject] public ExplosionDataProvider Grids { private get; set; }
     [Inject] public EquipmentRegistry Equipment { private get; set; }
-    [Inject] public IdRegistry Visuals { private get; set; }
+    [Inject] public IdRegistry Ids { private get; set; }
 
     public void Execute()
     {
@@ -36,24 +36,24 @@ internal sealed class RemovePlayerCommand : ICommand
 
     private void RemovePlayer()
     {
-        // The name must be read before Bindings.RemovePlayer, because Equipment and Visuals need
+        // The name must be read before Players.RemovePlayer, because Equipment and Ids need
         // it to remove their entries.
-        string playerName = Bindings.GetPlayerName(playerId);
+        string playerName = Players.GetPlayerName(playerId);
         Equipment.RemovePlayer(playerId, playerName);
-        Visuals.Unregister(playerId, playerName);
+        Ids.Unregister(playerId, playerName);
         Progression.RemovePlayer(playerId);
-        Loadouts.UnregisterTarget(TargetType.Player, playerId);
-        Inventory.RemoveTarget(TargetType.Player, playerId);
-        Bindings.RemovePlayer(playerId);
+        Teams.UnregisterTarget(TargetType.Player, playerId);
+        Targets.RemoveTarget(TargetType.Player, playerId);
+        Players.RemovePlayer(playerId);
 
-        // Machine ids are read before Targets.RemoveOwner runs for this player as the last step.
-        IList<int> machines = Targets.GetMachines(TargetType.Player, playerId);
+        // Machine ids are read before Owners.RemoveOwner runs for this player as the last step.
+        IList<int> machines = Owners.GetMachines(TargetType.Player, playerId);
         foreach (int machineId in machines)
         {
             RemoveMachine(machineId);
         }
 
-        Targets.RemoveOwner(TargetType.Player, playerId);
+        Owners.RemoveOwner(TargetType.Player, playerId);
     }
 
     /// <summary>
@@ -61,12 +61,12 @@ internal sealed class RemovePlayerCommand : ICommand
     /// </summary>
     private void RemoveMachine(int machineId)
     {
-        Raycasts.RemoveTable(machineId);
+        LookupTables.RemoveTable(machineId);
         WeaponRaycasts.UnregisterWeaponRaycast(machineId);
-        WeaponSlots.UnregisterTarget(TargetType.Player, machineId);
-        Stats.UnregisterTarget(TargetType.Player, machineId);
+        Locator.UnregisterTarget(TargetType.Player, machineId);
+        Bodies.UnregisterTarget(TargetType.Player, machineId);
         Effects.UnregisterTarget(TargetType.Player, machineId);
-        Cooldowns.UnregisterTarget(TargetType.Player, machineId);
-        Ownership.UnregisterTarget(TargetType.Player, machineId);
+        Grids.UnregisterTarget(TargetType.Player, machineId);
+        Transforms.UnregisterTarget(TargetType.Player, machineId);
     }
 }
