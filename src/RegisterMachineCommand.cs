@@ -25,12 +25,12 @@ internal sealed class RegisterMachineCommand : CommandBase, Svelto.Command.IComm
     {
       // Data of any other type becomes null here, and that null is then dispatched.
       this.registrationData = data as MachineRegistrationData;
-      return (Svelto.Command.ICommand) this;
+      return this;
     }
 
     public void Execute()
     {
-      this.NetworkEvents.SendEvent(global::NetworkEvents.NetworkEvent.RegisterNewMachine, (AttackEvent) this.registrationData);
+      this.NetworkEvents.SendEvent(global::NetworkEvents.NetworkEvent.RegisterNewMachine, this.registrationData);
       Utility.Console.Log(StringPool.GetString(-685556729));
     }
   }

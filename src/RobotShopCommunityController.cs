@@ -127,23 +127,23 @@ internal sealed class RobotShopCommunityController : CollectorBase
     public void OnDependenciesInjected()
     {
       this.PlayerLevel.OnPlayerLevelChanged(new Action<uint>(this.OnPlayerLevelChanged));
-      this.RentService.xhx((Action) (() => this.StartLoading()));
+      this.RentService.xhx(() => this.StartLoading());
       // A robot asked for before the list loads is kept and previewed after the next page arrives.
-      this.RentService.xhz((Action<RentalSlotData>) (robot => this.pendingPreviewRobot = robot));
+      this.RentService.xhz(robot => this.pendingPreviewRobot = robot);
       // After a robot is bought or rented, the list reloads once the transaction service calls
       // back.
-      this.RobotData.AddRentalCompletedListener((Action<RobotShopRobotData, RobotLevelInfo>) ((robot, level) => this.Transactions.ReloadRentals(new Action(this.Reload))));
+      this.RobotData.AddRentalCompletedListener((robot, level) => this.Transactions.ReloadRentals(new Action(this.Reload)));
     }
 
     public void BindCommunityView(Mothership.RobotShopCommunityListView view)
     {
       this.communityListView = view;
-      this.communityListView.OnRobotPreviewEvent += (Action<uint>) (index =>
+      this.communityListView.OnRobotPreviewEvent += index =>
       {
         this.selectedIndex = index;
         // The view's index must match the order of robots, which is append order across pages.
         this.PreviewRobot(this.robots[(int) this.selectedIndex]);
-      });
+      };
       this.communityListView.OnRobotRentEvent += new Action<uint>(this.RentRobot);
       this.communityListView.OnTierValueUpdatedEvent += new Action<int>(this.OnTierChanged);
       this.communityListView.OnUpdatePressedEvent += new Action(this.Reload);
@@ -230,11 +230,11 @@ internal sealed class RobotShopCommunityController : CollectorBase
             this.selectedIndex = (uint) index;
         }
         this.PreviewRobot(this.pendingPreviewRobot);
-        this.pendingPreviewRobot = (RentalSlotData) null;
+        this.pendingPreviewRobot = null;
       }
       // Refreshes the open model view with the selected robot. A reload starts again at page 1,
       // so pages are loaded until the list reaches the selected index again.
-      if (!((Component) this.modelView).gameObject.activeSelf)
+      if (!this.modelView.gameObject.activeSelf)
         return;
       if ((int) this.selectedIndex >= this.robots.Count)
       {
