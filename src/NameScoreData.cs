@@ -31,8 +31,7 @@ internal sealed class NameScoreData : AttackEvent
             // Only the first two bytes of the int are written, in machine byte order, so scores
             // outside the Int16 range come back changed; 40000 reads back as -25536.
             stream.Write(BitConverter.GetBytes(Score), 0, 2);
-            byte[] bytes = stream.ToArray();
-            return bytes;
+            return stream.ToArray();
         }
         finally
         {

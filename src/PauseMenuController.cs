@@ -102,8 +102,7 @@ internal sealed class PauseMenuController : ScoreBaseView, IPauseMenuController,
 
   void _toMenu() {
     Fabric.EventManager.Instance.PostEvent(AudioFabricEvent.Name(AudioFabricGameEvents.UIButtonSelect));
-    OpenScreen action = CommandFactory.CreateCommand<OpenScreen>(true);
-    action.Execute();
+    CommandFactory.CreateCommand<OpenScreen>(true).Execute();
     ScreenController.HandleGuiInput(GuiScreens.None, GuiInputType.Toggle);
     ScreenController.SetShortCutMode(ShortCutMode.NoKeyboardInputAllowed);
   }
@@ -121,8 +120,7 @@ internal sealed class PauseMenuController : ScoreBaseView, IPauseMenuController,
     TeleportCooldown.TeleportAttemptStarted();
 
     if(TeleportCooldown.TeleportIsAllowed()) {
-      TeleportToHangarAction action = CommandFactory.CreateCommand<TeleportToHangarAction>();
-      action.Execute();
+      CommandFactory.CreateCommand<TeleportToHangarAction>().Execute();
     }
 
     ScreenController.HandleGuiInput(GuiScreens.None, GuiInputType.Toggle);

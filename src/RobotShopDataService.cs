@@ -162,8 +162,8 @@ internal sealed class RobotShopDataService
             case RobotShopTransactionType.DeleteRental:
                 // The cast requires DeleteRental transactions to carry a RentalGarageData. Any
                 // other robot type throws InvalidCastException.
-                RentalGarageData network = (RentalGarageData)transactionData.GetRobot();
-                view.ShowDeleteRentalDialog(network.GetRobotName());
+                RentalGarageData rental = (RentalGarageData)transactionData.GetRobot();
+                view.ShowDeleteRentalDialog(rental.GetRobotName());
                 break;
         }
     }
