@@ -1,19 +1,19 @@
 /// <summary>
-/// The last battle's score: the score ryu, ryv logged with it, and the range ryz to ryx that the
-/// score screen shows.
+/// The last battle's score: the score, ryv logged with it, and the range rangeFrom to rangeTo that
+/// the score screen shows.
 /// </summary>
 internal struct BattleScoreData
 {
-	public uint ryu;
+	public uint score;
 	public uint ryv;
-	public uint ryx;
-	public uint ryz;
+	public uint rangeTo;
+	public uint rangeFrom;
 
-	public void rzb()
+	public void Reset()
 	{
-		ryu = 0;
+		score = 0;
 		ryv = 0;
-		ryx = 0;
-		ryz = 0;
+		rangeTo = 0;
+		rangeFrom = 0;
 	}
 }

@@ -150,9 +150,8 @@ internal sealed class LastBattleScoreView : ScoreBaseView, Svelto.ES.IComponent
 
             this.loaded = true;
 
-            // On failure the score data is reset with rzb before the standard error window
-            // appears.
-            this.scoreData.rzb();
+            // On failure the score data is reset before the standard error window appears.
+            this.scoreData.Reset();
 
             ErrorWindow.ShowStandardErrorWindow(behaviour);
         }
@@ -170,13 +169,13 @@ internal sealed class LastBattleScoreView : ScoreBaseView, Svelto.ES.IComponent
 
     {
 
-        // Shows the screen only for a positive ryu and a ryz above zero and below ryx, for example
-        // ryz 3 and ryx 5.
-        if (this.RangeWidget != null && this.scoreData.ryu > 0u && this.scoreData.ryx > this.scoreData.ryz && this.scoreData.ryz > 0u)
+        // Shows the screen only for a positive score and a rangeFrom above zero and below rangeTo,
+        // for example rangeFrom 3 and rangeTo 5.
+        if (this.RangeWidget != null && this.scoreData.score > 0u && this.scoreData.rangeTo > this.scoreData.rangeFrom && this.scoreData.rangeFrom > 0u)
 
         {
 
-            this.RangeWidget.SetValues(this.scoreData.ryz, this.scoreData.ryx);
+            this.RangeWidget.SetValues(this.scoreData.rangeFrom, this.scoreData.rangeTo);
 
             this.Navigator.HandleGuiInput(GuiScreens.LastBattleScore, GuiInputType.Show);
 
@@ -225,7 +224,7 @@ internal sealed class LastBattleScoreView : ScoreBaseView, Svelto.ES.IComponent
 
     {
 
-        Utility.Console.Log(string.Concat(new object[] { StringPool.GetString(-685594882), data.ryv, StringPool.GetString(-685595077), data.ryu }));
+        Utility.Console.Log(string.Concat(new object[] { StringPool.GetString(-685594882), data.ryv, StringPool.GetString(-685595077), data.score }));
 
         this.scoreData = data;
 

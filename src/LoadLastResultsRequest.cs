@@ -3,7 +3,7 @@ using Services.Web.PlayerIO;
 using Svelto.ServiceLayer;
 
 /// <summary>
-/// Loads the last battle's score: the reply carries ryu, ryv, ryx and ryz in that order.
+/// Loads the last battle's score: the reply carries score, ryv, rangeTo and rangeFrom in that order.
 /// </summary>
 internal sealed class LoadLastResultsRequest : BaseService, ScoreRequest
 {
@@ -25,10 +25,10 @@ internal sealed class LoadLastResultsRequest : BaseService, ScoreRequest
 	protected override void ParseData(Message message)
 	{
 		BattleScoreData data = new BattleScoreData();
-		data.ryu = message.GetUInt(0u);
+		data.score = message.GetUInt(0u);
 		data.ryv = message.GetUInt(1u);
-		data.ryx = message.GetUInt(2u);
-		data.ryz = message.GetUInt(3u);
+		data.rangeTo = message.GetUInt(2u);
+		data.rangeFrom = message.GetUInt(3u);
 		Succeed(data);
 	}
 }

@@ -25,7 +25,7 @@ namespace Backend
 
 		public List<Cube> techTree;
 		public bool welcome;
-		/// <summary>The last battle's score values, named as the client's score data names them.</summary>
+		/// <summary>The last battle's score values, in the order the client's score request reads them.</summary>
 		public uint ryu, ryv, ryx, ryz;
 		/// <summary>Price by cube id of what the shop sells.</summary>
 		public Dictionary<uint, uint> shop;
