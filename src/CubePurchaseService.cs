@@ -7,12 +7,12 @@ internal sealed class CubePurchaseService
 {
 	Action _onPurchased = delegate { };
 
-	public void cid(Action listener)
+	public void OnPurchased(Action listener)
 	{
 		_onPurchased += listener;
 	}
 
-	public void cie(Action listener)
+	public void RemoveOnPurchased(Action listener)
 	{
 		_onPurchased -= listener;
 	}

@@ -16,12 +16,12 @@ internal sealed class CubeSelectorPresenter : CollectorBase
 		Navigator.AddScreenChangedListener(OnScreenChanged);
 	}
 
-	public void jka(Action listener)
+	public void OnOpened(Action listener)
 	{
 		_onOpened += listener;
 	}
 
-	public void jkb(Action listener)
+	public void RemoveOnOpened(Action listener)
 	{
 		_onOpened -= listener;
 	}

@@ -22,22 +22,22 @@ internal sealed class DamageEventSource
 		_onCubesDestroyed += listener;
 	}
 
-	public void eay(Action<int, FasterList<Cube>, bool> listener)
+	public void OnDamage(Action<int, FasterList<Cube>, bool> listener)
 	{
 		_onDamage += listener;
 	}
 
-	public void eaz(Action<int, FasterList<Cube>, bool> listener)
+	public void RemoveOnDamage(Action<int, FasterList<Cube>, bool> listener)
 	{
 		_onDamage -= listener;
 	}
 
-	public void eau(Action<int, int> listener)
+	public void OnTargetKilled(Action<int, int> listener)
 	{
 		_onTargetKilled += listener;
 	}
 
-	public void eav(Action<int, int> listener)
+	public void RemoveOnTargetKilled(Action<int, int> listener)
 	{
 		_onTargetKilled -= listener;
 	}

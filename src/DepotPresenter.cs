@@ -16,12 +16,12 @@ internal sealed class DepotPresenter : CollectorBase
 		Navigator.AddScreenChangedListener(OnScreenChanged);
 	}
 
-	public void rqz(Action listener)
+	public void OnOpened(Action listener)
 	{
 		_onOpened += listener;
 	}
 
-	public void rra(Action listener)
+	public void RemoveOnOpened(Action listener)
 	{
 		_onOpened -= listener;
 	}

@@ -8,12 +8,12 @@ internal sealed class GaragePresenter : ScoreBaseView
 
 	System.Action onOpened = delegate { };
 
-	public void abgt(System.Action listener)
+	public void OnOpened(System.Action listener)
 	{
 		onOpened += listener;
 	}
 
-	public void abgu(System.Action listener)
+	public void RemoveOnOpened(System.Action listener)
 	{
 		onOpened -= listener;
 	}

@@ -172,7 +172,7 @@ internal sealed class PlayerDeathHandler : CollectorBase, Svelto.Context.IWaitFo
 
         // The same method group is removed on framework destruction, so both calls must name the
         // same handler.
-        this.EventBus.eau(HandleTargetEvent);
+        this.EventBus.OnTargetKilled(HandleTargetEvent);
 
     }
 
@@ -182,7 +182,7 @@ internal sealed class PlayerDeathHandler : CollectorBase, Svelto.Context.IWaitFo
 
     {
 
-        this.EventBus.eav(HandleTargetEvent);
+        this.EventBus.RemoveOnTargetKilled(HandleTargetEvent);
 
     }
 

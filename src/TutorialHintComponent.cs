@@ -357,17 +357,17 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
       if (this.Hints.IsPending(HintType.DeleteAnyCube) && this.CubeEvents != null)
         this.CubeEvents.SubscribeCubeSelected(new Action<Cube>(this.OnCubeDeleted));
       if (this.Hints.IsPending(HintType.OpenCubeSelector) && this.CubeSelector != null)
-        this.CubeSelector.jka(new Action(this.OnCubeSelectorOpened));
+        this.CubeSelector.OnOpened(new Action(this.OnCubeSelectorOpened));
       if (this.Hints.IsPending(HintType.OpenDepot) && this.Depot != null)
-        this.Depot.rqz(new Action(this.OnDepotOpened));
+        this.Depot.OnOpened(new Action(this.OnDepotOpened));
       if (this.Hints.IsPending(HintType.OpenTechTree) && this.TechTree != null)
         this.TechTree.obd(new Action(this.OnTechTreeOpened));
       if (this.Hints.IsPending(HintType.OpenGarage) && this.Garage != null)
-        this.Garage.abgt(new Action(this.OnGarageOpened));
+        this.Garage.OnOpened(new Action(this.OnGarageOpened));
       if (this.Hints.IsPending(HintType.OpenGalaxyShop) && this.GalaxyShop != null)
         this.GalaxyShop.AddPurchaseSuccessListener(new Action(this.OnGalaxyShopOpened));
       if (this.Hints.IsPending(HintType.PurchaseCube) && this.CubePurchase != null)
-        this.CubePurchase.cid(new Action(this.OnCubePurchased));
+        this.CubePurchase.OnPurchased(new Action(this.OnCubePurchased));
       if (this.Hints.IsPending(HintType.SelectRotateableCube) && this.CubeHolder != null)
         this.CubeHolder.OnCubeSelectedChanged += new Action<CubeTypeID>(this.OnRotateableCubeSelected);
       if (this.Hints.IsPending(HintType.SelectNonRotateableCube) && this.CubeHolder != null)
@@ -375,7 +375,7 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
       if (this.Hints.IsPending(HintType.SelectACube) && this.CubeHolder != null)
         this.CubeHolder.OnCubeSelectedChanged += new Action<CubeTypeID>(this.OnCubeSelected);
       if (this.Hints.IsPending(HintType.CauseDamage) && this.DamageEvents != null)
-        this.DamageEvents.eay(new Action<int, FasterList<Cube>, bool>(this.OnDamageCaused));
+        this.DamageEvents.OnDamage(new Action<int, FasterList<Cube>, bool>(this.OnDamageCaused));
       if (this.Hints.IsPending(HintType.AttemptPlaceCube_NoneLeft) && this.PlacementEvents != null)
         this.PlacementEvents.AddNoneLeftListener(new Action<CubeTypeID>(this.OnPlaceCubeNoneLeft));
       if (this.Hints.IsPending(HintType.AttemptPlaceCube_DuplicateDrivingSeat) && this.PlacementEvents != null)
@@ -538,7 +538,7 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
       this.Hints.Report(HintType.OpenCubeSelector, -1);
       if (!this.Hints.IsCompleted(HintType.OpenCubeSelector))
         return;
-      this.CubeSelector.jkb(new Action(this.OnCubeSelectorOpened));
+      this.CubeSelector.RemoveOnOpened(new Action(this.OnCubeSelectorOpened));
     }
 
     public void OnDepotOpened()
@@ -546,7 +546,7 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
       this.Hints.Report(HintType.OpenDepot, -1);
       if (!this.Hints.IsCompleted(HintType.OpenDepot))
         return;
-      this.Depot.rra(new Action(this.OnDepotOpened));
+      this.Depot.RemoveOnOpened(new Action(this.OnDepotOpened));
     }
 
     public void OnTechTreeOpened()
@@ -562,7 +562,7 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
       this.Hints.Report(HintType.OpenGarage, -1);
       if (!this.Hints.IsCompleted(HintType.OpenGarage))
         return;
-      this.Garage.abgu(new Action(this.OnGarageOpened));
+      this.Garage.RemoveOnOpened(new Action(this.OnGarageOpened));
     }
 
     public void OnTopBarOpened()
@@ -594,7 +594,7 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
       this.Hints.Report(HintType.PurchaseCube, -1);
       if (!this.Hints.IsCompleted(HintType.PurchaseCube))
         return;
-      this.CubePurchase.cie(new Action(this.OnCubePurchased));
+      this.CubePurchase.RemoveOnPurchased(new Action(this.OnCubePurchased));
     }
 
     /// <summary>
@@ -653,7 +653,7 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
       this.Hints.Report(HintType.CauseDamage, -1);
       if (!this.Hints.IsCompleted(HintType.CauseDamage))
         return;
-      this.DamageEvents.eaz(new Action<int, FasterList<Cube>, bool>(this.OnDamageCaused));
+      this.DamageEvents.RemoveOnDamage(new Action<int, FasterList<Cube>, bool>(this.OnDamageCaused));
     }
 
     public void OnPlaceCubeNoneLeft(CubeTypeID cubeType)
