@@ -41,7 +41,7 @@ internal sealed class CoreRegistry : TargetTable<int>
 	/// <summary>
 	/// Whether the target is known to the registry.
 	/// </summary>
-	public bool vlb(int playerId)
+	public bool IsPlayerRegistered(int playerId)
 	{
 		return IsRegistered(TargetType.Player, playerId);
 	}

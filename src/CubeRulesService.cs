@@ -3,17 +3,17 @@
 /// </summary>
 internal sealed class CubeRulesService
 {
-	public bool zzt(CubeTypeID cubeId)
+	public bool IsInCatalog(CubeTypeID cubeId)
 	{
 		return true;
 	}
 
-	public bool aaab(CubeTypeID cubeId)
+	public bool IsMegaBotCube(CubeTypeID cubeId)
 	{
 		return false;
 	}
 
-	public bool aaaa(CubeTypeID cubeId)
+	public bool IsDriverSeat(CubeTypeID cubeId)
 	{
 		return false;
 	}
@@ -21,7 +21,7 @@ internal sealed class CubeRulesService
 	/// <summary>
 	/// Every cube type is worth one.
 	/// </summary>
-	public uint zzv(CubeTypeID cubeId)
+	public uint GetCubeValue(CubeTypeID cubeId)
 	{
 		return 1u;
 	}

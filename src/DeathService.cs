@@ -6,7 +6,7 @@ internal sealed class DeathService
 	[Svelto.IoC.Inject]
 	internal TargetQuery TargetQuery { private get; set; }
 
-	public void abrs(int targetId)
+	public void HandleDeath(int targetId)
 	{
 		TargetQuery.RemoveTarget(TargetType.Player, targetId);
 	}

@@ -174,7 +174,7 @@ internal sealed class DefendTheBaseBonusAccumulator : CollectorBase, ITickable
         {
             Cube cube = inHits[i];
             cubeId = cube.zgg().cubeType.ID;
-            totalValue += this.CubeValueProvider.zzv(cube.zgg().cubeType);
+            totalValue += this.CubeValueProvider.GetCubeValue(cube.zgg().cubeType);
             tickBonuses = null;
             // The tick entry is created only when the first hit for that tick arrives, so a tick
             // with no hits never appears in the sent data.

@@ -144,7 +144,7 @@ internal sealed class ExplodeRobotCommand : Svelto.Command.ICommand
       int playerID = this.Targets.xiv(TargetType.Player, machineId);
       Rigidbody rigidbody = this.MachinePhysics.GetRigidBody(TargetType.Player, playerID);
       // The sound plays at the position returned by the explosion effect for the centre of mass.
-      this.TeleportAudio.PlayExplodeRobotSound(this.ExplosionEffects.fna(rigidbody.worldCenterOfMass));
+      this.TeleportAudio.PlayExplodeRobotSound(this.ExplosionEffects.StartExplosion(rigidbody.worldCenterOfMass));
       Transform transform = this.Locator.ouu(TargetType.Player, playerID).transform;
       // The root found from the machine's transform is the object that gets deactivated at the
       // end.
@@ -155,7 +155,7 @@ internal sealed class ExplodeRobotCommand : Svelto.Command.ICommand
       {
         FasterList<Cube> data = new FasterList<Cube>(cubes.Count);
         data.AddRange(Enumerable.ToArray<Cube>((IEnumerable<Cube>) cubes));
-        this.ExplosionEffects.fmr(data, rigidbody, TargetType.Player, machineId);
+        this.ExplosionEffects.ThrowDebris(data, rigidbody, TargetType.Player, machineId);
       }
       // Deactivated after the effects are started, so the rigidbody and transforms were still live
       // when they were read.

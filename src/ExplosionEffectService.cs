@@ -9,7 +9,7 @@ internal sealed class ExplosionEffectService
 	/// <summary>
 	/// Starts an explosion at the position and returns its object.
 	/// </summary>
-	public GameObject fna(Vector3 position)
+	public GameObject StartExplosion(Vector3 position)
 	{
 		GameObject explosion = new GameObject("Explosion");
 		explosion.transform.position = position;
@@ -19,7 +19,7 @@ internal sealed class ExplosionEffectService
 	/// <summary>
 	/// Throws the cubes off the machine's body as debris.
 	/// </summary>
-	public void fmr(FasterList<Cube> cubes, Rigidbody body, TargetType type, int machineId)
+	public void ThrowDebris(FasterList<Cube> cubes, Rigidbody body, TargetType type, int machineId)
 	{
 		for (int i = 0; i < cubes.Count; i++)
 		{

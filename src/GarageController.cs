@@ -828,7 +828,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
         // Others are skipped silently.
         foreach (KeyValuePair<uint, uint> cube in slot.sunkCubes)
         {
-            if (CubeCatalog.zzt((CubeTypeID)cube.Key) && CubeTypeService.HasCube((CubeTypeID)cube.Key))
+            if (CubeCatalog.IsInCatalog((CubeTypeID)cube.Key) && CubeTypeService.HasCube((CubeTypeID)cube.Key))
             {
                 CubeTypeService.AddCubes((CubeTypeID)cube.Key, cube.Value);
             }
@@ -1077,7 +1077,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
         slot.hasMegaSeat = false;
         foreach (KeyValuePair<uint, uint> cube in slot.sunkCubes)
         {
-            if (CubeCatalog.aaab((CubeTypeID)cube.Key) && CubeCatalog.aaaa((CubeTypeID)cube.Key))
+            if (CubeCatalog.IsMegaBotCube((CubeTypeID)cube.Key) && CubeCatalog.IsDriverSeat((CubeTypeID)cube.Key))
             {
                 slot.hasMegaSeat = true;
                 break;

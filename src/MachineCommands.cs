@@ -122,7 +122,7 @@ internal sealed class FireWeaponEffectCommand : PayloadCommand<FireEffectData>
 
 	public override void Execute()
 	{
-		Effects.fna(payload.hitPoint);
+		Effects.StartExplosion(payload.hitPoint);
 	}
 }
 
@@ -136,7 +136,7 @@ internal sealed class FireMissCommand : PayloadCommand<FireMissData>
 
 	public override void Execute()
 	{
-		Effects.fna(payload.point);
+		Effects.StartExplosion(payload.point);
 	}
 }
 

@@ -197,11 +197,11 @@ internal sealed class PlayerDeathHandler : CollectorBase, Svelto.Context.IWaitFo
 
         {
 
-            this.DeathService.abrs(targetId);
+            this.DeathService.HandleDeath(targetId);
 
 
 
-            if (this.TargetRegistry.vlb(targetId))
+            if (this.TargetRegistry.IsPlayerRegistered(targetId))
 
             {
 

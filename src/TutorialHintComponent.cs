@@ -495,7 +495,7 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
     /// </summary>
     public void OnDriverSeatPlaced(Cube cube)
     {
-      if (!this.CubeRules.aaaa(cube.zgg().cubeType))
+      if (!this.CubeRules.IsDriverSeat(cube.zgg().cubeType))
         return;
       this.Hints.Report(HintType.DriverSeatIsPlaced, -1);
       if (!this.Hints.IsCompleted(HintType.DriverSeatIsPlaced))
@@ -505,7 +505,7 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
 
     public void OnDriverSeatDeleted(Cube cube)
     {
-      if (!this.CubeRules.aaaa(cube.zgg().cubeType))
+      if (!this.CubeRules.IsDriverSeat(cube.zgg().cubeType))
         return;
       this.Hints.Report(HintType.DriverSeatIsDeleted, -1);
       if (!this.Hints.IsCompleted(HintType.DriverSeatIsDeleted))
@@ -636,7 +636,7 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
     /// </summary>
     public void OnWeaponShot(int shooterId)
     {
-      if (!this.ShootTriggers.vlb(shooterId))
+      if (!this.ShootTriggers.IsPlayerRegistered(shooterId))
         return;
       this.Hints.Report(HintType.ShootWeapon, -1);
       if (!this.Hints.IsCompleted(HintType.ShootWeapon))
