@@ -203,7 +203,7 @@ public class NetworkTests : IDisposable
 	public void MissedShotIsSentToTheServer()
 	{
 		StartOnlineMatch("Normal");
-		Get<CommandFactory>().CreateCommand<FireMissCommand2>(new Vector3(1, 2, 3), true, new ShooterInfo(1), 7, false, TargetType.Player).Execute();
+		Get<CommandFactory>().CreateCommand<SendFireMissCommand>(new Vector3(1, 2, 3), true, new ShooterInfo(1), 7, false, TargetType.Player).Execute();
 		Assert.Equal("FireMiss", server.received[server.received.Count - 1]);
 	}
 

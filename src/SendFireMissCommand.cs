@@ -2,7 +2,7 @@
 /// Command that reports a missed shot to other players. Constructor arguments are stored as given
 /// and only read when Execute runs.
 /// </summary>
-internal sealed class FireMissCommand2 : Svelto.Command.ICommand {
+internal sealed class SendFireMissCommand : Svelto.Command.ICommand {
     private UnityEngine.Vector3 missPoint;
     private bool firstFlag;
     private ShooterInfo shooter;
@@ -11,7 +11,7 @@ internal sealed class FireMissCommand2 : Svelto.Command.ICommand {
     private TargetType targetType;
     private EventDispatcher eventBus;
     private ExplosionDataProvider gameState;
-    public FireMissCommand2(UnityEngine.Vector3 point, bool flag, ShooterInfo shooterInfo, int weapon, bool otherFlag, TargetType target) {
+    public SendFireMissCommand(UnityEngine.Vector3 point, bool flag, ShooterInfo shooterInfo, int weapon, bool otherFlag, TargetType target) {
         firstFlag = flag;
         missPoint = point;
         shooter = shooterInfo;
@@ -44,6 +44,6 @@ internal sealed class FireMissCommand2 : Svelto.Command.ICommand {
         // Movement ids are read at Execute time, not at construction, so the event carries the ids
         // current when the command runs.
         FireMissData data = new FireMissData(weaponId, shooter.kts(), missPoint, firstFlag, secondFlag, MovementIds.GetLocalPlayerId(), targetType);
-        EventBus.SendEvent(NetworkEvents.NetworkEvent.FireMiss, (AttackEvent)data);
+        EventBus.SendEvent(NetworkEvents.NetworkEvent.FireMiss, data);
     }
 }
