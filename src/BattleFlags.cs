@@ -7,7 +7,7 @@ using Svelto.Tasks;
 /// </summary>
 public class BattleFlags : IDispatchWorldSwitching, Svelto.Context.IWaitForFrameworkInitialization
 {
-	public static bool vri;
+	public static bool inSimulation;
 
 	readonly ParallelTaskCollection _onWorldIsSwitching = new ParallelTaskCollection();
 
@@ -24,7 +24,7 @@ public class BattleFlags : IDispatchWorldSwitching, Svelto.Context.IWaitForFrame
 	/// </summary>
 	public void OnFrameworkInitialized()
 	{
-		vri = true;
+		inSimulation = true;
 	}
 
 	/// <summary>
@@ -33,7 +33,7 @@ public class BattleFlags : IDispatchWorldSwitching, Svelto.Context.IWaitForFrame
 	/// </summary>
 	public void SwitchWorld(bool intoSimulation)
 	{
-		vri = intoSimulation;
+		inSimulation = intoSimulation;
 		TaskRunner.Instance.Run(SwitchWorld());
 	}
 
@@ -41,7 +41,7 @@ public class BattleFlags : IDispatchWorldSwitching, Svelto.Context.IWaitForFrame
 	{
 		yield return _onWorldIsSwitching;
 		if (OnWorldJustSwitched != null)
-			OnWorldJustSwitched(vri);
+			OnWorldJustSwitched(inSimulation);
 	}
 
 	public static bool IsOnline()
@@ -59,7 +59,7 @@ public class BattleFlags : IDispatchWorldSwitching, Svelto.Context.IWaitForFrame
 		return IsOnline() ? GameMode.Multiplayer : GameMode.Singleplayer;
 	}
 
-	public static bool vsd()
+	public static bool ShowsStartCountdown()
 	{
 		return Config.IsSet("vsd");
 	}

@@ -234,7 +234,7 @@ internal sealed class DefendTheBaseBonusAccumulator : CollectorBase, ITickable
         {
             int previousState = this.state;
             this.state = -1;
-            if (previousState == 0 && !BattleFlags.vri && this.owner.bonusesByTick.Count > 0)
+            if (previousState == 0 && !BattleFlags.inSimulation && this.owner.bonusesByTick.Count > 0)
             {
                 this.owner.SendBonuses();
             }

@@ -3,5 +3,5 @@
 /// </summary>
 internal static class GameStateHolder
 {
-	public static PlatoonData nna = new PlatoonData();
+	public static PlatoonData platoon = new PlatoonData();
 }

@@ -19,11 +19,11 @@ internal sealed class LeavePlatoonRequest : OperationRequestBase, IAnswerOnCompl
         string platoonId = (string)response.Parameters[16];
         // The shared platoon data is reset only when the response names the platoon held locally,
         // so a reply for another platoon leaves it as it was.
-        if (GameStateHolder.nna.IsInPlatoon() && GameStateHolder.nna.GetPlatoonId() == platoonId)
+        if (GameStateHolder.platoon.IsInPlatoon() && GameStateHolder.platoon.GetPlatoonId() == platoonId)
         {
-            GameStateHolder.nna = new PlatoonData();
+            GameStateHolder.platoon = new PlatoonData();
         }
-        (_answer as IServiceAnswer<PlatoonData>).succeed(GameStateHolder.nna.Clone());
+        (_answer as IServiceAnswer<PlatoonData>).succeed(GameStateHolder.platoon.Clone());
     }
     protected override ExitGames.Client.Photon.OperationRequest CreateOperationRequest()
     {

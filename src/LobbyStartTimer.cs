@@ -42,9 +42,9 @@ internal sealed class LobbyStartTimer : Svelto.Ticker.ITickable
 
     {
 
-        // Starts hidden unless BattleFlags.vsd() is true; Bind uses the same flag to set the
-        // view's visibility.
-        this.SetHidden(!BattleFlags.vsd());
+        // Starts hidden unless BattleFlags.ShowsStartCountdown() is true; Bind uses the same flag to
+        // set the view's visibility.
+        this.SetHidden(!BattleFlags.ShowsStartCountdown());
 
     }
 
@@ -76,7 +76,7 @@ internal sealed class LobbyStartTimer : Svelto.Ticker.ITickable
 
         this.view = startView;
 
-        startView.gameObject.SetActive(BattleFlags.vsd());
+        startView.gameObject.SetActive(BattleFlags.ShowsStartCountdown());
 
     }
 

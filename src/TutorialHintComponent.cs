@@ -477,14 +477,14 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
     /// </summary>
     public IEnumerator WaitForEnterSimulation()
     {
-      if (BattleFlags.vri)
+      if (BattleFlags.inSimulation)
         this.Hints.Report(HintType.EnterSimulation, -1);
       yield return null;
     }
 
     public IEnumerator WaitForReturnToWorkshop()
     {
-      if (!BattleFlags.vri)
+      if (!BattleFlags.inSimulation)
         this.Hints.Report(HintType.ReturnToWorkshop, -1);
       yield return null;
     }

@@ -92,16 +92,16 @@ public class BackendRequestTests
 	public void LeavingThePlatoonResetsTheLocalOneOnlyWhenTheReplyNamesIt()
 	{
 		PlatoonData answer = null;
-		GameStateHolder.nna = new PlatoonData("platoon-7");
+		GameStateHolder.platoon = new PlatoonData("platoon-7");
 		new OnlineServiceRequestFactory().Create<ILeavePlatoonRequest>().SetAnswer(new ServiceAnswer<PlatoonData>(d => answer = d)).Execute();
 		Assert.False(answer.IsInPlatoon());
-		Assert.False(GameStateHolder.nna.IsInPlatoon());
+		Assert.False(GameStateHolder.platoon.IsInPlatoon());
 
 		PlayerBackend.Start();
-		GameStateHolder.nna = new PlatoonData("platoon-9");
+		GameStateHolder.platoon = new PlatoonData("platoon-9");
 		new OnlineServiceRequestFactory().Create<ILeavePlatoonRequest>().SetAnswer(new ServiceAnswer<PlatoonData>(d => answer = d)).Execute();
 		Assert.Equal("platoon-9", answer.GetPlatoonId());
-		Assert.NotSame(GameStateHolder.nna, answer);
+		Assert.NotSame(GameStateHolder.platoon, answer);
 		Assert.Null(PlayerBackend.Instance.state.platoonId);
 	}
 
