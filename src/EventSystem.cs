@@ -11,24 +11,24 @@ using Svelto.ServiceLayer;
 internal sealed class EventSystem : IInitialize
 {
 	public IntPtr Channel;
-	public IntPtr gnz;
+	public IntPtr InfoChannel;
 
-	public string goa = "goa";
-	public string gob = "gob";
-	public string goc = "goc";
-	public string god = "god";
-	public string goh = "goh";
-	public string goi = "goi";
-	public string goj = "goj";
+	public string levelCategory = "goa";
+	public string playerNameKey = "gob";
+	public string playerLevelKey = "goc";
+	public string levelProgressKey = "god";
+	public string playerCategory = "goh";
+	public string entryIdsKey = "goi";
+	public string entryNamesKey = "goj";
 	public string gok = "gok";
-	public string gol = "gol";
+	public string movementTypesKey = "gol";
 	public string gom = "gom";
 	public string gon = "gon";
-	public string gou = "gou";
-	public string gox = "gox";
-	public string goy = "goy";
-	public string goz = "goz";
-	public string[] gov;
+	public string slotsCategory = "gou";
+	public string matchCategory = "gox";
+	public string gameModeKey = "goy";
+	public string sceneKey = "goz";
+	public string[] slotKeys;
 
 	Action _onReset;
 
@@ -56,7 +56,7 @@ internal sealed class EventSystem : IInitialize
 	/// <summary>
 	/// The build entries are loaded and handed to the listener.
 	/// </summary>
-	public void gpy(Action<ICollection<PlayerEntry>> listener)
+	public void LoadPlayerEntries(Action<ICollection<PlayerEntry>> listener)
 	{
 		ILoadPlayersRequest request = ((IServiceRequestFactory)Requests).Create<ILoadPlayersRequest>();
 		request.SetAnswer(new ServiceAnswer<Dictionary<string, PlayerEntry>>(delegate(Dictionary<string, PlayerEntry> entries) { listener(entries.Values); }));

@@ -74,7 +74,7 @@ internal sealed class PlayerInfoReporter : CollectorBase
         }
         // The report is rebuilt each time a new entry collection arrives, and the latest
         // collection replaces the stored one.
-        InfoKeys.gpy(delegate(ICollection<PlayerEntry> entries)
+        InfoKeys.LoadPlayerEntries(delegate(ICollection<PlayerEntry> entries)
         {
             partEntries = entries;
             ReportPlayerInfo();
@@ -220,40 +220,40 @@ internal sealed class PlayerInfoReporter : CollectorBase
         }
         GameModeType gameMode = BattleFlags.GetGameModeType();
         // All keys set between begin and commit are sent as one info transaction.
-        OwGameEventsDllWrapper.owgame_events_begin_info_transaction(InfoKeys.gnz);
-        SetInfoKey(InfoKeys.goh, InfoKeys.gob, IdentityProvider.GetInstance().GetUserName());
-        SetInfoKey(InfoKeys.goh, InfoKeys.goi, ids);
-        SetInfoKey(InfoKeys.goh, InfoKeys.goj, names);
-        SetInfoKey(InfoKeys.goh, InfoKeys.gok, firstValues);
-        SetInfoKey(InfoKeys.goh, InfoKeys.gol, movementTypes);
-        SetInfoKey(InfoKeys.goh, InfoKeys.gom, secondValues);
-        SetInfoKey(InfoKeys.goh, InfoKeys.gon, thirdValues);
-        if (InfoKeys.gov != null)
+        OwGameEventsDllWrapper.owgame_events_begin_info_transaction(InfoKeys.InfoChannel);
+        SetInfoKey(InfoKeys.playerCategory, InfoKeys.playerNameKey, IdentityProvider.GetInstance().GetUserName());
+        SetInfoKey(InfoKeys.playerCategory, InfoKeys.entryIdsKey, ids);
+        SetInfoKey(InfoKeys.playerCategory, InfoKeys.entryNamesKey, names);
+        SetInfoKey(InfoKeys.playerCategory, InfoKeys.gok, firstValues);
+        SetInfoKey(InfoKeys.playerCategory, InfoKeys.movementTypesKey, movementTypes);
+        SetInfoKey(InfoKeys.playerCategory, InfoKeys.gom, secondValues);
+        SetInfoKey(InfoKeys.playerCategory, InfoKeys.gon, thirdValues);
+        if (InfoKeys.slotKeys != null)
         {
-            for (index = 0; index < InfoKeys.gov.Length; index++)
+            for (index = 0; index < InfoKeys.slotKeys.Length; index++)
             {
                 // A listed slot with no entries in this build sends an empty list.
                 string slotIds;
-                idsBySlot.TryGetValue(InfoKeys.gov[index], out slotIds);
-                SetInfoKey(InfoKeys.gou, InfoKeys.gov[index], slotIds ?? string.Empty);
+                idsBySlot.TryGetValue(InfoKeys.slotKeys[index], out slotIds);
+                SetInfoKey(InfoKeys.slotsCategory, InfoKeys.slotKeys[index], slotIds ?? string.Empty);
             }
         }
-        SetInfoKey(InfoKeys.gox, InfoKeys.goy, gameMode.ToString());
-        SetInfoKey(InfoKeys.gox, InfoKeys.goz, Application.loadedLevelName);
-        OwGameEventsDllWrapper.owgame_events_commit_info_transaction(InfoKeys.gnz);
+        SetInfoKey(InfoKeys.matchCategory, InfoKeys.gameModeKey, gameMode.ToString());
+        SetInfoKey(InfoKeys.matchCategory, InfoKeys.sceneKey, Application.loadedLevelName);
+        OwGameEventsDllWrapper.owgame_events_commit_info_transaction(InfoKeys.InfoChannel);
     }
     private void HandlePlayerLevelChanged(uint level)
     {
-        OwGameEventsDllWrapper.owgame_events_begin_info_transaction(InfoKeys.gnz);
-        SetInfoKey(InfoKeys.goa, InfoKeys.goc, level.ToString());
-        OwGameEventsDllWrapper.owgame_events_commit_info_transaction(InfoKeys.gnz);
+        OwGameEventsDllWrapper.owgame_events_begin_info_transaction(InfoKeys.InfoChannel);
+        SetInfoKey(InfoKeys.levelCategory, InfoKeys.playerLevelKey, level.ToString());
+        OwGameEventsDllWrapper.owgame_events_commit_info_transaction(InfoKeys.InfoChannel);
         PlayerLevel.UnregisterOnPlayerLevelChanged(HandlePlayerLevelChanged);
     }
     private void HandleLevelProgressChanged(float progress)
     {
-        OwGameEventsDllWrapper.owgame_events_begin_info_transaction(InfoKeys.gnz);
-        SetInfoKey(InfoKeys.goa, InfoKeys.god, progress.ToString());
-        OwGameEventsDllWrapper.owgame_events_commit_info_transaction(InfoKeys.gnz);
+        OwGameEventsDllWrapper.owgame_events_begin_info_transaction(InfoKeys.InfoChannel);
+        SetInfoKey(InfoKeys.levelCategory, InfoKeys.levelProgressKey, progress.ToString());
+        OwGameEventsDllWrapper.owgame_events_commit_info_transaction(InfoKeys.InfoChannel);
         PlayerLevelAdvancement.RemovePlayerLevelProgressChanged(HandleLevelProgressChanged);
     }
     private void SetInfoKey(string category, string key, string value)
@@ -262,6 +262,6 @@ internal sealed class PlayerInfoReporter : CollectorBase
         // original.
         string encodedValue = MachineRootFinder.EncodeInfoValue(value);
         uint length = (uint)encodedValue.Length;
-        OwGameEventsDllWrapper.owgame_events_set_info_key(InfoKeys.gnz, category, key, length, encodedValue);
+        OwGameEventsDllWrapper.owgame_events_set_info_key(InfoKeys.InfoChannel, category, key, length, encodedValue);
     }
 }
