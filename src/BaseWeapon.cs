@@ -7,7 +7,7 @@ internal class BaseWeapon : MonoBehaviour
 {
 	readonly WeaponShotEvents _shotEvents = new WeaponShotEvents();
 
-	public WeaponShotEvents __n4d99b9c3aae23d2cc9eda73d()
+	public WeaponShotEvents GetShotEvents()
 	{
 		return _shotEvents;
 	}

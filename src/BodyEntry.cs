@@ -5,5 +5,5 @@ using UnityEngine;
 /// </summary>
 internal sealed class BodyEntry
 {
-	public Rigidbody iry;
+	public Rigidbody body;
 }

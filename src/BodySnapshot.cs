@@ -19,7 +19,7 @@ internal sealed class BodySnapshot
 		_time = time;
 	}
 
-	public byte[] npl()
+	public byte[] ToBytes()
 	{
 		MemoryStream stream = new MemoryStream();
 		BinaryWriter writer = new BinaryWriter(stream);

@@ -74,12 +74,12 @@ internal sealed class BuildModePresenter
 		_shortCutMode = busy ? ShortCutMode.NoKeyboardInputAllowed : ShortCutMode.AllShortCuts;
 	}
 
-	public void hii(GuiScreens screen)
+	public void HideScreen(GuiScreens screen)
 	{
 		HandleGuiInput(screen, GuiInputType.Hide);
 	}
 
-	public void hhy(GuiScreens screen)
+	public void ShowScreen(GuiScreens screen)
 	{
 		HandleGuiInput(screen, GuiInputType.Show);
 	}

@@ -5,7 +5,7 @@ internal class Cube
 {
 	VoxelNode _node = new VoxelNode();
 
-	public VoxelNode zgg()
+	public VoxelNode GetNode()
 	{
 		return _node;
 	}

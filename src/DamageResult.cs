@@ -5,5 +5,5 @@ using System.Collections.Generic;
 /// </summary>
 internal sealed class DamageResult
 {
-	public List<KeyValuePair<Cube, int>> ehi = new List<KeyValuePair<Cube, int>>();
+	public List<KeyValuePair<Cube, int>> lootedCubes = new List<KeyValuePair<Cube, int>>();
 }

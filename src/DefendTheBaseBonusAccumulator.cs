@@ -173,8 +173,8 @@ internal sealed class DefendTheBaseBonusAccumulator : CollectorBase, ITickable
         for (i = 0; i < inHits.Count; i++)
         {
             Cube cube = inHits[i];
-            cubeId = cube.zgg().cubeType.ID;
-            totalValue += this.CubeValueProvider.GetCubeValue(cube.zgg().cubeType);
+            cubeId = cube.GetNode().cubeType.ID;
+            totalValue += this.CubeValueProvider.GetCubeValue(cube.GetNode().cubeType);
             tickBonuses = null;
             // The tick entry is created only when the first hit for that tick arrives, so a tick
             // with no hits never appears in the sent data.

@@ -610,7 +610,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
     }
     private void SaveSelectedSlot()
     {
-        GuiNavigator.hii(GuiScreens.Garage);
+        GuiNavigator.HideScreen(GuiScreens.Garage);
         // The pending selection is reset from the committed indices before the save, so it matches
         // what is sent to the service.
         CurrentSlotIndex = PurchasedSlotIndex;
@@ -710,7 +710,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
     public void OpenRobotShop()
     {
         RobotShopService.xid(rentalSlotData);
-        GuiNavigator.hhy(GuiScreens.RobotShop);
+        GuiNavigator.ShowScreen(GuiScreens.RobotShop);
     }
     private void RefreshGarageExtras()
     {
@@ -1030,7 +1030,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
             GarageSlotDependency slot = slots[(int)result.wxq];
             slot.sunkCubes = new Dictionary<uint, uint>();
             uint cubeId;
-            foreach (zw cube in result.wxr.afnu().qmw())
+            foreach (zw cube in result.wxr.GetCubeList().GetCubes())
             {
                 cubeId = cube.lmm;
                 // This seeds the key, because incrementing a missing dictionary key would throw.

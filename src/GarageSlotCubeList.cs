@@ -12,7 +12,7 @@ internal sealed class GarageSlotCubeList
 		cubes.Add(cube);
 	}
 
-	public IEnumerable<zw> qmw()
+	public IEnumerable<zw> GetCubes()
 	{
 		return cubes;
 	}

@@ -10,7 +10,7 @@ internal sealed class GarageSlotRobot
 		this.cubes = cubes;
 	}
 
-	public GarageSlotCubeList afnu()
+	public GarageSlotCubeList GetCubeList()
 	{
 		return cubes;
 	}

@@ -32,7 +32,7 @@ internal sealed class HitboxTracker
 
             // Draws at the world-space centre of mass of the first body: local centre rotated by
             // the body's rotation, then offset by its position.
-            Gizmos.DrawSphere(this.Bodies[0].iry.rotation * this.Bodies[0].iry.centerOfMass + this.Bodies[0].iry.position, 0.2f);
+            Gizmos.DrawSphere(this.Bodies[0].body.rotation * this.Bodies[0].body.centerOfMass + this.Bodies[0].body.position, 0.2f);
 
         }
 
@@ -81,7 +81,7 @@ internal sealed class HitboxTracker
 
         BodySnapshot snapshot = new BodySnapshot(this.activeBody, this.activeBody.centerOfMass, this.Weapon.aimPoint, Time.time);
 
-        return snapshot.npl();
+        return snapshot.ToBytes();
 
     }
 
@@ -97,10 +97,10 @@ internal sealed class HitboxTracker
         for (int index = 0; index < this.Bodies.Count; index++)
         {
 
-            if (this.Bodies[index].iry != null && this.Bodies[index].iry.gameObject.activeInHierarchy)
+            if (this.Bodies[index].body != null && this.Bodies[index].body.gameObject.activeInHierarchy)
             {
 
-                this.activeBody = this.Bodies[index].iry;
+                this.activeBody = this.Bodies[index].body;
 
                 return;
 

@@ -28,15 +28,15 @@ internal sealed class LootService
 	{
 		DamageResult result = new DamageResult();
 		foreach (KeyValuePair<Cube, int> count in cubeCounts)
-			result.ehi.Add(count);
-		if (result.ehi.Count == 0)
+			result.lootedCubes.Add(count);
+		if (result.lootedCubes.Count == 0)
 			_remaining.Remove(playerId);
 		return result;
 	}
 
 	public void AddLootMessages(int playerId, DamageResult loot, List<DamageMessage> messages)
 	{
-		for (int i = 0; i < loot.ehi.Count; i++)
+		for (int i = 0; i < loot.lootedCubes.Count; i++)
 			messages.Add(new DamageMessage());
 	}
 }

@@ -218,8 +218,8 @@ internal sealed class PlayerDeathHandler : CollectorBase, Svelto.Context.IWaitFo
 
 
     /// <summary>
-    /// Repeats loot and reward rounds until the loot has no entries left in ehi; each round clears
-    /// the shared collections first.
+    /// Repeats loot and reward rounds until the loot has no entries left in lootedCubes; each round
+    /// clears the shared collections first.
     /// </summary>
     internal IEnumerator RunRewardRoutine(int targetId, TargetType targetKind)
 
@@ -235,7 +235,7 @@ internal sealed class PlayerDeathHandler : CollectorBase, Svelto.Context.IWaitFo
 
         DamageResult loot = this.LootService.BuildLootResult(targetId, cubeCounts);
 
-        if ((loot.ehi.Count > 0))
+        if ((loot.lootedCubes.Count > 0))
 
         {
 

@@ -406,7 +406,7 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
       if (!this.Hints.IsPending(HintType.ShootWeapon))
         return;
       for (int index = 0; index < weapons.Length; ++index)
-        weapons[index].__n4d99b9c3aae23d2cc9eda73d().ktp(new Action<int>(this.OnWeaponShot));
+        weapons[index].GetShotEvents().ktp(new Action<int>(this.OnWeaponShot));
     }
 
     /// <summary>
@@ -495,7 +495,7 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
     /// </summary>
     public void OnDriverSeatPlaced(Cube cube)
     {
-      if (!this.CubeRules.IsDriverSeat(cube.zgg().cubeType))
+      if (!this.CubeRules.IsDriverSeat(cube.GetNode().cubeType))
         return;
       this.Hints.Report(HintType.DriverSeatIsPlaced, -1);
       if (!this.Hints.IsCompleted(HintType.DriverSeatIsPlaced))
@@ -505,7 +505,7 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
 
     public void OnDriverSeatDeleted(Cube cube)
     {
-      if (!this.CubeRules.IsDriverSeat(cube.zgg().cubeType))
+      if (!this.CubeRules.IsDriverSeat(cube.GetNode().cubeType))
         return;
       this.Hints.Report(HintType.DriverSeatIsDeleted, -1);
       if (!this.Hints.IsCompleted(HintType.DriverSeatIsDeleted))
@@ -645,7 +645,7 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
       // the one that fired.
       int playerID = this.Targets.xiv(TargetType.Player, shooterId);
       foreach (BaseWeapon componentsInChild in this.Locator.ouu(TargetType.Player, playerID).GetComponentsInChildren<BaseWeapon>())
-        componentsInChild.__n4d99b9c3aae23d2cc9eda73d().ktq(new Action<int>(this.OnWeaponShot));
+        componentsInChild.GetShotEvents().ktq(new Action<int>(this.OnWeaponShot));
     }
 
     public void OnDamageCaused(int shooterId, FasterList<Cube> cubes, bool isLocal)

@@ -27,7 +27,7 @@ internal sealed class ajm : Svelto.Command.ICommand
 			CubeGrid.RemoveCubeAt(Location(i));
 		}
 		int index = 0;
-		foreach (zw cube in robot.wxr.afnu().qmw())
+		foreach (zw cube in robot.wxr.GetCubeList().GetCubes())
 		{
 			GameObject cubeObject = new GameObject("Cube");
 			cubeObject.AddComponent<CubeInstance>();

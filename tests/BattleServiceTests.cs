@@ -259,8 +259,8 @@ public class BattleServiceTests : IDisposable
 		HitboxTracker tracker = root.container.Build<HitboxTracker>();
 		tracker.Weapon = root.container.Build<WeaponRaycastContainer>().GetWeaponRaycast(80);
 		tracker.Weapon.aimPoint = new Vector3(0f, 0f, 9f);
-		tracker.Bodies.Add(new BodyEntry { iry = hidden });
-		tracker.Bodies.Add(new BodyEntry { iry = shown });
+		tracker.Bodies.Add(new BodyEntry { body = hidden });
+		tracker.Bodies.Add(new BodyEntry { body = shown });
 
 		byte[] payload = tracker.BuildPayload();
 		Assert.Equal(3f, BitConverter.ToSingle(payload, 0));
