@@ -622,7 +622,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
         // This is balanced by Close() in OnSlotSelectionSaved. On failure HandleServiceError may
         // hide the screen, and that resets the counter.
         Open();
-        hl request = ServiceRequestFactory.Create<hl, blb>(new blb(PurchasedSlotIndex, RentalSlotIndex, IsRentalMode));
+        ISetCurrentRobotRequest request = ServiceRequestFactory.Create<ISetCurrentRobotRequest, blb>(new blb(PurchasedSlotIndex, RentalSlotIndex, IsRentalMode));
         request.SetAnswer(new ServiceAnswer<blb>(new Action<blb>(OnSlotSelectionSaved), new Action<ServiceBehaviour>(HandleServiceError)));
         request.Execute();
     }
@@ -658,7 +658,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
         garageDataLoaded = false;
         garageViewReady = false;
         garageViewReady = true;
-        ajc request = ServiceRequestFactory.Create<ajc>();
+        ILoadGarageDataRequest request = ServiceRequestFactory.Create<ILoadGarageDataRequest>();
         request.SetAnswer(new ServiceAnswer<blc>(new Action<blc>(OnGarageDataLoaded), new Action<ServiceBehaviour>(OnServiceFailed)));
         request.Execute();
     }
@@ -668,7 +668,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
     /// </summary>
     public void LoadGarageDataThen(Action onLoaded)
     {
-        ajc request = ServiceRequestFactory.Create<ajc>();
+        ILoadGarageDataRequest request = ServiceRequestFactory.Create<ILoadGarageDataRequest>();
         request.SetAnswer(new ServiceAnswer<blc>(new Action<blc>(delegate (blc data)
         {
             CurrentSlotIndex = data.ziv;
@@ -717,7 +717,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
     }
     private void LoadSlotPrice()
     {
-        ws request = ServiceRequestFactory.Create<ws>();
+        ILoadGarageSlotCostRequest request = ServiceRequestFactory.Create<ILoadGarageSlotCostRequest>();
         request.SetAnswer(new ServiceAnswer<uint>(new Action<uint>(OnSlotPriceLoaded), new Action<ServiceBehaviour>(OnServiceFailed)));
         request.Execute();
     }
@@ -733,7 +733,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
     {
         Texture2D thumbnail = GetPropActivator().CreateThumbnail();
         hz thumbnailData = new hz(PurchasedSlotIndex, StringPool.GetString(-685615503), StringPool.GetString(-685615508), thumbnail);
-        pd request = ServiceRequestFactory.Create<pd, hz>(thumbnailData);
+        ISaveRobotThumbnailRequest request = ServiceRequestFactory.Create<ISaveRobotThumbnailRequest, hz>(thumbnailData);
         request.Execute();
     }
     private void OnGarageDataLoaded(blc data)
@@ -1025,7 +1025,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
         // After scrapping, the slot's cube inventory is fetched again and rebuilt as a count per
         // cube id. The slot is taken from the answer's index, not from the index that was
         // requested.
-        IServiceRequest request = ServiceRequestFactory.Create<ayt, apw>(new apw(slotIndex, true)).SetAnswer(new ServiceAnswer<bey>(new Action<bey>((bey result) =>
+        IServiceRequest request = ServiceRequestFactory.Create<ILoadSlotRobotRequest, apw>(new apw(slotIndex, true)).SetAnswer(new ServiceAnswer<bey>(new Action<bey>((bey result) =>
         {
             GarageSlotDependency slot = slots[(int)result.wxq];
             slot.sunkCubes = new Dictionary<uint, uint>();

@@ -70,7 +70,7 @@ internal sealed class GarageDataStore : IGarageDataStore
 
 	void Load(Action onLoaded)
 	{
-		ajc request = ServiceRequests.Create<ajc>();
+		ILoadGarageDataRequest request = ServiceRequests.Create<ILoadGarageDataRequest>();
 		request.SetAnswer(new ServiceAnswer<blc>(delegate(blc data)
 		{
 			garage = data;

@@ -4,26 +4,26 @@ using Svelto.ServiceLayer;
 // The garage's service requests, each made by the hangar's request factory.
 
 /// <summary>Loads the player's bays and which one is selected.</summary>
-internal interface ajc : IServiceRequest, IAnswerOnComplete<blc>
+internal interface ILoadGarageDataRequest : IServiceRequest, IAnswerOnComplete<blc>
 {
 }
 
 /// <summary>Loads the price of a new bay.</summary>
-internal interface ws : IServiceRequest, IAnswerOnComplete<uint>
+internal interface ILoadGarageSlotCostRequest : IServiceRequest, IAnswerOnComplete<uint>
 {
 }
 
 /// <summary>Saves the selected bay.</summary>
-internal interface hl : IServiceRequest<blb>, IAnswerOnComplete<blb>
+internal interface ISetCurrentRobotRequest : IServiceRequest<blb>, IAnswerOnComplete<blb>
 {
 }
 
 /// <summary>Uploads a bay's robot thumbnail.</summary>
-internal interface pd : IServiceRequest<hz>
+internal interface ISaveRobotThumbnailRequest : IServiceRequest<hz>
 {
 }
 
 /// <summary>Loads the robot in a bay, with its cubes.</summary>
-internal interface ayt : IServiceRequest<apw>, IAnswerOnComplete<bey>
+internal interface ILoadSlotRobotRequest : IServiceRequest<apw>, IAnswerOnComplete<bey>
 {
 }

@@ -8,11 +8,11 @@ internal sealed class HangarServiceRequestFactory : ServiceRequestFactory
 {
 	public HangarServiceRequestFactory()
 	{
-		AddRelation<ajc, LoadGarageDataRequest, blc>();
-		AddRelation<ws, LoadGarageSlotCostRequest, uint>();
-		AddRelation<hl, SetCurrentRobotRequest, blb>();
-		AddRelation<pd, SaveRobotThumbnailRequest>();
-		AddRelation<ayt, LoadSlotRobotRequest, bey>();
+		AddRelation<ILoadGarageDataRequest, LoadGarageDataRequest, blc>();
+		AddRelation<ILoadGarageSlotCostRequest, LoadGarageSlotCostRequest, uint>();
+		AddRelation<ISetCurrentRobotRequest, SetCurrentRobotRequest, blb>();
+		AddRelation<ISaveRobotThumbnailRequest, SaveRobotThumbnailRequest>();
+		AddRelation<ILoadSlotRobotRequest, LoadSlotRobotRequest, bey>();
 		AddRelation<PurchaseGarageSlotRequest, PurchaseGarageSlotRequest, GarageSlotPurchaseResult>();
 		AddRelation<SaveSunkCubesRequest, SaveSunkCubesRequest, bool>();
 		AddRelation<LoadWalletRequest, LoadWalletRequest, Balance>();

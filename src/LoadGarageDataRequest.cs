@@ -7,7 +7,7 @@ using Svelto.ServiceLayer;
 /// rental flag and the bay count, then for each bay its name, tier, cube count, ranking, reward
 /// flag and its cubes as a count of pairs of cube id and amount.
 /// </summary>
-internal sealed class LoadGarageDataRequest : BaseService, ajc
+internal sealed class LoadGarageDataRequest : BaseService, ILoadGarageDataRequest
 {
 	public LoadGarageDataRequest() : base(ServiceOperationCode.LOAD_GARAGE_DATA)
 	{

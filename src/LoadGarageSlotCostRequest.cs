@@ -5,7 +5,7 @@ using Svelto.ServiceLayer;
 /// <summary>
 /// Loads the price of a new bay, in credits.
 /// </summary>
-internal sealed class LoadGarageSlotCostRequest : BaseService, ws
+internal sealed class LoadGarageSlotCostRequest : BaseService, ILoadGarageSlotCostRequest
 {
 	public LoadGarageSlotCostRequest() : base(ServiceOperationCode.LOAD_GARAGE_SLOT_COST)
 	{

@@ -5,7 +5,7 @@ using Svelto.ServiceLayer;
 /// <summary>
 /// Loads the robot in a bay. The reply carries the bay, then each of its cubes' ids.
 /// </summary>
-internal sealed class LoadSlotRobotRequest : BaseService, ayt
+internal sealed class LoadSlotRobotRequest : BaseService, ILoadSlotRobotRequest
 {
 	apw slot;
 

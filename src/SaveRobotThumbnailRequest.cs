@@ -4,7 +4,7 @@ using Services.Web.PlayerIO;
 /// <summary>
 /// Uploads a bay's robot thumbnail with its file name and content type; only its size is sent.
 /// </summary>
-internal sealed class SaveRobotThumbnailRequest : BaseService, pd
+internal sealed class SaveRobotThumbnailRequest : BaseService, ISaveRobotThumbnailRequest
 {
 	hz thumbnail;
 

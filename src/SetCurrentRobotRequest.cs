@@ -6,7 +6,7 @@ using Svelto.ServiceLayer;
 /// Saves the selected owned bay and rental, and whether the rental is in use; the answer echoes
 /// the selection.
 /// </summary>
-internal sealed class SetCurrentRobotRequest : BaseService, hl
+internal sealed class SetCurrentRobotRequest : BaseService, ISetCurrentRobotRequest
 {
 	blb selection;
 

@@ -14,7 +14,7 @@ internal sealed class ajm : Svelto.Command.ICommand
 
 	public void Execute()
 	{
-		ayt request = ServiceRequests.Create<ayt, apw>(new apw(GarageState.PurchasedSlotIndex, true));
+		ILoadSlotRobotRequest request = ServiceRequests.Create<ILoadSlotRobotRequest, apw>(new apw(GarageState.PurchasedSlotIndex, true));
 		request.SetAnswer(new ServiceAnswer<bey>(Build, ErrorWindow.ShowStandardErrorWindow));
 		request.Execute();
 	}

@@ -23,7 +23,7 @@ internal sealed class ep
 	public void eds(uint slot, bool isOwned, Action onLeft)
 	{
 		blb selection = new blb(isOwned ? slot : GarageState.PurchasedSlotIndex, isOwned ? GarageState.RentalSlotIndex : slot, !isOwned);
-		hl request = ServiceRequests.Create<hl, blb>(selection);
+		ISetCurrentRobotRequest request = ServiceRequests.Create<ISetCurrentRobotRequest, blb>(selection);
 		request.SetAnswer(new ServiceAnswer<blb>(delegate(blb saved) { onLeft(); }, ErrorWindow.ShowStandardErrorWindow));
 		request.Execute();
 	}
