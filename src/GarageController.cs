@@ -460,7 +460,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
     {
         return garageDataLoaded && garageViewReady && slotPriceLoaded && GetGarageView() != null;
     }
-    public bool IsInitialized()
+    public bool IsBuyingSlot()
     {
         return isBuyingSlot;
     }
@@ -533,7 +533,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
         // first one.
         if (IsGarageActive() && !IsOpen() && !isSavingCubes)
         {
-            bool flag = false;
+            bool selectionChanged = false;
             // The pending selection (CurrentSlotIndex plus IsSlotRentalPending) is committed only
             // if the mode changed or the index differs from the committed index for that mode. For
             // example, pending rental 2 against committed rental 2 counts as no change, and
@@ -550,14 +550,14 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
                     PurchasedSlotIndex = CurrentSlotIndex;
                 }
                 LastSelectedSlot = CurrentSlotIndex;
-                flag = true;
+                selectionChanged = true;
             }
             GetGarageView().Hide();
             GetPropActivator().OnLeaveGarageScreen(IsRentalMode);
             // The change event, the save and the leave-slot request are skipped when
             // RentalAvailability reports true, even though the indices above were already
             // committed.
-            if (flag && !RentalAvailability.__n7505d26316deccbf25cbacaf())
+            if (selectionChanged && !RentalAvailability.__n7505d26316deccbf25cbacaf())
             {
                 slotChanged(CurrentSlotIndex, !IsRentalMode);
                 GarageDataSaver.SaveMachine();
@@ -828,9 +828,9 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
         // Others are skipped silently.
         foreach (KeyValuePair<uint, uint> cube in slot.sunkCubes)
         {
-            if (CubeCatalog.IsInCatalog((CubeTypeID)cube.Key) && CubeTypeService.HasCube((CubeTypeID)cube.Key))
+            if (CubeCatalog.IsInCatalog(cube.Key) && CubeTypeService.HasCube(cube.Key))
             {
-                CubeTypeService.AddCubes((CubeTypeID)cube.Key, cube.Value);
+                CubeTypeService.AddCubes(cube.Key, cube.Value);
             }
         }
     }
@@ -901,7 +901,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
     }
     public void BuySlot()
     {
-        // This stays true until OnSlotPurchased, and IsInitialized reports it.
+        // This stays true until OnSlotPurchased, and IsBuyingSlot reports it.
         isBuyingSlot = true;
         ep purchase = new ep();
         DependencyContainer.Inject<ep>(purchase);
@@ -956,7 +956,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
             loadingScreen.SetActive(false);
         }
     }
-    public bool IsMothershipActive2()
+    public bool IsMothershipActive()
     {
         return GetPropActivator().IsMothershipActive();
     }
@@ -1077,7 +1077,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
         slot.hasMegaSeat = false;
         foreach (KeyValuePair<uint, uint> cube in slot.sunkCubes)
         {
-            if (CubeCatalog.IsMegaBotCube((CubeTypeID)cube.Key) && CubeCatalog.IsDriverSeat((CubeTypeID)cube.Key))
+            if (CubeCatalog.IsMegaBotCube(cube.Key) && CubeCatalog.IsDriverSeat(cube.Key))
             {
                 slot.hasMegaSeat = true;
                 break;
