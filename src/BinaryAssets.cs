@@ -5,7 +5,7 @@ using System.IO;
 /// </summary>
 internal static class BinaryAssets
 {
-	public static readonly byte[] abmk = Load("BinaryAssets.bytes");
+	public static readonly byte[] data = Load("BinaryAssets.bytes");
 
 	static byte[] Load(string name)
 	{

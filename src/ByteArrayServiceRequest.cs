@@ -9,10 +9,10 @@ internal sealed class ByteArrayServiceRequest : Svelto.ServiceLayer.IAnswerOnCom
   {
     private Svelto.ServiceLayer.IServiceAnswer<byte[]> answer;
 
-    public Svelto.ServiceLayer.IServiceRequest SetAnswer(Svelto.ServiceLayer.IServiceAnswer<byte[]> a)
+    public Svelto.ServiceLayer.IServiceRequest SetAnswer(Svelto.ServiceLayer.IServiceAnswer<byte[]> answer)
     {
-      this.answer = a;
-      return (Svelto.ServiceLayer.IServiceRequest) this;
+      this.answer = answer;
+      return this;
     }
 
     public void Execute()
@@ -20,8 +20,8 @@ internal sealed class ByteArrayServiceRequest : Svelto.ServiceLayer.IAnswerOnCom
       // Without a success callback nothing is copied or returned, and failure is never reported.
       if (this.answer.succeed == null)
         return;
-      byte[] result = new byte[BinaryAssets.abmk.Length];
-      Array.Copy((Array) BinaryAssets.abmk, (Array) result, BinaryAssets.abmk.Length);
+      byte[] result = new byte[BinaryAssets.data.Length];
+      Array.Copy(BinaryAssets.data, result, BinaryAssets.data.Length);
       if (this.answer.succeed == null)
         return;
       this.answer.succeed(result);

@@ -154,7 +154,7 @@ internal sealed class ExplodeRobotCommand : Svelto.Command.ICommand
       if (cubes.Count > 0)
       {
         FasterList<Cube> data = new FasterList<Cube>(cubes.Count);
-        data.AddRange(Enumerable.ToArray<Cube>((IEnumerable<Cube>) cubes));
+        data.AddRange(Enumerable.ToArray<Cube>(cubes));
         this.ExplosionEffects.ThrowDebris(data, rigidbody, TargetType.Player, machineId);
       }
       // Deactivated after the effects are started, so the rigidbody and transforms were still live

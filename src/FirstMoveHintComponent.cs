@@ -9,9 +9,9 @@ internal sealed class FirstMoveHintComponent : IInputHandler, IInputComponent, S
   {
     private static bool firstMoveShown;
 
-    public void HandleCharacterInput(InputCharacterData a)
+    public void HandleCharacterInput(InputCharacterData input)
     {
-      if (FirstMoveHintComponent.firstMoveShown || (double) a[CharacterInputAxis.VERTICAL] == 0.0 && (double) a[CharacterInputAxis.HORIZONTAL] == 0.0)
+      if (FirstMoveHintComponent.firstMoveShown || input[CharacterInputAxis.VERTICAL] == 0f && input[CharacterInputAxis.HORIZONTAL] == 0f)
         return;
       TutorialUi.fzk();
       FirstMoveHintComponent.firstMoveShown = true;

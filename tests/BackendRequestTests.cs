@@ -121,8 +121,8 @@ public class BackendRequestTests
 		IServiceRequestFactory registry = new ServiceRequestRegistry();
 		byte[] copy = null;
 		registry.Create<IByteArrayRequest>().SetAnswer(new ServiceAnswer<byte[]>(b => copy = b)).Execute();
-		Assert.Equal(BinaryAssets.abmk, copy);
+		Assert.Equal(BinaryAssets.data, copy);
 		copy[0] = 7;
-		Assert.Equal(0, BinaryAssets.abmk[0]);
+		Assert.Equal(0, BinaryAssets.data[0]);
 	}
 }
