@@ -46,7 +46,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
     private IContainer dependencyContainer;
     private CubeEventHub garageDataSaver;
     private ToggleState shortCutController;
-    private CubeRulesService cubeCatalog;
+    private CubeRulesService cubeRules;
     private afy cubeSinkService;
     private amz robotRankingService;
     private bh rentalAvailability;
@@ -165,15 +165,15 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
         }
     }
     [Inject]
-    public CubeRulesService CubeCatalog
+    public CubeRulesService CubeRules
     {
         private get
         {
-            return cubeCatalog;
+            return cubeRules;
         }
         set
         {
-            cubeCatalog = value;
+            cubeRules = value;
         }
     }
     [Inject]
@@ -828,7 +828,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
         // Others are skipped silently.
         foreach (KeyValuePair<uint, uint> cube in slot.sunkCubes)
         {
-            if (CubeCatalog.IsInCatalog(cube.Key) && CubeTypeService.HasCube(cube.Key))
+            if (CubeRules.IsInCatalog(cube.Key) && CubeTypeService.HasCube(cube.Key))
             {
                 CubeTypeService.AddCubes(cube.Key, cube.Value);
             }
@@ -1072,12 +1072,12 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
     }
     private void UpdateMegaSeatFlag(GarageSlotDependency slot)
     {
-        // The flag is reset first, so it ends true only if some cube passes both catalog checks.
+        // The flag is reset first, so it ends true only if some cube passes both cube rules.
         // The loop stops at the first match.
         slot.hasMegaSeat = false;
         foreach (KeyValuePair<uint, uint> cube in slot.sunkCubes)
         {
-            if (CubeCatalog.IsMegaBotCube(cube.Key) && CubeCatalog.IsDriverSeat(cube.Key))
+            if (CubeRules.IsMegaBotCube(cube.Key) && CubeRules.IsDriverSeat(cube.Key))
             {
                 slot.hasMegaSeat = true;
                 break;
