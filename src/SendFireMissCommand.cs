@@ -10,7 +10,7 @@ internal sealed class SendFireMissCommand : Svelto.Command.ICommand {
     private bool secondFlag;
     private TargetType targetType;
     private EventDispatcher eventBus;
-    private ExplosionDataProvider gameState;
+    private ExplosionDataProvider explosionData;
     public SendFireMissCommand(UnityEngine.Vector3 point, bool flag, ShooterInfo shooterInfo, int weapon, bool otherFlag, TargetType target) {
         firstFlag = flag;
         missPoint = point;
@@ -32,12 +32,12 @@ internal sealed class SendFireMissCommand : Svelto.Command.ICommand {
         }
     }
     [Svelto.IoC.Inject]
-    public ExplosionDataProvider GameState {
+    public ExplosionDataProvider ExplosionData {
         private get {
-            return gameState;
+            return explosionData;
         }
         set {
-            gameState = value;
+            explosionData = value;
         }
     }
     public void Execute() {
