@@ -622,8 +622,8 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
         // This is balanced by Close() in OnSlotSelectionSaved. On failure HandleServiceError may
         // hide the screen, and that resets the counter.
         Open();
-        ISetCurrentRobotRequest request = ServiceRequestFactory.Create<ISetCurrentRobotRequest, blb>(new blb(PurchasedSlotIndex, RentalSlotIndex, IsRentalMode));
-        request.SetAnswer(new ServiceAnswer<blb>(new Action<blb>(OnSlotSelectionSaved), new Action<ServiceBehaviour>(HandleServiceError)));
+        ISetCurrentRobotRequest request = ServiceRequestFactory.Create<ISetCurrentRobotRequest, SlotSelectionData>(new SlotSelectionData(PurchasedSlotIndex, RentalSlotIndex, IsRentalMode));
+        request.SetAnswer(new ServiceAnswer<SlotSelectionData>(new Action<SlotSelectionData>(OnSlotSelectionSaved), new Action<ServiceBehaviour>(HandleServiceError)));
         request.Execute();
     }
     public void OnFrameworkDestroyed()
@@ -659,7 +659,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
         garageViewReady = false;
         garageViewReady = true;
         ILoadGarageDataRequest request = ServiceRequestFactory.Create<ILoadGarageDataRequest>();
-        request.SetAnswer(new ServiceAnswer<blc>(new Action<blc>(OnGarageDataLoaded), new Action<ServiceBehaviour>(OnServiceFailed)));
+        request.SetAnswer(new ServiceAnswer<GarageData>(new Action<GarageData>(OnGarageDataLoaded), new Action<ServiceBehaviour>(OnServiceFailed)));
         request.Execute();
     }
     /// <summary>
@@ -669,23 +669,23 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
     public void LoadGarageDataThen(Action onLoaded)
     {
         ILoadGarageDataRequest request = ServiceRequestFactory.Create<ILoadGarageDataRequest>();
-        request.SetAnswer(new ServiceAnswer<blc>(new Action<blc>(delegate (blc data)
+        request.SetAnswer(new ServiceAnswer<GarageData>(new Action<GarageData>(delegate (GarageData data)
         {
-            CurrentSlotIndex = data.ziv;
-            if (data.zix)
+            CurrentSlotIndex = data.purchasedSlot;
+            if (data.isRental)
             {
-                CurrentSlotIndex = data.ziw;
+                CurrentSlotIndex = data.rentalSlot;
             }
-            IsSlotRentalPending = data.zix;
-            PurchasedSlotIndex = data.ziv;
+            IsSlotRentalPending = data.isRental;
+            PurchasedSlotIndex = data.purchasedSlot;
             LastSelectedSlot = PurchasedSlotIndex;
-            RentalSlotIndex = data.ziw;
-            IsRentalMode = data.zix;
+            RentalSlotIndex = data.rentalSlot;
+            IsRentalMode = data.isRental;
             if (IsRentalMode)
             {
                 LastSelectedSlot = RentalSlotIndex;
             }
-            slots = data.ziu;
+            slots = data.slots;
             ReloadCubeCounts();
             foreach (var slot in slots)
             {
@@ -732,21 +732,21 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
     public void CreateRobotThumbnail()
     {
         Texture2D thumbnail = GetPropActivator().CreateThumbnail();
-        hz thumbnailData = new hz(PurchasedSlotIndex, StringPool.GetString(-685615503), StringPool.GetString(-685615508), thumbnail);
-        ISaveRobotThumbnailRequest request = ServiceRequestFactory.Create<ISaveRobotThumbnailRequest, hz>(thumbnailData);
+        RobotThumbnailData thumbnailData = new RobotThumbnailData(PurchasedSlotIndex, StringPool.GetString(-685615503), StringPool.GetString(-685615508), thumbnail);
+        ISaveRobotThumbnailRequest request = ServiceRequestFactory.Create<ISaveRobotThumbnailRequest, RobotThumbnailData>(thumbnailData);
         request.Execute();
     }
-    private void OnGarageDataLoaded(blc data)
+    private void OnGarageDataLoaded(GarageData data)
     {
-        PurchasedSlotIndex = data.ziv;
+        PurchasedSlotIndex = data.purchasedSlot;
         LastSelectedSlot = PurchasedSlotIndex;
-        RentalSlotIndex = data.ziw;
-        IsRentalMode = data.zix;
+        RentalSlotIndex = data.rentalSlot;
+        IsRentalMode = data.isRental;
         if (IsRentalMode)
         {
             LastSelectedSlot = RentalSlotIndex;
         }
-        slots = data.ziu;
+        slots = data.slots;
         ReloadCubeCounts();
         foreach (var slot in slots)
         {
@@ -1025,14 +1025,14 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
         // After scrapping, the slot's cube inventory is fetched again and rebuilt as a count per
         // cube id. The slot is taken from the answer's index, not from the index that was
         // requested.
-        IServiceRequest request = ServiceRequestFactory.Create<ILoadSlotRobotRequest, apw>(new apw(slotIndex, true)).SetAnswer(new ServiceAnswer<bey>(new Action<bey>((bey result) =>
+        IServiceRequest request = ServiceRequestFactory.Create<ILoadSlotRobotRequest, LoadSlotRobotData>(new LoadSlotRobotData(slotIndex, true)).SetAnswer(new ServiceAnswer<SlotRobotData>(new Action<SlotRobotData>((SlotRobotData result) =>
         {
-            GarageSlotDependency slot = slots[(int)result.wxq];
+            GarageSlotDependency slot = slots[(int)result.slot];
             slot.sunkCubes = new Dictionary<uint, uint>();
             uint cubeId;
-            foreach (zw cube in result.wxr.GetCubeList().GetCubes())
+            foreach (GarageSlotCube cube in result.robot.GetCubeList().GetCubes())
             {
-                cubeId = cube.lmm;
+                cubeId = cube.cubeId;
                 // This seeds the key, because incrementing a missing dictionary key would throw.
                 if (!slot.sunkCubes.ContainsKey(cubeId))
                 {
@@ -1041,7 +1041,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
                 slot.sunkCubes[cubeId]++;
             }
             UpdateMegaSeatFlag(slot);
-            GetGarageView().SetCurrentGarageData(result.wxq, slot);
+            GetGarageView().SetCurrentGarageData(result.slot, slot);
         }), new Action<ServiceBehaviour>(HandleServiceError)));
         request.Execute();
     }
@@ -1084,7 +1084,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
             }
         }
     }
-    private void OnSlotSelectionSaved(blb selection)
+    private void OnSlotSelectionSaved(SlotSelectionData selection)
     {
         Close();
         if (IsRentalMode)

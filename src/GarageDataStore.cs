@@ -14,14 +14,14 @@ internal sealed class GarageDataStore : IGarageDataStore
 	Action<uint> tierChanged = delegate { };
 	Action<bool, bool> statusChanged = delegate { };
 	Action<bool> result = delegate { };
-	blc garage;
+	GarageData garage;
 	uint currentSlot;
 
 	public void AddCubeListener(Action<uint> listener)
 	{
 		tierChanged += listener;
 		GarageState.AddSlotChangedListener(OnSlotChanged);
-		Load(delegate { ReportTier(garage.ziv); });
+		Load(delegate { ReportTier(garage.purchasedSlot); });
 	}
 
 	public void RemoveCubeListener(Action<uint> listener)
@@ -47,7 +47,7 @@ internal sealed class GarageDataStore : IGarageDataStore
 
 	public uint GetCubeCount()
 	{
-		return garage.ziu[(int)currentSlot].numberCubes;
+		return garage.slots[(int)currentSlot].numberCubes;
 	}
 
 	public void SubscribeResult(Action<bool> listener)
@@ -71,7 +71,7 @@ internal sealed class GarageDataStore : IGarageDataStore
 	void Load(Action onLoaded)
 	{
 		ILoadGarageDataRequest request = ServiceRequests.Create<ILoadGarageDataRequest>();
-		request.SetAnswer(new ServiceAnswer<blc>(delegate(blc data)
+		request.SetAnswer(new ServiceAnswer<GarageData>(delegate(GarageData data)
 		{
 			garage = data;
 			onLoaded();
@@ -82,6 +82,6 @@ internal sealed class GarageDataStore : IGarageDataStore
 	void ReportTier(uint slot)
 	{
 		currentSlot = slot;
-		tierChanged(garage.ziu[(int)slot].robotTier);
+		tierChanged(garage.slots[(int)slot].robotTier);
 	}
 }

@@ -4,7 +4,7 @@ using Svelto.ServiceLayer;
 // The garage's service requests, each made by the hangar's request factory.
 
 /// <summary>Loads the player's bays and which one is selected.</summary>
-internal interface ILoadGarageDataRequest : IServiceRequest, IAnswerOnComplete<blc>
+internal interface ILoadGarageDataRequest : IServiceRequest, IAnswerOnComplete<GarageData>
 {
 }
 
@@ -14,16 +14,16 @@ internal interface ILoadGarageSlotCostRequest : IServiceRequest, IAnswerOnComple
 }
 
 /// <summary>Saves the selected bay.</summary>
-internal interface ISetCurrentRobotRequest : IServiceRequest<blb>, IAnswerOnComplete<blb>
+internal interface ISetCurrentRobotRequest : IServiceRequest<SlotSelectionData>, IAnswerOnComplete<SlotSelectionData>
 {
 }
 
 /// <summary>Uploads a bay's robot thumbnail.</summary>
-internal interface ISaveRobotThumbnailRequest : IServiceRequest<hz>
+internal interface ISaveRobotThumbnailRequest : IServiceRequest<RobotThumbnailData>
 {
 }
 
 /// <summary>Loads the robot in a bay, with its cubes.</summary>
-internal interface ILoadSlotRobotRequest : IServiceRequest<apw>, IAnswerOnComplete<bey>
+internal interface ILoadSlotRobotRequest : IServiceRequest<LoadSlotRobotData>, IAnswerOnComplete<SlotRobotData>
 {
 }

@@ -5,14 +5,14 @@ using System.Collections.Generic;
 /// </summary>
 internal sealed class GarageSlotCubeList
 {
-	readonly List<zw> cubes = new List<zw>();
+	readonly List<GarageSlotCube> cubes = new List<GarageSlotCube>();
 
-	public void Add(zw cube)
+	public void Add(GarageSlotCube cube)
 	{
 		cubes.Add(cube);
 	}
 
-	public IEnumerable<zw> GetCubes()
+	public IEnumerable<GarageSlotCube> GetCubes()
 	{
 		return cubes;
 	}

@@ -8,11 +8,11 @@ internal sealed class HangarServiceRequestFactory : ServiceRequestFactory
 {
 	public HangarServiceRequestFactory()
 	{
-		AddRelation<ILoadGarageDataRequest, LoadGarageDataRequest, blc>();
+		AddRelation<ILoadGarageDataRequest, LoadGarageDataRequest, GarageData>();
 		AddRelation<ILoadGarageSlotCostRequest, LoadGarageSlotCostRequest, uint>();
-		AddRelation<ISetCurrentRobotRequest, SetCurrentRobotRequest, blb>();
+		AddRelation<ISetCurrentRobotRequest, SetCurrentRobotRequest, SlotSelectionData>();
 		AddRelation<ISaveRobotThumbnailRequest, SaveRobotThumbnailRequest>();
-		AddRelation<ILoadSlotRobotRequest, LoadSlotRobotRequest, bey>();
+		AddRelation<ILoadSlotRobotRequest, LoadSlotRobotRequest, SlotRobotData>();
 		AddRelation<PurchaseGarageSlotRequest, PurchaseGarageSlotRequest, GarageSlotPurchaseResult>();
 		AddRelation<SaveSunkCubesRequest, SaveSunkCubesRequest, bool>();
 		AddRelation<LoadWalletRequest, LoadWalletRequest, Balance>();

@@ -13,7 +13,7 @@ internal sealed class LoadGarageDataRequest : BaseService, ILoadGarageDataReques
 	{
 	}
 
-	public IServiceRequest SetAnswer(IServiceAnswer<blc> answer)
+	public IServiceRequest SetAnswer(IServiceAnswer<GarageData> answer)
 	{
 		_answer = answer;
 		return this;
@@ -26,10 +26,10 @@ internal sealed class LoadGarageDataRequest : BaseService, ILoadGarageDataReques
 
 	protected override void ParseData(Message message)
 	{
-		blc data = new blc();
-		data.ziv = message.GetUInt(0u);
-		data.ziw = message.GetUInt(1u);
-		data.zix = message.GetBoolean(2u);
+		GarageData data = new GarageData();
+		data.purchasedSlot = message.GetUInt(0u);
+		data.rentalSlot = message.GetUInt(1u);
+		data.isRental = message.GetBoolean(2u);
 		uint count = message.GetUInt(3u);
 		uint index = 4u;
 		for (uint slotId = 0; slotId < count; slotId++)
@@ -46,7 +46,7 @@ internal sealed class LoadGarageDataRequest : BaseService, ILoadGarageDataReques
 				uint cubeId = message.GetUInt(index++);
 				slot.sunkCubes[cubeId] = message.GetUInt(index++);
 			}
-			data.ziu.Add(slot);
+			data.slots.Add(slot);
 		}
 		Succeed(data);
 	}

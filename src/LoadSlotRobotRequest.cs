@@ -7,18 +7,18 @@ using Svelto.ServiceLayer;
 /// </summary>
 internal sealed class LoadSlotRobotRequest : BaseService, ILoadSlotRobotRequest
 {
-	apw slot;
+	LoadSlotRobotData slot;
 
 	public LoadSlotRobotRequest() : base(ServiceOperationCode.LOAD_MACHINE)
 	{
 	}
 
-	public void Inject(apw slot)
+	public void Inject(LoadSlotRobotData slot)
 	{
 		this.slot = slot;
 	}
 
-	public IServiceRequest SetAnswer(IServiceAnswer<bey> answer)
+	public IServiceRequest SetAnswer(IServiceAnswer<SlotRobotData> answer)
 	{
 		_answer = answer;
 		return this;
@@ -31,14 +31,14 @@ internal sealed class LoadSlotRobotRequest : BaseService, ILoadSlotRobotRequest
 
 	protected override void ParseData(Message message)
 	{
-		bey robot = new bey();
-		robot.wxq = message.GetUInt(0u);
+		SlotRobotData robot = new SlotRobotData();
+		robot.slot = message.GetUInt(0u);
 		GarageSlotCubeList cubes = new GarageSlotCubeList();
 		for (uint i = 1u; i < message.Count; i++)
 		{
-			cubes.Add(new zw(message.GetUInt(i)));
+			cubes.Add(new GarageSlotCube(message.GetUInt(i)));
 		}
-		robot.wxr = new GarageSlotRobot(cubes);
+		robot.robot = new GarageSlotRobot(cubes);
 		Succeed(robot);
 	}
 }

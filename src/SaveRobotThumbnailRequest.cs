@@ -6,13 +6,13 @@ using Services.Web.PlayerIO;
 /// </summary>
 internal sealed class SaveRobotThumbnailRequest : BaseService, ISaveRobotThumbnailRequest
 {
-	hz thumbnail;
+	RobotThumbnailData thumbnail;
 
 	public SaveRobotThumbnailRequest() : base(ServiceOperationCode.SAVE_MACHINE)
 	{
 	}
 
-	public void Inject(hz thumbnail)
+	public void Inject(RobotThumbnailData thumbnail)
 	{
 		this.thumbnail = thumbnail;
 	}

@@ -8,18 +8,18 @@ using Svelto.ServiceLayer;
 /// </summary>
 internal sealed class SetCurrentRobotRequest : BaseService, ISetCurrentRobotRequest
 {
-	blb selection;
+	SlotSelectionData selection;
 
 	public SetCurrentRobotRequest() : base(ServiceOperationCode.SET_CURRENT_ROBOT)
 	{
 	}
 
-	public void Inject(blb selection)
+	public void Inject(SlotSelectionData selection)
 	{
 		this.selection = selection;
 	}
 
-	public IServiceRequest SetAnswer(IServiceAnswer<blb> answer)
+	public IServiceRequest SetAnswer(IServiceAnswer<SlotSelectionData> answer)
 	{
 		_answer = answer;
 		return this;
@@ -32,7 +32,7 @@ internal sealed class SetCurrentRobotRequest : BaseService, ISetCurrentRobotRequ
 
 	protected override void ParseData(Message message)
 	{
-		blb saved = new blb(message.GetUInt(0u), message.GetUInt(1u), message.GetBoolean(2u));
+		SlotSelectionData saved = new SlotSelectionData(message.GetUInt(0u), message.GetUInt(1u), message.GetBoolean(2u));
 		Succeed(saved);
 	}
 }

@@ -14,12 +14,12 @@ internal sealed class ajm : Svelto.Command.ICommand
 
 	public void Execute()
 	{
-		ILoadSlotRobotRequest request = ServiceRequests.Create<ILoadSlotRobotRequest, apw>(new apw(GarageState.PurchasedSlotIndex, true));
-		request.SetAnswer(new ServiceAnswer<bey>(Build, ErrorWindow.ShowStandardErrorWindow));
+		ILoadSlotRobotRequest request = ServiceRequests.Create<ILoadSlotRobotRequest, LoadSlotRobotData>(new LoadSlotRobotData(GarageState.PurchasedSlotIndex, true));
+		request.SetAnswer(new ServiceAnswer<SlotRobotData>(Build, ErrorWindow.ShowStandardErrorWindow));
 		request.Execute();
 	}
 
-	void Build(bey robot)
+	void Build(SlotRobotData robot)
 	{
 		for (int i = CubeGrid.GetCubeCount() - 1; i >= 0; i--)
 		{
@@ -27,7 +27,7 @@ internal sealed class ajm : Svelto.Command.ICommand
 			CubeGrid.RemoveCubeAt(Location(i));
 		}
 		int index = 0;
-		foreach (zw cube in robot.wxr.GetCubeList().GetCubes())
+		foreach (GarageSlotCube cube in robot.robot.GetCubeList().GetCubes())
 		{
 			GameObject cubeObject = new GameObject("Cube");
 			cubeObject.AddComponent<CubeInstance>();

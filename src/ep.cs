@@ -22,9 +22,9 @@ internal sealed class ep
 	/// </summary>
 	public void eds(uint slot, bool isOwned, Action onLeft)
 	{
-		blb selection = new blb(isOwned ? slot : GarageState.PurchasedSlotIndex, isOwned ? GarageState.RentalSlotIndex : slot, !isOwned);
-		ISetCurrentRobotRequest request = ServiceRequests.Create<ISetCurrentRobotRequest, blb>(selection);
-		request.SetAnswer(new ServiceAnswer<blb>(delegate(blb saved) { onLeft(); }, ErrorWindow.ShowStandardErrorWindow));
+		SlotSelectionData selection = new SlotSelectionData(isOwned ? slot : GarageState.PurchasedSlotIndex, isOwned ? GarageState.RentalSlotIndex : slot, !isOwned);
+		ISetCurrentRobotRequest request = ServiceRequests.Create<ISetCurrentRobotRequest, SlotSelectionData>(selection);
+		request.SetAnswer(new ServiceAnswer<SlotSelectionData>(delegate(SlotSelectionData saved) { onLeft(); }, ErrorWindow.ShowStandardErrorWindow));
 		request.Execute();
 	}
 }

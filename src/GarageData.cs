@@ -4,10 +4,10 @@ using System.Collections.Generic;
 /// The garage as the server holds it: the owned bays, the selected owned bay and rental, and
 /// whether the rental is the one in use.
 /// </summary>
-internal sealed class blc
+internal sealed class GarageData
 {
-	public List<GarageSlotDependency> ziu = new List<GarageSlotDependency>();
-	public uint ziv;
-	public uint ziw;
-	public bool zix;
+	public List<GarageSlotDependency> slots = new List<GarageSlotDependency>();
+	public uint purchasedSlot;
+	public uint rentalSlot;
+	public bool isRental;
 }

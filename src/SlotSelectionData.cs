@@ -1,13 +1,13 @@
 /// <summary>
 /// The selected owned bay and rental, and whether the rental is the one in use.
 /// </summary>
-internal sealed class blb
+internal sealed class SlotSelectionData
 {
 	public readonly uint purchasedSlot;
 	public readonly uint rentalSlot;
 	public readonly bool isRental;
 
-	public blb(uint purchasedSlot, uint rentalSlot, bool isRental)
+	public SlotSelectionData(uint purchasedSlot, uint rentalSlot, bool isRental)
 	{
 		this.purchasedSlot = purchasedSlot;
 		this.rentalSlot = rentalSlot;

@@ -1,12 +1,12 @@
 /// <summary>
 /// Which bay's robot to load.
 /// </summary>
-internal sealed class apw
+internal sealed class LoadSlotRobotData
 {
 	public readonly uint slot;
 	public readonly bool withCubes;
 
-	public apw(uint slot, bool withCubes)
+	public LoadSlotRobotData(uint slot, bool withCubes)
 	{
 		this.slot = slot;
 		this.withCubes = withCubes;

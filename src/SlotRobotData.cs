@@ -1,0 +1,8 @@
+/// <summary>
+/// A bay's robot as the server sent it.
+/// </summary>
+internal sealed class SlotRobotData
+{
+	public uint slot;
+	public GarageSlotRobot robot;
+}
