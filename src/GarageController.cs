@@ -47,12 +47,12 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
     private CubeEventHub garageDataSaver;
     private ToggleState shortCutController;
     private CubeRulesService cubeRules;
-    private afy cubeSinkService;
-    private amz robotRankingService;
-    private bh rentalAvailability;
+    private CubeSinkService cubeSinkService;
+    private RobotRankingEvents robotRankingService;
+    private GarageExitPolicy rentalAvailability;
     private RobotRentService robotShopService;
     private RobotShopDataService robotShopTransactions;
-    private bsh cubeSinkEvents;
+    private CubeSinkEvents cubeSinkEvents;
     private IRecordStore rentalRepository;
     private CommandFactory commandRunner;
     private ITierData tierData;
@@ -177,7 +177,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
         }
     }
     [Inject]
-    public afy CubeSinkService
+    public CubeSinkService CubeSinkService
     {
         private get
         {
@@ -189,7 +189,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
         }
     }
     [Inject]
-    public amz RobotRankingService
+    public RobotRankingEvents RobotRankingService
     {
         private get
         {
@@ -201,7 +201,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
         }
     }
     [Inject]
-    public bh RentalAvailability
+    public GarageExitPolicy RentalAvailability
     {
         private get
         {
@@ -237,7 +237,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
         }
     }
     [Inject]
-    public bsh CubeSinkEvents
+    public CubeSinkEvents CubeSinkEvents
     {
         private get
         {
@@ -557,7 +557,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
             // The change event, the save and the leave-slot request are skipped when
             // RentalAvailability reports true, even though the indices above were already
             // committed.
-            if (selectionChanged && !RentalAvailability.__n7505d26316deccbf25cbacaf())
+            if (selectionChanged && !RentalAvailability.KeepsRobot())
             {
                 slotChanged(CurrentSlotIndex, !IsRentalMode);
                 GarageDataSaver.SaveMachine();
@@ -599,7 +599,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
         }
         // isSavingCubes is cleared on both success and failure. Only success goes on to persist
         // the selected slot.
-        CubeSinkService.nqd(sunkCubes, () =>
+        CubeSinkService.SaveSunkCubes(sunkCubes, () =>
         {
             isSavingCubes = false;
             SaveSelectedSlot();
@@ -631,7 +631,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
         // This unsubscribes the handlers registered in OnFrameworkInitialized. Cube-type and
         // cube-sink listeners are not removed here.
         SlotStateEvents.RemoveCubeListener(new Action<uint>(OnTierChanged));
-        RobotRankingService.__n9745298c188751d76bb5087e(new Action<float, uint>(OnRobotRankingChanged));
+        RobotRankingService.RemoveRankingChangedListener(new Action<float, uint>(OnRobotRankingChanged));
         GuiNavigator.RemoveScreenChangedListener(new Action<GuiScreens>(OnScreenChanged));
         if (loadingScreen != null)
         {
@@ -642,9 +642,9 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
     public void OnFrameworkInitialized()
     {
         SlotStateEvents.AddCubeListener(new Action<uint>(OnTierChanged));
-        RobotRankingService.__n66014b98bb43d8d8dec002de(new Action<float, uint>(OnRobotRankingChanged));
+        RobotRankingService.AddRankingChangedListener(new Action<float, uint>(OnRobotRankingChanged));
         CubeTypeService.OnLoaded(new Action(OnCubeTypesLoaded));
-        CubeSinkEvents.abov(new Action<uint>(OnCubesSunk));
+        CubeSinkEvents.AddCubesSunkListener(new Action<uint>(OnCubesSunk));
         GuiNavigator.AddScreenChangedListener(new Action<GuiScreens>(OnScreenChanged));
     }
     /// <summary>
@@ -903,27 +903,27 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
     {
         // This stays true until OnSlotPurchased, and IsBuyingSlot reports it.
         isBuyingSlot = true;
-        ep purchase = new ep();
-        DependencyContainer.Inject<ep>(purchase);
-        purchase.edr(new Action(OnSlotPurchased));
+        GarageSlotService purchase = new GarageSlotService();
+        DependencyContainer.Inject<GarageSlotService>(purchase);
+        purchase.PurchaseSlot(new Action(OnSlotPurchased));
     }
     public void LeaveGarageSlot()
     {
         Open();
-        ep leave = new ep();
-        DependencyContainer.Inject<ep>(leave);
+        GarageSlotService leave = new GarageSlotService();
+        DependencyContainer.Inject<GarageSlotService>(leave);
         // The slot being left is LastSelectedSlot, passed with a flag that is true for owned
         // slots. Completion calls Close to balance this Open.
-        leave.eds(LastSelectedSlot, !IsRentalMode, new Action(OnGarageSlotLeft));
+        leave.LeaveSlot(LastSelectedSlot, !IsRentalMode, new Action(OnGarageSlotLeft));
     }
     public void LeaveGarageSlotThen(Action onLeft)
     {
         Open();
-        ep leave = new ep();
-        DependencyContainer.Inject<ep>(leave);
+        GarageSlotService leave = new GarageSlotService();
+        DependencyContainer.Inject<GarageSlotService>(leave);
         // This runs the same completion as LeaveGarageSlot, then refreshes the owned slot's data
         // and runs the optional callback.
-        leave.eds(LastSelectedSlot, !IsRentalMode, () =>
+        leave.LeaveSlot(LastSelectedSlot, !IsRentalMode, () =>
         {
             OnGarageSlotLeft();
             GetGarageView().SetCurrentGarageData(PurchasedSlotIndex, slots[(int)PurchasedSlotIndex]);
@@ -1131,6 +1131,6 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
         slotPurchaseFinished();
         Close();
         ReloadCubeCounts();
-        CommandRunner.CreateCommand<ajm>().Execute();
+        CommandRunner.CreateCommand<BuildHangarRobotCommand>().Execute();
     }
 }

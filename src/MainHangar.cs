@@ -144,7 +144,7 @@ public class MainHangar : ICompositionRoot, IUnityContextHierarchyChangedListene
 	/// </summary>
 	void BuildHangarRobot()
 	{
-		_container.Build<CommandFactory>().CreateCommand<ajm>().Execute();
+		_container.Build<CommandFactory>().CreateCommand<BuildHangarRobotCommand>().Execute();
 	}
 
 	/// <summary>

@@ -5,12 +5,12 @@ using Svelto.ServiceLayer;
 /// <summary>
 /// The garage's bay calls to the server: buying a bay, and switching the hangar to a bay.
 /// </summary>
-internal sealed class ep
+internal sealed class GarageSlotService
 {
 	[Inject] internal IServiceRequestFactory ServiceRequests { private get; set; }
 	[Inject] internal GarageController GarageState { private get; set; }
 
-	public void edr(Action onPurchased)
+	public void PurchaseSlot(Action onPurchased)
 	{
 		PurchaseGarageSlotRequest request = ServiceRequests.Create<PurchaseGarageSlotRequest>();
 		request.SetAnswer(new ServiceAnswer<GarageSlotPurchaseResult>(delegate(GarageSlotPurchaseResult result) { onPurchased(); }, ErrorWindow.ShowStandardErrorWindow));
@@ -20,7 +20,7 @@ internal sealed class ep
 	/// <summary>
 	/// The bay given becomes the selected one for its kind; the other kind keeps its selection.
 	/// </summary>
-	public void eds(uint slot, bool isOwned, Action onLeft)
+	public void LeaveSlot(uint slot, bool isOwned, Action onLeft)
 	{
 		SlotSelectionData selection = new SlotSelectionData(isOwned ? slot : GarageState.PurchasedSlotIndex, isOwned ? GarageState.RentalSlotIndex : slot, !isOwned);
 		ISetCurrentRobotRequest request = ServiceRequests.Create<ISetCurrentRobotRequest, SlotSelectionData>(selection);

@@ -1,11 +1,11 @@
 /// <summary>
 /// Whether leaving the garage should keep the hangar's robot as it is.
 /// </summary>
-internal sealed class bh
+internal sealed class GarageExitPolicy
 {
 	bool keepRobot;
 
-	public bool __n7505d26316deccbf25cbacaf()
+	public bool KeepsRobot()
 	{
 		return keepRobot;
 	}

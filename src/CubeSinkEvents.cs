@@ -3,11 +3,11 @@ using System;
 /// <summary>
 /// Reports the bay whose robot just had cubes sunk into it.
 /// </summary>
-internal sealed class bsh
+internal sealed class CubeSinkEvents
 {
 	Action<uint> cubesSunk = delegate { };
 
-	public void abov(Action<uint> listener)
+	public void AddCubesSunkListener(Action<uint> listener)
 	{
 		cubesSunk += listener;
 	}

@@ -6,7 +6,7 @@ using UnityEngine;
 /// Builds the robot of the owned bay the hangar is on into the cube grid, in place of the robot
 /// there. Its cubes are laid out 16 to a row and 16 rows to a layer.
 /// </summary>
-internal sealed class ajm : Svelto.Command.ICommand
+internal sealed class BuildHangarRobotCommand : Svelto.Command.ICommand
 {
 	[Inject] internal GarageController GarageState { private get; set; }
 	[Inject] internal IServiceRequestFactory ServiceRequests { private get; set; }

@@ -6,11 +6,11 @@ using Svelto.ServiceLayer;
 /// <summary>
 /// Sends the cubes sunk into the current robot to the server.
 /// </summary>
-internal sealed class afy
+internal sealed class CubeSinkService
 {
 	[Inject] internal IServiceRequestFactory ServiceRequests { private get; set; }
 
-	public void nqd(Dictionary<uint, uint> sunkCubes, Action onSaved, Action onFailed)
+	public void SaveSunkCubes(Dictionary<uint, uint> sunkCubes, Action onSaved, Action onFailed)
 	{
 		SaveSunkCubesRequest request = ServiceRequests.Create<SaveSunkCubesRequest, Dictionary<uint, uint>>(sunkCubes);
 		request.SetAnswer(new ServiceAnswer<bool>(delegate(bool saved) { onSaved(); }, delegate(ServiceBehaviour behaviour)
