@@ -63,7 +63,7 @@ namespace Mothership
 		}
 
 		[Inject]
-		internal ty GarageService
+		internal FeaturedRobotController GarageService
 		{
 			private get;
 			set;
@@ -83,7 +83,7 @@ namespace Mothership
 		public void OnDependenciesInjected()
 		{
 			RobotShopService.SetModelView(this);
-			GarageService.jul(this);
+			GarageService.SetModelView(this);
 			ShowroomService.BindModelView(this);
 		}
 

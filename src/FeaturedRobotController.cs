@@ -1,11 +1,11 @@
 /// <summary>
 /// The robot shop's featured robots, shown in the shop's robot details panel.
 /// </summary>
-internal sealed class ty
+internal sealed class FeaturedRobotController
 {
 	Mothership.RobotShopModelView modelView;
 
-	public void jul(Mothership.RobotShopModelView view)
+	public void SetModelView(Mothership.RobotShopModelView view)
 	{
 		modelView = view;
 	}
