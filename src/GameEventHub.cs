@@ -5,7 +5,7 @@ internal sealed class GameEventHub
 {
 	public void ReconnectToServer()
 	{
-		INetworkConnectionClient connection = ServiceLocator.jrf().jrd<NetworkDisconnectionOnDestroyClient>().networkConnection;
+		INetworkConnectionClient connection = ServiceLocator.GetInstance().GetService<NetworkDisconnectionOnDestroyClient>().networkConnection;
 		connection.Disconnect();
 		connection.Connect(MovementIds.serverAddress, MovementIds.serverPort);
 	}

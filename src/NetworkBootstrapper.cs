@@ -59,15 +59,15 @@ internal sealed class NetworkBootstrapper : INetworkInitialisation
     /// </summary>
     private void InjectNetworkServices()
     {
-        this.container.Inject<NetworkMachineSyncUnityClient>(ServiceLocator.jrf().jrd<NetworkMachineSyncUnityClient>());
-        this.container.Inject<ServerTimeClientTicker>(ServiceLocator.jrf().jrd<ServerTimeClientTicker>());
+        this.container.Inject<NetworkMachineSyncUnityClient>(ServiceLocator.GetInstance().GetService<NetworkMachineSyncUnityClient>());
+        this.container.Inject<ServerTimeClientTicker>(ServiceLocator.GetInstance().GetService<ServerTimeClientTicker>());
         // The ticker is built through the MonoBehaviour factory. The factory returns the instance
         // already held by the service locator, so the injected object and the ticking object are
         // the same one.
-        this.monoBehaviourFactory.Build<ServerTimeClientTicker>(new System.Func<ServerTimeClientTicker>(() => { return ServiceLocator.jrf().jrd<ServerTimeClientTicker>(); }));
+        this.monoBehaviourFactory.Build<ServerTimeClientTicker>(new System.Func<ServerTimeClientTicker>(() => { return ServiceLocator.GetInstance().GetService<ServerTimeClientTicker>(); }));
         // Hands the live connection to the locator's disconnection helper. This needs
         // BuildConnection to have run first, which the constructor's order guarantees.
-        ServiceLocator.jrf().jrd<NetworkDisconnectionOnDestroyClient>().networkConnection = this.connectionClient;
+        ServiceLocator.GetInstance().GetService<NetworkDisconnectionOnDestroyClient>().networkConnection = this.connectionClient;
     }
 
     /// <summary>

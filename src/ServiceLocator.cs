@@ -12,7 +12,7 @@ internal sealed class ServiceLocator
 
 	private Dictionary<Type, object> services = new Dictionary<Type, object>();
 
-	public static ServiceLocator jrf()
+	public static ServiceLocator GetInstance()
 	{
 		if (instance == null)
 		{
@@ -21,7 +21,7 @@ internal sealed class ServiceLocator
 		return instance;
 	}
 
-	public T jrd<T>() where T : class, new()
+	public T GetService<T>() where T : class, new()
 	{
 		object service;
 		if (!services.TryGetValue(typeof(T), out service) || (service is UnityEngine.Object && !(UnityEngine.Object)service))
