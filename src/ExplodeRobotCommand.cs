@@ -145,7 +145,7 @@ internal sealed class ExplodeRobotCommand : Svelto.Command.ICommand
       Rigidbody rigidbody = this.MachinePhysics.GetRigidBody(TargetType.Player, playerID);
       // The sound plays at the position returned by the explosion effect for the centre of mass.
       this.TeleportAudio.PlayExplodeRobotSound(this.ExplosionEffects.StartExplosion(rigidbody.worldCenterOfMass));
-      Transform transform = this.Locator.ouu(TargetType.Player, playerID).transform;
+      Transform transform = this.Locator.GetTarget(TargetType.Player, playerID).transform;
       // The root found from the machine's transform is the object that gets deactivated at the
       // end.
       GameObject gameObject = MachineRootFinder.FindRoot(transform).transform.gameObject;

@@ -192,8 +192,8 @@ internal sealed class PlayerDeathHandler : CollectorBase, Svelto.Context.IWaitFo
 
     {
 
-        // Only player targets for which qqn is false go on to death handling and rewards.
-        if ((this.TargetQuery.hft(TargetType.Player, targetId) && !this.TeamService.qqn(targetId)))
+        // Only player targets for which HasHealth is false go on to death handling and rewards.
+        if ((this.TargetQuery.IsAlive(TargetType.Player, targetId) && !this.TeamService.HasHealth(targetId)))
 
         {
 
@@ -229,9 +229,9 @@ internal sealed class PlayerDeathHandler : CollectorBase, Svelto.Context.IWaitFo
 
         messages.Clear();
 
-        int teamId = this.ScoreService.xit(TargetType.Player, targetId);
+        int teamId = this.ScoreService.GetOwnerTeam(TargetType.Player, targetId);
 
-        this.LootService.CollectLoot(TargetType.Player, targetId, (int)this.TeamService.qqo(teamId), ref cubeCounts);
+        this.LootService.CollectLoot(TargetType.Player, targetId, (int)this.TeamService.GetTeamScore(teamId), ref cubeCounts);
 
         DamageResult loot = this.LootService.BuildLootResult(targetId, cubeCounts);
 

@@ -77,7 +77,7 @@ internal sealed class ScoreCalculator
 	/// <summary>
 	/// The team of the machine's owner.
 	/// </summary>
-	public int xit(TargetType type, int machineId)
+	public int GetOwnerTeam(TargetType type, int machineId)
 	{
 		return Teams.GetIndexFromID(type, GetOwner(type, machineId));
 	}

@@ -43,7 +43,7 @@ internal sealed class SendFireMissCommand : Svelto.Command.ICommand {
     public void Execute() {
         // Movement ids are read at Execute time, not at construction, so the event carries the ids
         // current when the command runs.
-        FireMissData data = new FireMissData(weaponId, shooter.kts(), missPoint, firstFlag, secondFlag, MovementIds.GetLocalPlayerId(), targetType);
+        FireMissData data = new FireMissData(weaponId, shooter.GetMachineId(), missPoint, firstFlag, secondFlag, MovementIds.GetLocalPlayerId(), targetType);
         EventBus.SendEvent(NetworkEvents.NetworkEvent.FireMiss, data);
     }
 }

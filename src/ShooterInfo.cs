@@ -13,7 +13,7 @@ internal sealed class ShooterInfo
 	/// <summary>
 	/// The shooting machine's id.
 	/// </summary>
-	public int kts()
+	public int GetMachineId()
 	{
 		return machineId;
 	}

@@ -44,7 +44,7 @@ internal sealed class TargetEvents
 	/// <summary>
 	/// Whether the target still has health left.
 	/// </summary>
-	public bool qqn(int targetId)
+	public bool HasHealth(int targetId)
 	{
 		return _health.ContainsKey(targetId) && _health[targetId] > 0;
 	}
@@ -52,7 +52,7 @@ internal sealed class TargetEvents
 	/// <summary>
 	/// The team's score.
 	/// </summary>
-	public int qqo(int team)
+	public int GetTeamScore(int team)
 	{
 		int score;
 		State.teamScores.TryGetValue(team, out score);

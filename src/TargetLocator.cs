@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 internal sealed class TargetLocator : TargetTable<GameObject>
 {
-	public GameObject ouu(TargetType type, int id)
+	public GameObject GetTarget(TargetType type, int id)
 	{
 		return Get(type, id);
 	}

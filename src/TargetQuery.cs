@@ -8,7 +8,7 @@ internal sealed class TargetQuery : TargetTable<bool>
 		UnregisterTarget(type, id);
 	}
 
-	public bool hft(TargetType type, int id)
+	public bool IsAlive(TargetType type, int id)
 	{
 		return IsRegistered(type, id);
 	}

@@ -644,7 +644,7 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
       // After completion, every weapon under the shooter's player machine is unhooked, not just
       // the one that fired.
       int playerID = this.Targets.xiv(TargetType.Player, shooterId);
-      foreach (BaseWeapon componentsInChild in this.Locator.ouu(TargetType.Player, playerID).GetComponentsInChildren<BaseWeapon>())
+      foreach (BaseWeapon componentsInChild in this.Locator.GetTarget(TargetType.Player, playerID).GetComponentsInChildren<BaseWeapon>())
         componentsInChild.GetShotEvents().ktq(new Action<int>(this.OnWeaponShot));
     }
 

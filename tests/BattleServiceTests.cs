@@ -190,13 +190,13 @@ public class BattleServiceTests : IDisposable
 
 		HealSelfResponseData reward = root.container.Build<MatchState>().healResponse;
 		Assert.Equal(30, reward.targetId);
-		Assert.False(root.container.Build<TargetQuery>().hft(TargetType.Player, 3));
+		Assert.False(root.container.Build<TargetQuery>().IsAlive(TargetType.Player, 3));
 	}
 
 	/// <summary>Gives the registered machine a collider on the layer and one cube at grid cell 0.</summary>
 	static Cube PlaceMachine(MainSimulation root, int machineId, Vector3 position)
 	{
-		GameObject machine = root.container.Build<TargetLocator>().ouu(TargetType.Player, machineId);
+		GameObject machine = root.container.Build<TargetLocator>().GetTarget(TargetType.Player, machineId);
 		machine.layer = GameLayers.PlayerMachine;
 		machine.transform.position = position;
 		machine.AddComponent<BoxCollider>().center = new Vector3(1f, 1f, 1f);
@@ -237,7 +237,7 @@ public class BattleServiceTests : IDisposable
 		MainSimulation root = StartOnlineMatch("Normal");
 		Send(NetworkEvents.NetworkEvent.RegisterNewMachine, new MachineRegistrationData(1, 10, "local", 0));
 		Send(NetworkEvents.NetworkEvent.RegisterNewMachine, new MachineRegistrationData(4, 40, "mate", 0));
-		GameObject machine = root.container.Build<TargetLocator>().ouu(TargetType.Player, 40);
+		GameObject machine = root.container.Build<TargetLocator>().GetTarget(TargetType.Player, 40);
 
 		PlayerUnit unit = new PlayerUnit(4, root.container.Build<CoreLocator>(), root.container.Build<WeaponRaycastContainer>(), root.container.Build<CoreRegistry>(), root.container.Build<ScoreCalculator>());
 		Assert.Same(machine.GetComponent<Rigidbody>(), unit.GetBody());
