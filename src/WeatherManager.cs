@@ -9,19 +9,19 @@ internal class WeatherManager
 
 	private Action<WeatherType> onWeatherChanged = delegate { };
 
-	public void gkf(WeatherType weatherType)
+	public void SetWeather(WeatherType weatherType)
 	{
 		currentWeather = weatherType;
 		onWeatherChanged(weatherType);
 	}
 
-	public void gkg(Action<WeatherType> listener)
+	public void AddWeatherChangedListener(Action<WeatherType> listener)
 	{
 		onWeatherChanged += listener;
 		listener(currentWeather);
 	}
 
-	public void gkh(Action<WeatherType> listener)
+	public void RemoveWeatherChangedListener(Action<WeatherType> listener)
 	{
 		onWeatherChanged -= listener;
 	}

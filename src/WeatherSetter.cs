@@ -25,6 +25,6 @@ public class WeatherSetter : MonoBehaviour
 	/// </summary>
 	private void Start()
 	{
-		WeatherService.gkf(weatherType);
+		WeatherService.SetWeather(weatherType);
 	}
 }

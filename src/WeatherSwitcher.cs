@@ -22,15 +22,15 @@ public class WeatherSwitcher : MonoBehaviour
 
 	private void Start()
 	{
-		WeatherService.gkg(OnWeatherChanged);
+		WeatherService.AddWeatherChangedListener(OnWeatherChanged);
 	}
 
 	/// <summary>
-	/// Passes the same handler that Start passed to gkg.
+	/// Passes the same handler that Start passed to AddWeatherChangedListener.
 	/// </summary>
 	private void OnDestroy()
 	{
-		WeatherService.gkh(OnWeatherChanged);
+		WeatherService.RemoveWeatherChangedListener(OnWeatherChanged);
 	}
 
 	private void OnWeatherChanged(WeatherType wt)

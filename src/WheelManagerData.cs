@@ -24,13 +24,13 @@ public sealed class WheelManagerData : MonoBehaviour
 	/// </summary>
 	private void Awake()
 	{
-		WheelSettings.tpf = this.torqueCurveType;
-		WheelSettings.tpg = this.accelerationCurveType;
-		WheelSettings.tph = this.differentialScalerMinSpeed;
-		WheelSettings.tpi = this.differentialScalerMaxSpeed;
-		WheelSettings.tpj = this.maxSteeringReduction;
-		WheelSettings.tpk = this.suspensionHeightReduction;
-		WheelSettings.tpl = this.steeringSpeed;
-		WheelSettings.tpm = this.maxSteeringAngle;
+		WheelSettings.torqueCurveType = this.torqueCurveType;
+		WheelSettings.accelerationCurveType = this.accelerationCurveType;
+		WheelSettings.differentialScalerMinSpeed = this.differentialScalerMinSpeed;
+		WheelSettings.differentialScalerMaxSpeed = this.differentialScalerMaxSpeed;
+		WheelSettings.maxSteeringReduction = this.maxSteeringReduction;
+		WheelSettings.suspensionHeightReduction = this.suspensionHeightReduction;
+		WheelSettings.steeringSpeed = this.steeringSpeed;
+		WheelSettings.maxSteeringAngle = this.maxSteeringAngle;
 	}
 }

@@ -3,19 +3,19 @@
 /// </summary>
 internal static class WheelSettings
 {
-	public static InterpollationCurve tpf;
+	public static InterpollationCurve torqueCurveType;
 
-	public static InterpollationCurve tpg;
+	public static InterpollationCurve accelerationCurveType;
 
-	public static float tph;
+	public static float differentialScalerMinSpeed;
 
-	public static float tpi;
+	public static float differentialScalerMaxSpeed;
 
-	public static float tpj;
+	public static float maxSteeringReduction;
 
-	public static float tpk;
+	public static float suspensionHeightReduction;
 
-	public static float tpl;
+	public static float steeringSpeed;
 
-	public static float tpm;
+	public static float maxSteeringAngle;
 }

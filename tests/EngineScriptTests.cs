@@ -41,10 +41,10 @@ public class EngineScriptTests : IDisposable
 		container.Inject(setter);
 		PlayerLoop.RunFrames(1);
 		Assert.True(snow.enableEmission);
-		container.Build<WeatherManager>().gkf(WeatherType.clear);
+		container.Build<WeatherManager>().SetWeather(WeatherType.clear);
 		Assert.False(snow.enableEmission);
 		UnityEngine.Object.Destroy(switcher.gameObject);
-		container.Build<WeatherManager>().gkf(WeatherType.snow);
+		container.Build<WeatherManager>().SetWeather(WeatherType.snow);
 		Assert.False(snow.enableEmission);
 	}
 
@@ -108,11 +108,11 @@ public class EngineScriptTests : IDisposable
 		data.maxSteeringAngle = 30f;
 		data.steeringSpeed = 80f;
 		UnityEngine.Object.Instantiate(prefab);
-		Assert.Equal(InterpollationCurve.FastIncrease, WheelSettings.tpf);
-		Assert.Equal(InterpollationCurve.FastIncrease, WheelSettings.tpg);
-		Assert.Equal(80f, WheelSettings.tpl);
-		Assert.Equal(30f, WheelSettings.tpm);
-		Assert.Equal(2f, WheelSettings.tpk);
+		Assert.Equal(InterpollationCurve.FastIncrease, WheelSettings.torqueCurveType);
+		Assert.Equal(InterpollationCurve.FastIncrease, WheelSettings.accelerationCurveType);
+		Assert.Equal(80f, WheelSettings.steeringSpeed);
+		Assert.Equal(30f, WheelSettings.maxSteeringAngle);
+		Assert.Equal(2f, WheelSettings.suspensionHeightReduction);
 	}
 
 	[Fact]
