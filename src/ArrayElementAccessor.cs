@@ -107,7 +107,7 @@ internal sealed class ArrayElementAccessor : ValueRef
 
             this.SetIndex(other.GetIndex());
 
-            this.pws(other.pwr());
+            this.SetTag(other.GetTag());
 
         }
 
@@ -139,7 +139,7 @@ internal sealed class ArrayElementAccessor : ValueRef
 
         copy.SetIndex(this.index);
 
-        copy.pws(this.pwr());
+        copy.SetTag(this.GetTag());
 
         copy.SetKey(this.GetKey());
 

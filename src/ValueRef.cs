@@ -5,12 +5,12 @@ internal abstract class ValueRef : ValueRefData
 {
 	private object tag;
 
-	public object pwr()
+	public object GetTag()
 	{
 		return tag;
 	}
 
-	public void pws(object value)
+	public void SetTag(object value)
 	{
 		tag = value;
 	}
