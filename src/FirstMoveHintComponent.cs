@@ -13,7 +13,7 @@ internal sealed class FirstMoveHintComponent : IInputHandler, IInputComponent, S
     {
       if (FirstMoveHintComponent.firstMoveShown || input[CharacterInputAxis.VERTICAL] == 0f && input[CharacterInputAxis.HORIZONTAL] == 0f)
         return;
-      TutorialUi.fzk();
+      TutorialUi.ShowFirstMoveHint();
       FirstMoveHintComponent.firstMoveShown = true;
     }
 

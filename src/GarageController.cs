@@ -518,7 +518,7 @@ internal sealed class GarageController : IWaitForFrameworkDestruction, IWaitForF
             GetPropActivator().SwitchToGarageProp();
             UpdateCurrentSlot();
             RefreshGarageExtras();
-            TutorialUi.gal();
+            TutorialUi.TrackGarageShown();
             return AnimationHandle.gam;
         }
         else

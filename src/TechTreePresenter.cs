@@ -8,7 +8,7 @@ internal sealed class TechTreePresenter : CollectorBase, ScoreBaseView
 {
 	Action _onOpened = delegate { };
 
-	internal Mothership.TechTree oba;
+	internal Mothership.TechTree techTree;
 
 	[Inject]
 	internal BuildModePresenter Navigator { private get; set; }
@@ -18,12 +18,12 @@ internal sealed class TechTreePresenter : CollectorBase, ScoreBaseView
 		Navigator.AddScreenChangedListener(OnScreenChanged);
 	}
 
-	public void obd(Action listener)
+	public void AddOpenedListener(Action listener)
 	{
 		_onOpened += listener;
 	}
 
-	public void obe(Action listener)
+	public void RemoveOpenedListener(Action listener)
 	{
 		_onOpened -= listener;
 	}
@@ -50,19 +50,19 @@ internal sealed class TechTreePresenter : CollectorBase, ScoreBaseView
 
 	public AnimationHandle GetSession()
 	{
-		oba.Show();
+		techTree.Show();
 		return AnimationHandle.Success;
 	}
 
 	public bool IsEnabled()
 	{
-		oba.Hide();
+		techTree.Hide();
 		return true;
 	}
 
 	public bool IsActive()
 	{
-		return oba.IsActive();
+		return techTree.IsActive();
 	}
 
 	void OnScreenChanged(GuiScreens screen)

@@ -361,7 +361,7 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
       if (this.Hints.IsPending(HintType.OpenDepot) && this.Depot != null)
         this.Depot.OnOpened(new Action(this.OnDepotOpened));
       if (this.Hints.IsPending(HintType.OpenTechTree) && this.TechTree != null)
-        this.TechTree.obd(new Action(this.OnTechTreeOpened));
+        this.TechTree.AddOpenedListener(new Action(this.OnTechTreeOpened));
       if (this.Hints.IsPending(HintType.OpenGarage) && this.Garage != null)
         this.Garage.OnOpened(new Action(this.OnGarageOpened));
       if (this.Hints.IsPending(HintType.OpenGalaxyShop) && this.GalaxyShop != null)
@@ -406,7 +406,7 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
       if (!this.Hints.IsPending(HintType.ShootWeapon))
         return;
       for (int index = 0; index < weapons.Length; ++index)
-        weapons[index].GetShotEvents().ktp(new Action<int>(this.OnWeaponShot));
+        weapons[index].GetShotEvents().AddShotListener(new Action<int>(this.OnWeaponShot));
     }
 
     /// <summary>
@@ -554,7 +554,7 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
       this.Hints.Report(HintType.OpenTechTree, -1);
       if (!this.Hints.IsCompleted(HintType.OpenTechTree))
         return;
-      this.TechTree.obe(new Action(this.OnTechTreeOpened));
+      this.TechTree.RemoveOpenedListener(new Action(this.OnTechTreeOpened));
     }
 
     public void OnGarageOpened()
@@ -645,7 +645,7 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
       // the one that fired.
       int playerID = this.Targets.xiv(TargetType.Player, shooterId);
       foreach (BaseWeapon componentsInChild in this.Locator.GetTarget(TargetType.Player, playerID).GetComponentsInChildren<BaseWeapon>())
-        componentsInChild.GetShotEvents().ktq(new Action<int>(this.OnWeaponShot));
+        componentsInChild.GetShotEvents().RemoveShotListener(new Action<int>(this.OnWeaponShot));
     }
 
     public void OnDamageCaused(int shooterId, FasterList<Cube> cubes, bool isLocal)

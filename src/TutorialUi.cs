@@ -5,7 +5,7 @@ internal static class TutorialUi
 	/// <summary>
 	/// Shows the first-move hint.
 	/// </summary>
-	public static void fzk()
+	public static void ShowFirstMoveHint()
 	{
 		new GameObject("FirstMoveHint");
 		Debug.Log("first move hint shown");
@@ -14,7 +14,7 @@ internal static class TutorialUi
 	/// <summary>
 	/// Notes that the tech tree has been shown.
 	/// </summary>
-	public static void fzy()
+	public static void TrackTechTreeShown()
 	{
 		Debug.Log("tech tree shown");
 	}
@@ -22,7 +22,7 @@ internal static class TutorialUi
 	/// <summary>
 	/// Notes that the garage has been shown.
 	/// </summary>
-	public static void gal()
+	public static void TrackGarageShown()
 	{
 		Debug.Log("garage shown");
 	}

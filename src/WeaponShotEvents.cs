@@ -7,12 +7,12 @@ internal sealed class WeaponShotEvents
 {
 	Action<int> _onShot = delegate { };
 
-	public void ktp(Action<int> listener)
+	public void AddShotListener(Action<int> listener)
 	{
 		_onShot += listener;
 	}
 
-	public void ktq(Action<int> listener)
+	public void RemoveShotListener(Action<int> listener)
 	{
 		_onShot -= listener;
 	}

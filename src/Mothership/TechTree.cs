@@ -25,7 +25,7 @@ namespace Mothership
 		/// </summary>
 		private void Start()
 		{
-			TechTreeController.oba = this;
+			TechTreeController.techTree = this;
 			Hide();
 		}
 
@@ -44,7 +44,7 @@ namespace Mothership
 					pendingTechTreeUpdate = false;
 				}
 			}
-			TutorialUi.fzy();
+			TutorialUi.TrackTechTreeShown();
 		}
 
 		public void Hide()
