@@ -412,7 +412,7 @@ public abstract class MainSimulation : IEntitySystemContext, ICompositionRoot, I
 		{
 			container.Bind<EventDispatcher>().AsSingle<OfflineEventDispatcher>();
 			container.Bind<RoomEventDispatcher>().AsSingle<NullRoomEventDispatcher>();
-			container.Bind<IServerTimeClient>().AsSingle<ServerTimeClient2>();
+			container.Bind<IServerTimeClient>().AsSingle<OfflineServerTimeClient>();
 			container.Bind<IScanRuleFactory>().AsSingle<ScanRuleFactorySpAI>();
 		}
 		else

@@ -224,7 +224,7 @@ internal sealed class NetworkBootstrapper : INetworkInitialisation
         this.eventDispatcher.DispatchEvent<TeamBaseStateData>(NetworkEvents.NetworkEvent.TeamBaseSectionComplete, this.commandFactory.CreateCommand<TeamBaseSectionCompleteCommand>());
         this.eventDispatcher.DispatchEvent<TeamBaseStateData>(NetworkEvents.NetworkEvent.TeamBaseFinalSectionComplete, this.commandFactory.CreateCommand<TeamBaseFinalSectionCompleteCommand>());
         this.eventDispatcher.DispatchEvent<TeamBaseStateData>(NetworkEvents.NetworkEvent.TeamBaseInitialise, this.commandFactory.CreateCommand<TeamBaseInitialiseCommand>());
-        this.eventDispatcher.DispatchEvent<ClientPingsData>(NetworkEvents.NetworkEvent.GetClientPings, this.commandFactory.CreateCommand<SetClientPingCommand2>());
+        this.eventDispatcher.DispatchEvent<ClientPingsData>(NetworkEvents.NetworkEvent.GetClientPings, this.commandFactory.CreateCommand<GetClientPingsCommand>());
         this.eventDispatcher.DispatchEvent<ClientPingsData>(NetworkEvents.NetworkEvent.SetClientPing, this.commandFactory.CreateCommand<SetClientPingCommand>());
         this.eventDispatcher.DispatchEvent<RoomConnectedPayload>(NetworkEvents.NetworkEvent.OnClientExitWorld, this.commandFactory.CreateCommand<ClientExitWorldCommand>());
         // WarnPlayerCommand is given a game object factory built from the container at

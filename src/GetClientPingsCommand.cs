@@ -4,7 +4,7 @@ using Svelto.IoC;
 /// <summary>
 /// Forwards the bound ping data as a network event.
 /// </summary>
-internal sealed class SetClientPingCommand2 : CommandBase, ICommand {
+internal sealed class GetClientPingsCommand : CommandBase, ICommand {
   [Inject]
   public EventDispatcher NetworkDispatcher { private get; set; }
 

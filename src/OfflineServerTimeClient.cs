@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// The server time of a match with no server: the local game time.
 /// </summary>
-internal sealed class ServerTimeClient2 : IServerTimeClient
+internal sealed class OfflineServerTimeClient : IServerTimeClient
 {
 	public float time
 	{
