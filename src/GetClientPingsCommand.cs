@@ -12,11 +12,11 @@ internal sealed class GetClientPingsCommand : CommandBase, ICommand {
 
   public ICommand Chain<T>(T aPayload) {
     // A payload of any other type becomes null and is dispatched as null.
-    PingsData = (object)aPayload as ClientPingsData;
+    PingsData = aPayload as ClientPingsData;
     return this;
   }
 
   public void Execute() {
-    NetworkDispatcher.SendEvent(NetworkEvents.NetworkEvent.SetClientPing, (AttackEvent)PingsData);
+    NetworkDispatcher.SendEvent(NetworkEvents.NetworkEvent.SetClientPing, PingsData);
   }
 }

@@ -428,7 +428,7 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
     /// </summary>
     public void HandleEditingInput(InputEditingData a)
     {
-      if ((double) a[EditingInputAxis.MULTIPLIER_AND_TOGGLE_CURSOR] != 0.0)
+      if (a[EditingInputAxis.MULTIPLIER_AND_TOGGLE_CURSOR] != 0f)
         this.Hints.Report(HintType.ShowCursorInBuildMode, -1);
       for (int index = 0; index < this.Hints.hints.Count; ++index)
       {
@@ -440,16 +440,16 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
 
     public void HandleCharacterInput(InputCharacterData a)
     {
-      if ((double) a[CharacterInputAxis.HORIZONTAL] != 0.0 || (double) a[CharacterInputAxis.VERTICAL] != 0.0)
+      if (a[CharacterInputAxis.HORIZONTAL] != 0f || a[CharacterInputAxis.VERTICAL] != 0f)
       {
         this.Hints.Report(HintType.CharacterMove, -1);
         this.Hints.Report(HintType.MachineMove, -1);
       }
-      if ((double) a[CharacterInputAxis.JUMP] != 0.0)
+      if (a[CharacterInputAxis.JUMP] != 0f)
         this.Hints.Report(HintType.CharacterJump, -1);
-      if ((double) a[CharacterInputAxis.CROUCH] != 0.0)
+      if (a[CharacterInputAxis.CROUCH] != 0f)
         this.Hints.Report(HintType.CharacterCrouch, -1);
-      if ((double) a[CharacterInputAxis.MOUSE_X] != 0.0 || (double) a[CharacterInputAxis.MOUSE_Y] != 0.0)
+      if (a[CharacterInputAxis.MOUSE_X] != 0f || a[CharacterInputAxis.MOUSE_Y] != 0f)
         this.Hints.Report(HintType.MoveMouseToLook, -1);
       // The component stays registered while any movement, look or rotate hint is still listed.
       // Once all are gone it removes itself.
@@ -466,7 +466,7 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
     public void HandleWheel(float a)
     {
       // Only a nonzero wheel delta counts as rotating a cube.
-      if ((double) a == 0.0)
+      if (a == 0f)
         return;
       this.Hints.Report(HintType.RotateCube, -1);
     }

@@ -29,8 +29,7 @@ internal abstract class TypedValue<T> : ValueRefData
 
 	public override ValueRefData Clone()
 	{
-		ValueRefData copy = (ValueRefData)MemberwiseClone();
-		return copy;
+		return (ValueRefData)MemberwiseClone();
 	}
 }
 
