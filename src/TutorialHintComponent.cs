@@ -644,8 +644,8 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
       // After completion, every weapon under the shooter's player machine is unhooked, not just
       // the one that fired.
       int playerID = this.Targets.xiv(TargetType.Player, shooterId);
-      foreach (BaseWeapon componentsInChild in this.Locator.GetTarget(TargetType.Player, playerID).GetComponentsInChildren<BaseWeapon>())
-        componentsInChild.GetShotEvents().RemoveShotListener(new Action<int>(this.OnWeaponShot));
+      foreach (BaseWeapon weapon in this.Locator.GetTarget(TargetType.Player, playerID).GetComponentsInChildren<BaseWeapon>())
+        weapon.GetShotEvents().RemoveShotListener(new Action<int>(this.OnWeaponShot));
     }
 
     public void OnDamageCaused(int shooterId, FasterList<Cube> cubes, bool isLocal)

@@ -116,10 +116,10 @@ public sealed class WheelGraphics : MonoBehaviour, IDisableOffScreen, IRemoteMul
 		}
 		// Only the x scale is used. Example: radius 0.5, suspension 0.3, scale 2 gives wheelRadius
 		// 1 and rayLength 1.6.
-		float num = this.colliderTransform.lossyScale.x;
-		float num2 = this.wheelCollider.suspensionDistance * num;
-		this.wheelRadius = this.wheelCollider.radius * num;
-		this.rayLength = this.wheelRadius + num2;
+		float scale = this.colliderTransform.lossyScale.x;
+		float suspensionDistance = this.wheelCollider.suspensionDistance * scale;
+		this.wheelRadius = this.wheelCollider.radius * scale;
+		this.rayLength = this.wheelRadius + suspensionDistance;
 		// A zero radius leaves inverseCircumference at 1 instead of dividing by zero.
 		if (this.wheelRadius > 0f)
 		{
@@ -159,10 +159,10 @@ public sealed class WheelGraphics : MonoBehaviour, IDisableOffScreen, IRemoteMul
 		}
 		// Example: radius 0.5, rayLength 0.8 and a hit at 0.6 give -0.1, so the wheel drops 0.1.
 		// With no hit it drops 0.3.
-		float num = this.wheelRadius - Mathf.Clamp(this.hitDistance, 0f, this.rayLength);
+		float wheelOffset = this.wheelRadius - Mathf.Clamp(this.hitDistance, 0f, this.rayLength);
 		if (this.wheelVerticlePosition)
 		{
-			this.wheelVerticlePosition.position = this.colliderTransform.position + this.cachedTransform.up * this.verticalOffset + this.cachedTransform.forward * num;
+			this.wheelVerticlePosition.position = this.colliderTransform.position + this.cachedTransform.up * this.verticalOffset + this.cachedTransform.forward * wheelOffset;
 		}
 		if (this.steeringNode != null)
 		{
