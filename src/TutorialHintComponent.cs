@@ -343,9 +343,9 @@ internal sealed class TutorialHintComponent : ComponentBase, CollectorBase, IInp
       // Each subscription is guarded both by whether the hint is still pending and by whether its
       // source was injected, so a missing presenter just leaves that hint untracked.
       if (this.Hints.IsPending(HintType.EnterSimulation) && this.WorldSwitch != null)
-        this.WorldSwitch.OnWorldIsSwitching.Add((System.Collections.IEnumerator) this.WaitForEnterSimulation());
+        this.WorldSwitch.OnWorldIsSwitching.Add(this.WaitForEnterSimulation());
       if (this.Hints.IsPending(HintType.ReturnToWorkshop) && this.WorldSwitch != null)
-        this.WorldSwitch.OnWorldIsSwitching.Add((System.Collections.IEnumerator) this.WaitForReturnToWorkshop());
+        this.WorldSwitch.OnWorldIsSwitching.Add(this.WaitForReturnToWorkshop());
       if (this.Hints.IsPending(HintType.DriverSeatIsPlaced) && this.CubeEvents != null)
         this.CubeEvents.SubscribeCubeChanged(new Action<Cube>(this.OnDriverSeatPlaced));
       if (this.Hints.IsPending(HintType.DriverSeatIsDeleted) && this.CubeEvents != null)
