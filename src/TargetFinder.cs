@@ -21,10 +21,10 @@ internal static class TargetFinder {
   /// Each call replaces all three result dictionaries, so results from an earlier call are dropped
   /// rather than merged.
   /// </summary>
-  public static void FindTargets(SearchQuery aOptions, SearchInputs aDependencies, ref SearchResults aSettings) {
-    aSettings.PlayerTargets = new Dictionary<int, TargetEntry>();
-    aSettings.TeamBaseTargets = new Dictionary<int, TargetEntry>();
-    aSettings.FusionTowerTargets = new Dictionary<int, TargetEntry>();
+  public static void FindTargets(SearchQuery aOptions, SearchInputs aDependencies, ref SearchResults aResults) {
+    aResults.PlayerTargets = new Dictionary<int, TargetEntry>();
+    aResults.TeamBaseTargets = new Dictionary<int, TargetEntry>();
+    aResults.FusionTowerTargets = new Dictionary<int, TargetEntry>();
     
     Collider[] hitColliders = Physics.OverlapSphere(aOptions.Origin, aOptions.Radius, TargetLayerMask);
     for (int i = 0; i < hitColliders.Length; i++) {
@@ -67,16 +67,16 @@ internal static class TargetFinder {
         
         if (hitType == TargetType.TeamBase) {
           // Bases and towers keep the last hit seen for each ID, not the nearest.
-          aSettings.TeamBaseTargets[hitID] = currentTarget;
+          aResults.TeamBaseTargets[hitID] = currentTarget;
         } else if (hitType == TargetType.FusionTower) {
-          aSettings.FusionTowerTargets[hitID] =  currentTarget;
+          aResults.FusionTowerTargets[hitID] =  currentTarget;
         } else if (hitType == TargetType.Player) {
           // Players keep only the nearest hit for each ID; for example, hits at 4 and 2.5 leave
           // 2.5.
-          if (!aSettings.PlayerTargets.ContainsKey(hitID)) {
-            aSettings.PlayerTargets[hitID] =  currentTarget;
-          } else if (currentTarget.Distance < aSettings.PlayerTargets[hitID].Distance) {
-            aSettings.PlayerTargets[hitID] =  currentTarget;
+          if (!aResults.PlayerTargets.ContainsKey(hitID)) {
+            aResults.PlayerTargets[hitID] =  currentTarget;
+          } else if (currentTarget.Distance < aResults.PlayerTargets[hitID].Distance) {
+            aResults.PlayerTargets[hitID] =  currentTarget;
           }
         }
       }

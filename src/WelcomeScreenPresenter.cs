@@ -160,12 +160,11 @@ internal sealed class WelcomeScreenPresenter : CollectorBase, ScoreBaseView, IWa
 
 	void ShowConnectionErrorWindow(ServiceOperationCode connectionError)
 	{
-		ErrorDialogPresenter dialogs = Dialogs;
 		GenericErrorData errorData = new GenericErrorData(
 		                                     Singleton<ErrorMessageLocalizer>.GetInstance().GetTitle(connectionError),
 		                                     Singleton<ErrorMessageLocalizer>.GetInstance().GetBody(connectionError),
 		                                     "Ok", NullCallback);
-		dialogs.ShowErrorWindow(errorData);
+		Dialogs.ShowErrorWindow(errorData);
 	}
 
 	void DestroyLoadingScreen()
